@@ -1,0 +1,75 @@
+namespace WELVIVO.Common
+{
+    /// <summary>
+    /// Driver error codes for the jvc7 family, with a text constant and a lookup table entry for
+    /// each code.
+    /// </summary>
+    public static class ge_jvc7
+    {
+        public const int eDriverErrNoMemory = 33554433;
+        public const string sDriverErrNoMemory = "not enough memory";
+        public const int eDriverErrCxPortManagerBusy = 33554434;
+        public const string sDriverErrCxPortManagerBusy = "CX port manager is busy and command cannot be accepted";
+        public const int eDriverErrCmdAborted = 33554435;
+        public const string sDriverErrCmdAborted = "command has been aborted";
+        public const int eDriverErrTimeOut = 33554436;
+        public const string sDriverErrTimeOut = "time out";
+        public const int eDriverErrNoScsi = 33554437;
+        public const string sDriverErrNoScsi = "no SCSI card";
+        public const int eDriverErrDllMissing = 33554438;
+        public const string sDriverErrDllMissing = "dll of CX port manager could not be loaded";
+        public const int eInvalidSRBStatus = 33619968;
+        public const string sInvalidSRBStatus = "Invalid SRB status value from CX Port Manager";
+        public const int eInvalidHAStatus = 33685504;
+        public const string sInvalidHAStatus = "Invalid HA status value from CX Port Manager";
+        public const int eInvalidTargetStatus = 33751040;
+        public const string sInvalidTargetStatus = "Invalid Target status value from CX Port Manager";
+
+        public const int eDriverErrNoPrinter = 33620098;
+        public const string sDriverErrNoPrinter = "the printer specified by the given port id was not found";
+
+        /// <summary>
+        /// Codes from 0x02000000 (33554432) up to but not including 0x0203FFFF (33816575) belong to
+        /// this family.
+        /// </summary>
+        public static bool IsInRange(int error)
+        {
+            return error >= 0x02000000 && error < 0x0203FFFF;
+        }
+
+        /// <summary>
+        /// Uses the offset from 0x02000000 as the array index. Any offset outside the array throws,
+        /// and the catch returns the fallback text.
+        /// </summary>
+        public static string GetDescription(int error)
+        {
+            try
+            {
+                return errors_[error - 0x02000000].description;
+            }
+            catch
+            {
+                return ("unknown error number");
+            }
+        }
+
+        /// <summary>
+        /// The entries repeat the literal values of the constants above, so a change to a constant
+        /// must also be made here.
+        /// </summary>
+        private static ErrorData[] errors_ = new ErrorData[]
+        {
+        new ErrorData(33554433, "not enough memory"),
+        new ErrorData(33554434, "CX port manager is busy and command cannot be accepted"),
+        new ErrorData(33554435, "command has been aborted"),
+        new ErrorData(33554436, "time out"),
+        new ErrorData(33554437, "no SCSI card"),
+        new ErrorData(33554438, "dll of CX port manager could not be loaded"),
+        new ErrorData(33619968, "Invalid SRB status value from CX Port Manager"),
+        new ErrorData(33685504, "Invalid HA status value from CX Port Manager"),
+        new ErrorData(33751040, "Invalid Target status value from CX Port Manager"),
+        new ErrorData(33620098, "the printer specified by the given port id was not found"),
+        };
+    }
+
+}

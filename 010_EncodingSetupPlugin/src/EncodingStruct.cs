@@ -1,0 +1,29 @@
+using System;
+
+namespace EncodingSetupPlugin
+{
+    /// <summary>
+    /// Passed by reference straight to the plug-in's encode export.
+    /// </summary>
+    public struct EncodingData
+    {
+        public byte EncodingMode;
+        public string  pszPortName;
+        public string  pszFormatTemplateFile;
+        public string  pszFullEncodingString;
+        public int     iFieldCount;
+        /// <summary>
+        /// Field entries as raw pointers; iFieldCount should match the number of entries.
+        /// </summary>
+        public IntPtr[]  pFields;
+    };
+
+    /// <summary>
+    /// A name and value pair for one field being encoded.
+    /// </summary>
+    internal struct EncodingFields
+    {
+        public string pszName;
+        public string pszValue;
+    };
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using WelviVik.Driver.ProductionLineTypes;
+using WelviVik.Driver;
+
+namespace ProductionLineGroupingPlugin.AddPrinterWizard
+{
+    /// <summary>
+    /// State passed into the connection panels. MultiDeviceConnectionPanel reads productionLineType
+    /// from productionLineSettings here.
+    /// </summary>
+    class SharedDeviceConnectionData
+    {
+        public ProductionLineSettings productionLineSettings = new ProductionLineSettings();
+        public IDeviceConnectionBase deviceConnection;
+        public int currentDeviceGroupIndex;
+        public IList<DeviceTypeInfos> deviceTypes;
+    }
+}

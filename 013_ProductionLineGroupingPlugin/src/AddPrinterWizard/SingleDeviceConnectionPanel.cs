@@ -1,0 +1,254 @@
+using WelviVik.Driver;
+using WelviVik.Helper;
+using WELVIVO;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using WelviVik.Controls;
+
+namespace ProductionLineGroupingPlugin.AddPrinterWizard
+{
+    internal partial class SingleDeviceConnectionPanel : UserControl, IDeviceConnectionPanel
+    {
+        private SharedDeviceConnectionData sharedData_;
+        private List<RadioButton> radioButtons_ = new List<RadioButton>();
+        private string currentSelectedHardwareType_;
+        #region Constructors
+        
+        /// <summary>
+        /// The four buttons are kept in order, so button i shows port i of the list passed to
+        /// UpdatePortList.
+        /// </summary>
+        public SingleDeviceConnectionPanel(SharedDeviceConnectionData sharedData)
+        {
+            this.sharedData_ = sharedData;
+            InitializeComponent();
+
+            radioButtons_.Add(this.radioButtonPort1);
+            radioButtons_.Add(this.radioButtonPort2);
+            radioButtons_.Add(this.radioButtonPort3);
+            radioButtons_.Add(this.radioButtonPort4);
+        }
+        #endregion Constructors
+
+        #region Port UI
+
+        // Change the selection
+        private void _TriggerCheckedChanged(RadioButton radioButton)
+        {
+            // Unchecking first makes CheckedChanged fire even when the button is already checked,
+            // so the address field is rebuilt for the current hardware type.
+            radioButton.Checked = false;        //This is needed to force the following
+            radioButton.Checked = true;
+        }
+
+        // Select a port
+        private void _SelectTranslatedPort(string translatedPort)
+        {
+            // Only visible buttons count. If no text matches, the selection stays as it was.
+            for (int i = 0; i < radioButtons_.Count; i++)
+            {
+                var newRadioButton = radioButtons_[i];
+                if (newRadioButton.Visible && newRadioButton.Text == translatedPort)
+                {
+                    _TriggerCheckedChanged(newRadioButton);
+                    break;
+                }
+            }
+        }
+
+        // Get the port: the radio button is checked
+        private string _GetSelectedNativePort()
+        {
+            // Stays null when no visible button is checked, and that null is passed to
+            // ToNativePort.
+            string translatedPortName = null;
+            for (int i = 0; i < radioButtons_.Count; i++)
+            {
+                var newRadioButton = radioButtons_[i];
+                if (newRadioButton.Visible && newRadioButton.Checked)
+                {
+                    translatedPortName = newRadioButton.Text;
+                    break;
+                }
+            }
+            return PortHelper.ToNativePort(translatedPortName);
+        }
+
+        #endregion Port UI
+
+        #region DeviceConnection
+
+        public void SetFocusToAddress()
+        {
+            comboBoxAddress.Focus();
+        }
+
+        // Update the list
+        public void UpdatePortList(IList<string> nativePortTypes)
+        {
+            // At most four ports are shown. Extra entries are ignored and unused buttons are
+            // hidden.
+            for (int i = 0; i < radioButtons_.Count; i++)
+            {
+                var newRadioButton = radioButtons_[i];
+                if (i < nativePortTypes.Count)
+                {
+                    var translatedPort = PortHelper.ToTranslatedPort(nativePortTypes[i]);
+                    newRadioButton.Text = translatedPort;
+                    newRadioButton.Visible = true;
+                }
+                else
+                {
+                    newRadioButton.Visible = false;
+                }
+
+            }
+        }
+
+        // Copu connection data from production line
+        public void ConnectionDataToDisplay(DeviceGroup deviceGroup)
+        {
+            // This panel edits only the group's first device.
+            var device = deviceGroup.devices[0];
+            // Set before selecting the port, because the CheckedChanged handler reads it.
+            currentSelectedHardwareType_ = device.HardwareType;
+            var newTranslatedPort = PortHelper.TranslatedPort(device);
+            _SelectTranslatedPort(newTranslatedPort);
+
+            // A disabled address box shows no text.
+            if (!comboBoxAddress.Enabled)
+            {
+                comboBoxAddress.Text = "";
+            }
+        }
+
+        // Copu connection data to production line
+        public void DisplayToConnectionData(DeviceGroup deviceGroup)
+        {
+            var device = deviceGroup.devices[0];
+            device.HardwareType = currentSelectedHardwareType_;
+            // The translated button text is mapped back to the native port name.
+            device.NativePort = _GetSelectedNativePort();
+            device.PortNumber = comboBoxAddress.Text;
+        }
+
+        #endregion DeviceConnection
+
+        #region Event handlers
+        
+        // Port changed
+        private void _OnRadioButtonPort_CheckedChanged(object sender, EventArgs e)
+        {
+            var portNumberRadioButton = (RadioButton)sender;
+            // CheckedChanged fires for both the unchecked and the newly checked button; only the
+            // checked one acts.
+            if (portNumberRadioButton.Checked)
+            {
+                bool isInternal;
+                bool newIsPortNumberNeeded = comboBoxAddress.Enabled;
+                var nativePort = PortHelper.ToNativePort(portNumberRadioButton.Text);
+                // The address box is enabled only when this hardware and port take a port number.
+                // isInternal feeds the label choice below.
+                bool useAddress = Device.HasPortNumber(currentSelectedHardwareType_, nativePort, out isInternal);
+                if (newIsPortNumberNeeded && !useAddress)
+                {
+                    comboBoxAddress.Enabled = false;
+                }
+                else if (!newIsPortNumberNeeded && useAddress)
+                {
+                    comboBoxAddress.Enabled = true;
+                }
+                // The label tells what to enter: a serial number or printer id over USB for the
+                // listed models, a feeder id for DF8000, otherwise an address.
+                if (isInternal && ((currentSelectedHardwareType_ == "Moca") || (currentSelectedHardwareType_ == "Espresso") || (currentSelectedHardwareType_ == "MC210")
+                    || (currentSelectedHardwareType_ == "MC310") || (currentSelectedHardwareType_ == "MC310S")
+                    || (currentSelectedHardwareType_ == "S3110") || (currentSelectedHardwareType_ == "K310")
+                    || (currentSelectedHardwareType_ == "RTP2_D300") || (currentSelectedHardwareType_ == "RTP2_D600") || (currentSelectedHardwareType_ == "RTP2_P600")))
+                {
+                    if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
+                    {
+                        groupBoxAddress.Text = "Serial number (SN):";
+                    }
+                    else
+                    {
+                        groupBoxAddress.Text = "Address:";
+                    }
+                }
+                else if ((currentSelectedHardwareType_ == "MC-L LS") || (currentSelectedHardwareType_ == "MC-L US")
+                     || (currentSelectedHardwareType_ == "MC-L DS") || (currentSelectedHardwareType_ == "MC-LX"))
+                {
+                    if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
+                    {
+                        groupBoxAddress.Text = "Serial number (SN):";
+                    }
+                    else
+                    {
+                        groupBoxAddress.Text = "Address:";
+                    }
+                }
+                else if ((currentSelectedHardwareType_ == "MC660") || (currentSelectedHardwareType_ == "MC630"))
+                {
+                    if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
+                    {
+                        groupBoxAddress.Text = "Printer Id:";
+                    }
+                    else
+                    {
+                        groupBoxAddress.Text = "Address:";
+                    }
+                }
+                else if (currentSelectedHardwareType_ == "DF8000")
+                {
+                    groupBoxAddress.Text = "Dual Feeder Id:";
+                }
+                else
+                {
+                    groupBoxAddress.Text = "Address:";
+                }
+                // Default length limit, which the USB branch may raise.
+                comboBoxAddress.MaxLength = 32;
+
+                // On USB the box offers the registered serial numbers and preselects the first.
+                if (portNumberRadioButton.Text == "USB")
+                {
+                    var newListOfRegistersedSerialNumbers = PortHelper.GetAllSerialNumbers(currentSelectedHardwareType_);
+                    comboBoxAddress.DataSource = newListOfRegistersedSerialNumbers;
+                    if (newListOfRegistersedSerialNumbers.Count > 0)
+                    {
+                        // The limit is at least 8 and grows to the longest serial number without
+                        // '&'. For example, serials of 6 and 12 characters give 12. Entries
+                        // containing '&' never raise it.
+                        var maximumLength = 8;
+                        foreach (var serialNumber in newListOfRegistersedSerialNumbers)
+                        {
+                            if (!serialNumber.Contains('&'))
+                            {
+                                if (serialNumber.Length > maximumLength)
+                                {
+                                    maximumLength = serialNumber.Length;
+                                }
+                            }
+                        }
+                        comboBoxAddress.MaxLength = maximumLength;
+                        comboBoxAddress.Text = newListOfRegistersedSerialNumbers[0];
+                    }
+                    else
+                    {
+                        comboBoxAddress.Text = "";
+                    }
+                }
+                else
+                {
+                    // Other ports offer no suggestion list and start empty.
+                    comboBoxAddress.DataSource = null;
+                    comboBoxAddress.Text = "";
+                }
+            }
+        }
+        #endregion Event handlers
+
+
+    }
+}
