@@ -265,9 +265,10 @@ namespace AdminCenter
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
 
-                    // In remote mode the error names the address; locally it reports the driver as
-                    // hung.
-                    if (!SdkHelper.Instance.WaitUntilDriverStarted())
+                    // In remote mode the error names the address, then the address can be changed
+                    // and tried again; locally it reports the driver as hung.
+                    bool driverStarted;
+                    while (!(driverStarted = SdkHelper.Instance.WaitUntilDriverStarted()))
                     {
                         String msg = "";
 
@@ -281,8 +282,20 @@ namespace AdminCenter
                         }
 
                         MessageBox.Show(msg, CommonTranslationTexts.Instance.BrandedProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                        if (SdkHelper.remoteAddress.Length == 0)
+                        {
+                            break;
+                        }
+                        using (RemoteAddressDialog remoteAddressDialog = new RemoteAddressDialog())
+                        {
+                            if (remoteAddressDialog.ShowDialog() != DialogResult.OK)
+                            {
+                                break;
+                            }
+                        }
                     }
-                    else
+                    if (driverStarted)
                     {
                         XmlDocument doc = null;
 
