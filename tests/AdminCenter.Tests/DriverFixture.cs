@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AdminCenter.Tests
+{
+    /// <summary>
+    /// Points the stand-in driver at a fresh data folder, seeded as the stand-in installation seeds
+    /// it, before any test touches the driver. Every test class calls Ensure in its constructor.
+    /// </summary>
+    public static class DriverFixture
+    {
+        public static readonly string RepoDir;
+        public static readonly string DataDir;
+
+        static DriverFixture()
+        {
+            RepoDir = Path.GetDirectoryName(typeof(DriverFixture).Assembly.Location);
+            while (!File.Exists(Path.Combine(RepoDir, "AdminCenter.sln")))
+            {
+                RepoDir = Path.GetDirectoryName(RepoDir);
+            }
+            DataDir = Path.Combine(Path.GetTempPath(), "admincenter-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(DataDir);
+            foreach (string seed in Directory.GetFiles(Path.Combine(RepoDir, "stubs", "Driver", "seed")))
+            {
+                File.Copy(seed, Path.Combine(DataDir, Path.GetFileName(seed)));
+            }
+            Environment.SetEnvironmentVariable("ADMINCENTER_DRIVER_DATA", DataDir);
+        }
+
+        public static void Ensure()
+        {
+        }
+
+        /// <summary>
+        /// Runs the action on the first shown form of type T, from a timer of the UI thread, so
+        /// that a test can answer a modal dialog that the code under test opens.
+        /// </summary>
+        public static void OnForm<T>(Action<T> action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        action((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Answers the next message box with the given result and hands back its text.
+        /// </summary>
+        public static Func<string> AnswerMessageBox(DialogResult result)
+        {
+            string text = null;
+            OnForm<Form>(form =>
+            {
+                text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
+                form.DialogResult = result;
+            });
+            return () => text;
+        }
+    }
+}
