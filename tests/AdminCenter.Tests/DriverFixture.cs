@@ -41,14 +41,14 @@ namespace AdminCenter.Tests
         /// Runs the action on the first shown form of type T, from a timer of the UI thread, so
         /// that a test can answer a modal dialog that the code under test opens.
         /// </summary>
-        public static void OnForm<T>(Action<T> action) where T : Form
+        public static void OnForm<T>(Action<T> action, Func<T, bool> match = null) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    if (form is T && form.Visible)
+                    if (form is T && form.Visible && (match == null || match((T)form)))
                     {
                         timer.Stop();
                         timer.Dispose();
@@ -70,7 +70,7 @@ namespace AdminCenter.Tests
             {
                 text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
                 form.DialogResult = result;
-            });
+            }, form => form.GetType().Name == "MessageBoxForm");
             return () => text;
         }
     }
