@@ -286,8 +286,8 @@ namespace AdminCenter
                     {
                         XmlDocument doc = null;
 
-                        // doc is filled by reference and used only when this returns true.
-                        if (PrinterDriver.GetGlobalOptions(ref doc))
+                        // doc is the out value and used only when this returns true.
+                        if (PrinterDriver.GetGlobalOptions(out doc))
                         {
                             // Runs before the password dialog and main form so both use the chosen
                             // language.

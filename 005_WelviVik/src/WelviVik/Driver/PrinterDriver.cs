@@ -24,7 +24,6 @@ namespace WelviVik.Driver
         public static readonly string REGISTRY_32_INSTALLATION_KEY = @"SOFTWARE\Belralio\EDIsecure";
         public static readonly string REGISTRY_INSTALLATION_VALUE = "Directory";
         private static readonly string LOCALIZED_MSG_ADD_EDIT_LINE_FAILED = Localizer.Instance.GetTranslation("Adding / Editing Device Line failed");
-        private static int lastErrorCode = 0;
 
         public static string driverVersion_ = null;
 
@@ -32,9 +31,13 @@ namespace WelviVik.Driver
         {
         }
 
+        /// <summary>
+        /// The code of the last driver call, e.g. PrtErrno.PRT_ERR_XML_ALL after a failed
+        /// get_global_options.
+        /// </summary>
         public static int GetLastErrorCode()
         {
-            return lastErrorCode;
+            return SdkHelper.Instance.LastErrorCode;
         }
 
         /// <summary>
@@ -578,7 +581,7 @@ namespace WelviVik.Driver
 
         // If hardwareType is not null or empty, hardwareType will be used to override the hardware type to load the profile.
         //     otherwise, group name is used to look for hardwarea type.
-        private static string MakeLoadProfileCommandString(String filename, String hardwareType)
+        internal static string MakeLoadProfileCommandString(String filename, String hardwareType)
         {
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();

@@ -256,6 +256,17 @@ namespace WelviVik.Driver
             return retVal;
         }
         /// <summary>
+        /// The user visible name of a hardware type: the branded_hardware_type of its first device
+        /// node, or the type itself.
+        /// </summary>
+        internal string GetHardwareTypeDisplayName(string hardwareType)
+        {
+            RefreshProductionLineConfiguration();
+            XmlNode node = (docProductionLinesConfiguration_ == null || string.IsNullOrEmpty(hardwareType)) ? null : docProductionLinesConfiguration_.SelectSingleNode(
+                "/production_lines/production_line/devices/device[@hardware_type=\"" + hardwareType + "\"]/@branded_hardware_type");
+            return (node != null && node.Value.Length > 0) ? node.Value : hardwareType;
+        }
+        /// <summary>
         /// This function returns the production line type identified by its user visible display name.
         /// </summary>
         /// <param name="productionLineTypeDisplayName">User visible name of the production line type.</param>

@@ -163,7 +163,7 @@ namespace WelviVik.Driver
         /// <param name="attributeParameters">Attributes of an XML element.</param>
         /// <param name="elementParameters">Sub-elements of the XML document described by the elements and attributes.</param>
         /// <returns></returns>
-        public SdkCallResult CallDriver(string commandName, System.Collections.Generic.Dictionary<string, string> attributeParameters,string elementParameters)
+        public SdkCallResult CallDriver(string commandName, System.Collections.Generic.Dictionary<string, string> attributeParameters = null,string elementParameters = null)
         {
             SvLog log = new SvLog(System.Reflection.MethodInfo.GetCurrentMethod());
             log.svLogScope();
@@ -175,6 +175,13 @@ namespace WelviVik.Driver
 
         private int lastErrorCode = 0;
         /// <summary>
+        /// The code of the last call: the COM return code when that failed, else the reply's ErrorCode.
+        /// </summary>
+        public int LastErrorCode
+        {
+            get { return lastErrorCode; }
+        }
+        /// <summary>
         /// Call driver with prepared XML string parameters.
         /// </summary>
         public SdkCallResult CallDriverCommandString(string xmlCommandString)
@@ -183,12 +190,16 @@ namespace WelviVik.Driver
             log.svLogScope();
 
             string retCommand;
-            // lastErrorCode is the COM return code. ret.ErrorCode comes from the parsed output
-            // text.
+            // lastErrorCode starts as the COM return code. When that is 0, the ErrorCode parsed from
+            // the output text replaces it.
             lastErrorCode = _CallFunc(ref xmlCommandString, out retCommand);
 
             SdkCallResult ret = new SdkCallResult(100000);
             ret.ParseResult(retCommand);
+            if (lastErrorCode == 0)
+            {
+                lastErrorCode = ret.ErrorCode;
+            }
             // The first successful call marks the connection. Nothing here resets the flag.
             if (!isConnectedToRemote && ret.ErrorCode == 0)
             {

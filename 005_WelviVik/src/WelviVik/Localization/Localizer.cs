@@ -92,7 +92,7 @@ namespace WelviVik.Localization
             }
         }
 
-        public void TranslateComponents(Component[] components)
+        public void TranslateComponents(params Component[] components)
         {
             foreach (Component component in components)
             {

@@ -27,9 +27,20 @@ namespace WelviVik.Logging
 
             return s;
         }
-        public virtual void svLogScope()
+        /// <summary>
+        /// Logs the scope entry. The result lets callers write using (log.svLogScope()); its
+        /// Dispose does nothing.
+        /// </summary>
+        public virtual System.IDisposable svLogScope()
         {
             LogAccess.Instance.svLogScope(getFileInfoEntry());
+            return ScopeEnd.Instance;
+        }
+
+        private sealed class ScopeEnd : System.IDisposable
+        {
+            internal static readonly ScopeEnd Instance = new ScopeEnd();
+            public void Dispose() { }
         }
         public virtual void svLogTrace(string logMessage)
         {
