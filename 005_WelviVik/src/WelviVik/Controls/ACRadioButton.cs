@@ -47,12 +47,15 @@ namespace WelviVik.Controls
             }
         }
         public event EventHandler NotifyCheckedStringChanged = delegate { };
+        // Data binding writes CheckedString back to its source only when this event is raised.
+        public event EventHandler CheckedStringChanged = delegate { };
 		/// <summary>
 		/// Raised on every Checked change, including changes made through CheckedString.
 		/// </summary>
 		protected override void OnCheckedChanged(EventArgs e) {
 			base.OnCheckedChanged(e);
             NotifyCheckedStringChanged(this, EventArgs.Empty);
+            CheckedStringChanged(this, EventArgs.Empty);
         }
 
 		/// <summary>

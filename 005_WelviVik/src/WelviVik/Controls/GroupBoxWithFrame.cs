@@ -83,6 +83,12 @@ namespace WelviVik.Controls {
                                 Width - 2, Height - 2);
         }
 
+        protected override void OnControlAdded(ControlEventArgs e) {
+            base.OnControlAdded(e);
+            // A click on a device button is reported with its 1-based position, held in Tag.
+            e.Control.Click += (sender, args) => NotifyDeviceButtonClicked((int)((Control)sender).Tag);
+        }
+
         /// <summary>
         /// The width is 6 pixels plus the sum of the child widths, e.g. three 40-pixel buttons give
         /// 126. Every child must be a DeviceButton, or the foreach cast throws
