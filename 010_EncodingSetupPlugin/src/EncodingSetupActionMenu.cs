@@ -312,6 +312,7 @@ namespace EncodingSetupPlugin
             this.buttonClear.Size = new System.Drawing.Size(153, 16);
             this.buttonClear.Text = "Clear";
             this.buttonClear.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonClear.Click += new System.EventHandler(this.buttonClear_Click);
             // 
             // EncodingSetupActionMenu
             // 
