@@ -14,3 +14,6 @@ root=$(cd "$root" && pwd)
 mcs -nologo -out:"$root/Printer Driver/dmp.exe" "$stubs/install/dmp.cs"
 mcs -nologo -r:"$out/WelviVik.dll" -out:"$out/StandInInstall.exe" "$stubs/install/Install.cs"
 mono "$out/StandInInstall.exe" "$root" "$stubs/Driver/seed"
+# The stand-in ACEF encoder plug-ins (part 010): out/acef/pi_<name>.dll into Preferences.CommonEncodingDir/<name>/.
+mcs -nologo -r:"$out/WelviVik.dll" -out:"$out/StandInInstallEncoders.exe" "$stubs/install/InstallEncoders.cs"
+mono "$out/StandInInstallEncoders.exe" "$out/acef"
