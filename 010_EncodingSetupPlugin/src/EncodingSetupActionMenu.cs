@@ -51,6 +51,9 @@ namespace EncodingSetupPlugin
             
             DialogTools.SetDefaultFont(this.Controls);
             InitializeComponent();
+            // Under Mono the buttons that overflow the designer height keep that layout once the
+            // menu host makes the strip taller, so the strip is laid out again when it shows.
+            menuEncoder.VisibleChanged += (sender, e) => { if (IsHandleCreated) BeginInvoke((MethodInvoker)menuEncoder.PerformLayout); };
             // Translate only after InitializeComponent: menuEncoder exists only then, and it
             // assigns the English captions that would overwrite an earlier translation.
             Localizer.Instance.TranslateComponent(menuEncoder);

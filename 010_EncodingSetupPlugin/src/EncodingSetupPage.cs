@@ -542,11 +542,15 @@ namespace EncodingSetupPlugin
                     {
                         // The list entry is added only after the copy succeeds. The list box is
                         // sorted, so the new name is placed in order. Only IOException is reported
-                        // here.
-                        File.Copy(GetFormatTemplatePath(formatTemplateName), newFormatTemplatePath);
+                        // here. An existing template is overwritten: InputNewFormatTemplateName
+                        // has asked for that, and its entry is already listed.
+                        File.Copy(GetFormatTemplatePath(formatTemplateName), newFormatTemplatePath, true);
 
                         // Refresh the format template list...
-                        listBoxFormatTemplates.Items.Add(newFormatTemplateName);
+                        if (!listBoxFormatTemplates.Items.Contains(newFormatTemplateName))
+                        {
+                            listBoxFormatTemplates.Items.Add(newFormatTemplateName);
+                        }
                     }
                     catch (IOException ioException)
                     {
