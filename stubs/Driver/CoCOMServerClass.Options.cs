@@ -3,6 +3,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Xml;
+using WELVIVO.Common;
 
 namespace WelviVik.Driver
 {
