@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,8 +10,7 @@ using Xunit;
 namespace AdminCenter.Tests
 {
     /// <summary>
-    /// Points the stand-in driver at a fresh data folder, seeded as the stand-in installation seeds
-    /// it, before any test touches the driver. Every test class calls Ensure in its constructor.
+    /// Points the stand-in driver at a fresh data folder, laid out by the stand-in installation, before any test touches the driver. Every test class calls Ensure in its constructor.
     /// </summary>
     public static class DriverFixture
     {
@@ -26,11 +26,11 @@ namespace AdminCenter.Tests
             }
             DataDir = Path.Combine(Path.GetTempPath(), "admincenter-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataDir);
-            foreach (string seed in Directory.GetFiles(Path.Combine(RepoDir, "stubs", "Driver", "seed")))
-            {
-                File.Copy(seed, Path.Combine(DataDir, Path.GetFileName(seed)));
-            }
             Environment.SetEnvironmentVariable("ADMINCENTER_DRIVER_DATA", DataDir);
+            using (Process install = Process.Start(new ProcessStartInfo("bash", "stubs/install.sh") { WorkingDirectory = RepoDir, UseShellExecute = false }))
+            {
+                install.WaitForExit();
+            }
         }
 
         public static void Ensure()
