@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -19,7 +20,7 @@ namespace AdminCenter.Tests
 
         static DriverFixture()
         {
-            RepoDir = Path.GetDirectoryName(typeof(DriverFixture).Assembly.Location);
+            RepoDir = Path.GetDirectoryName(new Uri(typeof(DriverFixture).Assembly.CodeBase).LocalPath);
             while (!File.Exists(Path.Combine(RepoDir, "AdminCenter.sln")))
             {
                 RepoDir = Path.GetDirectoryName(RepoDir);
@@ -33,8 +34,18 @@ namespace AdminCenter.Tests
             }
         }
 
+        private static readonly List<Timer> pending = new List<Timer>();
+
+        /// <summary>
+        /// Also drops the dialog answers that an earlier test left waiting.
+        /// </summary>
         public static void Ensure()
         {
+            foreach (Timer timer in pending)
+            {
+                timer.Dispose();
+            }
+            pending.Clear();
         }
 
         /// <summary>
@@ -44,6 +55,7 @@ namespace AdminCenter.Tests
         public static void OnForm<T>(Action<T> action, Func<T, bool> match = null) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
+            pending.Add(timer);
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms)
