@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,8 +11,7 @@ using Xunit;
 namespace AdminCenter.Tests
 {
     /// <summary>
-    /// Points the stand-in driver at a fresh data folder, seeded as the stand-in installation seeds
-    /// it, before any test touches the driver. Every test class calls Ensure in its constructor.
+    /// Points the stand-in driver at a fresh data folder, laid out by the stand-in installation, before any test touches the driver. Every test class calls Ensure in its constructor.
     /// </summary>
     public static class DriverFixture
     {
@@ -19,22 +20,32 @@ namespace AdminCenter.Tests
 
         static DriverFixture()
         {
-            RepoDir = Path.GetDirectoryName(typeof(DriverFixture).Assembly.Location);
+            RepoDir = Path.GetDirectoryName(new Uri(typeof(DriverFixture).Assembly.CodeBase).LocalPath);
             while (!File.Exists(Path.Combine(RepoDir, "AdminCenter.sln")))
             {
                 RepoDir = Path.GetDirectoryName(RepoDir);
             }
             DataDir = Path.Combine(Path.GetTempPath(), "admincenter-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataDir);
-            foreach (string seed in Directory.GetFiles(Path.Combine(RepoDir, "stubs", "Driver", "seed")))
-            {
-                File.Copy(seed, Path.Combine(DataDir, Path.GetFileName(seed)));
-            }
             Environment.SetEnvironmentVariable("ADMINCENTER_DRIVER_DATA", DataDir);
+            using (Process install = Process.Start(new ProcessStartInfo("bash", "stubs/install.sh") { WorkingDirectory = RepoDir, UseShellExecute = false }))
+            {
+                install.WaitForExit();
+            }
         }
 
+        private static readonly List<Timer> pending = new List<Timer>();
+
+        /// <summary>
+        /// Also drops the dialog answers that an earlier test left waiting.
+        /// </summary>
         public static void Ensure()
         {
+            foreach (Timer timer in pending)
+            {
+                timer.Dispose();
+            }
+            pending.Clear();
         }
 
         /// <summary>
@@ -44,6 +55,7 @@ namespace AdminCenter.Tests
         public static void OnForm<T>(Action<T> action, Func<T, bool> match = null) where T : Form
         {
             Timer timer = new Timer { Interval = 100 };
+            pending.Add(timer);
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms)
