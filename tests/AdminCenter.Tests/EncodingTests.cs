@@ -26,9 +26,16 @@ namespace AdminCenter.Tests
             File.Copy(Path.Combine(DriverFixture.RepoDir, "out", "acef", "pi_demo.dll"), Path.Combine(Dir, "pi_" + Name + ".dll"));
         }
 
+        /// <summary>
+        /// The page as a fresh plugin manager loads it from out/plugins (a restart), shown in a form.
+        /// </summary>
         static PluginPageBaseV2 Show(bool selectPlugin = true)
         {
-            PluginPageBaseV2 page = (PluginPageBaseV2)Activator.CreateInstance(Part.GetType("EncodingSetupPlugin.EncodingSetupPage"));
+            Type type = typeof(WelviVik.Globals).Assembly.GetType("CalbeTix.PluginManagerV2");
+            IPluginManagerV2 manager = (IPluginManagerV2)Activator.CreateInstance(type, true);
+            type.GetField("PLUGINS_ROOT_DIRECTORY", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(manager, Path.Combine(DriverFixture.RepoDir, "out", "plugins"));
+            manager.DiscoverPlugins();
+            PluginPageBaseV2 page = (PluginPageBaseV2)manager.GetPlugin("EncodingSetup");
             Form form = new Form();
             page.SetHostControls(new Panel { Parent = form, Dock = DockStyle.Fill }, null);
             form.Show();
@@ -113,27 +120,30 @@ namespace AdminCenter.Tests
         static System.Collections.Generic.List<string> AnswerCopy(params string[] names)
         {
             var messages = new System.Collections.Generic.List<string>();
-            var done = new System.Collections.Generic.HashSet<Form>();
             int next = 0;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (!f.Visible || done.Contains(f)) continue;
-                    if (f is InputDialog && next < names.Length)
+                    // The copy shows the same InputDialog again after each message (Mono keeps its
+                    // last result meanwhile).
+                    if (!f.Visible) continue;
+                    if (f is InputDialog && next < names.Length && next == messages.Count)
                     {
-                        done.Add(f);
                         Get<TextBox>(f, "textBoxInput_").Text = names[next++];
                         f.DialogResult = DialogResult.OK;
                     }
-                    else if (f.GetType().Name == "MessageBoxForm")
+                    else if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
                     {
-                        done.Add(f);
                         messages.Add(Get<string>(f, "msgbox_text"));
                         f.DialogResult = messages[messages.Count - 1].EndsWith("?") ? DialogResult.Yes : DialogResult.OK;
                     }
-                    if (next == names.Length && messages.Count == names.Length) timer.Stop();
+                    else
+                    {
+                        continue;
+                    }
+                    if (messages.Count == names.Length) timer.Stop();
                     return;
                 }
             };
