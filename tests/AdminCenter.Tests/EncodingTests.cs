@@ -11,7 +11,7 @@ using Xunit;
 
 namespace AdminCenter.Tests
 {
-    public class EncodingTests
+    public class EncodingTests : IDisposable
     {
         const string Name = "enctest";
         static readonly string Dir = Path.Combine(Preferences.Instance.CommonEncodingDir, Name).Replace('\\', Path.DirectorySeparatorChar);
@@ -24,6 +24,11 @@ namespace AdminCenter.Tests
                 Directory.Delete(Dir, true);
             Directory.CreateDirectory(Dir);
             File.Copy(Path.Combine(DriverFixture.RepoDir, "out", "acef", "pi_demo.dll"), Path.Combine(Dir, "pi_" + Name + ".dll"));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Dir, true);
         }
 
         /// <summary>
