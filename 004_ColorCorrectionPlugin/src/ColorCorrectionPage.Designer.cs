@@ -27,8 +27,8 @@ namespace ColorCorrectionPlugin
         this.labelBrightnessValue = new System.Windows.Forms.Label();
         this.labelContrastValue = new System.Windows.Forms.Label();
         this.trackRed = new FilledTrackBar();
-        this.trackGreen = new System.Windows.Forms.TrackBar();
-        this.trackBlue = new System.Windows.Forms.TrackBar();
+        this.trackGreen = new FilledTrackBar();
+        this.trackBlue = new FilledTrackBar();
         this.panelVertikalRuler = new System.Windows.Forms.Panel();
         this.labelOriginal = new ACLabel();
         this.pictureOriginal = new System.Windows.Forms.PictureBox();
@@ -484,8 +484,8 @@ namespace ColorCorrectionPlugin
     private Label labelBrightnessValue;
     private Label labelContrastValue;
     private FilledTrackBar trackRed;
-    private TrackBar trackGreen;
-    private TrackBar trackBlue;
+    private FilledTrackBar trackGreen;
+    private FilledTrackBar trackBlue;
     private Panel panelVertikalRuler;
     private ACLabel labelOriginal;
     private PictureBox pictureOriginal;

@@ -415,11 +415,11 @@ namespace ColorCorrectionPlugin
       trackRed.LeftColor = Color.Black;
       trackRed.RightColor = Color.Red;
       trackGreen.Value = int.Parse(((DataItem)trackGreen.Tag).Value3);
-      trackRed.LeftColor = Color.Black;
-      trackRed.RightColor = Color.Green;
+      trackGreen.LeftColor = Color.Black;
+      trackGreen.RightColor = Color.Green;
       trackBlue.Value = int.Parse(((DataItem)trackBlue.Tag).Value3);
-      trackRed.LeftColor = Color.Black;
-      trackRed.RightColor = Color.Blue;
+      trackBlue.LeftColor = Color.Black;
+      trackBlue.RightColor = Color.Blue;
       // Only re-enable the preview once a sample picture is loaded. Before the first
       // ShowPageCallback there is nothing to draw.
       this.adjustPreviewEnabled_ = (pictureOriginal != null) && (pictureOriginal.Image != null);

@@ -1108,7 +1108,9 @@ namespace WelviVik.Driver
         public enum UpdateMode
         {
             ReadOnly = 0,
-            Write = 1
+            Write = 1,
+            // The profiles page applies with this name; it stores and resets the cache as Write does.
+            UpdateByInstruction = Write
         };
         #endregion
     }

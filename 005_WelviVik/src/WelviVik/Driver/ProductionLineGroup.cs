@@ -144,7 +144,12 @@ namespace WelviVik.Driver
         {
             OK = 0,
             Dirty = 1,
-            Unknown = 2
+            Unknown = 2,
+            // The names the profiles page uses: no unsaved edits, unsaved edits, and the state
+            // in between, which counts as not edited.
+            NotCustomized = OK,
+            AllCustomized = Dirty,
+            SomeCustomized = Unknown
         }
         public enum What
         {
