@@ -306,8 +306,7 @@ namespace ProductionLineProfilesPlugin
 			SvLog logctx = new SvLog(System.Reflection.MethodBase.GetCurrentMethod());
 			using (logctx.svLogScope())
 			{
-				// Unlike a line restore, this leaves the state and the loaded device profile
-				// unchanged.
+				// Like a line restore, the state is reset and the group's profile reloaded.
 				bool success = profileCache_.RestoreGroupProfile(groupAndDeviceSelector.SelectedGroup.GroupName);
 				if (!success)
 				{
@@ -315,6 +314,8 @@ namespace ProductionLineProfilesPlugin
 					string caption = CommonTranslationTexts.Instance.MsgCaptionProfileNotification.Text;
 					MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
+				_SetProfileState(ProductionLineGroup.ProfileState.NotCustomized);
+				_SelectDeviceProfile(selectedProductionLine_, groupAndDeviceSelector.SelectedDevice.DeviceId, true);
 				return success;
 			}
 		}

@@ -120,10 +120,8 @@ namespace WelviVik.Controls
 			devicePanelHelper_.SetDevices(devices, displayMode);
 			if (panelDevices.Controls.Count > 0)
 			{
-				foreach (DeviceButton button in DeviceButton.EnumDeviceButtons(panelDevices.Controls[0].Controls))
-				{
-					_HookClick(button, (int)button.Tag);
-				}
+				// The helper puts the buttons into one GroupBoxWithFrame, which reports their clicks.
+				((GroupBoxWithFrame)panelDevices.Controls[0]).NotifyDeviceButtonClicked += SelectDevice;
 			}
 		}
 
@@ -141,15 +139,6 @@ namespace WelviVik.Controls
 			{
 				selectedDevice_ = device;
 				NotifyDeviceButtonClicked(position);
-			}
-		}
-
-		private void _HookClick(Control control, int position)
-		{
-			control.Click += delegate { SelectDevice(position); };
-			foreach (Control child in control.Controls)
-			{
-				_HookClick(child, position);
 			}
 		}
 

@@ -130,6 +130,10 @@ namespace WelviVik.Driver
             l_.svLogScope();
 
             bool ret = DeviceProfileHelper.RestoreGroupProfile(cachedInfo_.groupName);
+            string tmpGroupName = cachedInfo_.groupName;
+
+            ResetCache();
+            SelectGroup(tmpGroupName);
 
             return ret;
         }
