@@ -1,8 +1,7 @@
-// Stand-in for the printer driver's group and device-profile commands (the DMP's answers to
-// PrinterDriver.QueryAllGroups and DeviceProfileHelper). The groups live in the driver's groups
-// document; each <group> keeps its profiles in a <profiles> child: <profile line=".." device_id="..">
-// holding a <device_profile>. The line "<Default>" is the group profile (the "*" line), any other
-// line name a line's custom profile.
+// Stand-in for the printer driver (see CoCOMServerClass.cs): the groups and their device profiles,
+// as PrinterDriver.QueryAllGroups and DeviceProfileHelper ask for them. Works on groups.xml: a
+// group's <profiles> hold the group profile (the "*" line, "<Default>" in the commands), a line's
+// own <profiles> its custom profile; each <profile device_id> holds one <device_profile>.
 using System;
 using System.Xml;
 
@@ -10,207 +9,198 @@ namespace WelviVik.Driver
 {
     public partial class CoCOMServerClass
     {
-        private const string PROFILES_DEFAULT_LINE = "<Default>";
+        const string GROUP_PROFILE_LINE = "<Default>";
 
-        public string query_groups_with_hardware_types(XmlElement command)
+        string query_groups_with_hardware_types(XmlElement cmd)
         {
-            XmlDocument doc = _ProfilesGroups();
+            XmlDocument groups = LoadState(GROUPS_FILE);
             XmlDocument reply = new XmlDocument();
-            XmlElement root = (XmlElement)reply.AppendChild(reply.CreateElement("groups"));
-            foreach (XmlElement group in doc.DocumentElement.SelectNodes("group"))
+            reply.AppendChild(reply.CreateElement("groups"));
+            foreach (XmlElement group in groups.SelectNodes("/groups/group"))
             {
-                XmlElement item = (XmlElement)root.AppendChild(reply.CreateElement("group"));
-                foreach (string name in new[] { "name", "remote_name", "is_name_sealed" })
-                {
-                    if (group.HasAttribute(name))
-                    {
-                        item.SetAttribute(name, group.GetAttribute(name));
-                    }
-                }
+                XmlElement item = (XmlElement)reply.DocumentElement.AppendChild(reply.CreateElement("group"));
+                foreach (XmlAttribute attribute in group.Attributes)
+                    item.SetAttribute(attribute.Name, attribute.Value);
             }
-            return reply.OuterXml;
-        }
-
-        public string get_data_from_group(XmlElement command)
-        {
-            XmlElement group = _ProfilesFindGroup(_ProfilesGroups(), command);
-            if (group == null)
-            {
-                return _ProfilesError(command);
-            }
-            XmlElement copy = (XmlElement)group.CloneNode(true);
-            foreach (XmlNode profiles in copy.SelectNodes("profiles"))
-            {
-                copy.RemoveChild(profiles);
-            }
-            return copy.OuterXml;
-        }
-
-        public string set_lines_to_group(XmlElement command)
-        {
-            XmlDocument doc = _ProfilesGroups();
-            XmlElement group = _ProfilesFindGroup(doc, command);
-            XmlNode lines = command.SelectSingleNode("lines");
-            if (group == null || lines == null)
-            {
-                return _ProfilesError(command);
-            }
-            int lineId = 0;
-            foreach (XmlAttribute id in doc.SelectNodes("//lines/line/@line_id"))
-            {
-                int value;
-                lineId = Int32.TryParse(id.Value, out value) ? Math.Max(lineId, value) : lineId;
-            }
-            XmlElement newLines = (XmlElement)doc.ImportNode(lines, true);
-            foreach (XmlElement line in newLines.SelectNodes("line[not(@line_id)]"))
-            {
-                line.SetAttribute("line_id", (++lineId).ToString());
-            }
-            XmlNode oldLines = group.SelectSingleNode("lines");
-            if (oldLines != null)
-            {
-                group.ReplaceChild(newLines, oldLines);
-            }
-            else
-            {
-                group.AppendChild(newLines);
-            }
-            group.SetAttribute("remote_name", command.GetAttribute("remote_name"));
-            group.SetAttribute("is_name_sealed", command.GetAttribute("is_name_sealed") == "true" ? "true" : "false");
-            _ProfilesSave(doc);
-            return "<result/>";
-        }
-
-        public string query_device_profile_info(XmlElement command)
-        {
-            XmlElement group = _ProfilesFindGroup(_ProfilesGroups(), command);
-            if (group == null)
-            {
-                return _ProfilesError(command);
-            }
-            XmlDocument reply = new XmlDocument();
-            XmlElement root = (XmlElement)reply.AppendChild(reply.CreateElement("lines"));
-            foreach (XmlElement line in group.SelectNodes("lines/line"))
-            {
-                string name = line.GetAttribute("display_name");
-                XmlElement item = (XmlElement)root.AppendChild(reply.CreateElement("line"));
-                item.SetAttribute("display_name", name);
-                item.SetAttribute("has_custom_profile", _ProfilesFind(group, name, null) != null ? "true" : "false");
-            }
-            // The "*" line tells whether the group profile differs from the defaults.
-            XmlElement all = (XmlElement)root.AppendChild(reply.CreateElement("line"));
-            all.SetAttribute("display_name", "*");
-            all.SetAttribute("has_custom_profile", _ProfilesFind(group, PROFILES_DEFAULT_LINE, null) != null ? "true" : "false");
             return reply.OuterXml;
         }
 
         /// <summary>
-        /// The line's own profile of the device, else the group profile, else an empty profile
-        /// (every setting at its default).
+        /// The group with its line type and device types (those of its first line) and its lines,
+        /// as DeviceProfileHelper reads them.
         /// </summary>
-        public string get_device_profile(XmlElement command)
+        string get_data_from_group(XmlElement cmd)
         {
-            XmlElement group = _ProfilesFindGroup(_ProfilesGroups(), command);
+            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd);
             if (group == null)
+                return Error(ERR_BAD_ARGUMENT, "unknown group " + cmd.GetAttribute("group"));
+            XmlDocument reply = new XmlDocument();
+            XmlElement root = (XmlElement)reply.AppendChild(reply.CreateElement("group"));
+            foreach (XmlAttribute attribute in group.Attributes)
+                if (attribute.Name != "line_type")
+                    root.SetAttribute(attribute.Name, attribute.Value);
+            XmlElement productionLine = (XmlElement)root.AppendChild(reply.CreateElement("production_line"));
+            productionLine.SetAttribute("name", group.GetAttribute("line_type"));
+            XmlElement lines = (XmlElement)root.AppendChild(reply.CreateElement("lines"));
+            foreach (XmlElement line in group.SelectNodes("line"))
             {
-                return _ProfilesError(command);
+                XmlElement copy = (XmlElement)lines.AppendChild(reply.ImportNode(line, true));
+                foreach (XmlNode profiles in copy.SelectNodes("profiles"))
+                    copy.RemoveChild(profiles);
             }
-            string deviceId = command.GetAttribute("device_id");
-            XmlElement profile = _ProfilesFind(group, command.GetAttribute("line"), deviceId) ?? _ProfilesFind(group, PROFILES_DEFAULT_LINE, deviceId);
-            return profile != null ? profile.FirstChild.OuterXml : "<device_profile/>";
+            XmlElement firstLine = (XmlElement)group.SelectSingleNode("line");
+            if (firstLine != null && firstLine.HasAttribute("remote_ip"))
+                productionLine.SetAttribute("remote_ip", firstLine.GetAttribute("remote_ip"));
+            foreach (XmlElement printer in group.SelectNodes("line[1]/printers/printer"))
+            {
+                XmlElement devices = (XmlElement)productionLine.AppendChild(reply.CreateElement("devices"));
+                devices.SetAttribute("device_id", printer.GetAttribute("device_id"));
+                if (printer.HasAttribute("begin_group_of"))
+                    devices.SetAttribute("begin_group_of", printer.GetAttribute("begin_group_of"));
+                XmlElement device = (XmlElement)devices.AppendChild(reply.CreateElement("device"));
+                device.SetAttribute("hardware_type", printer.GetAttribute("hardware_type"));
+                device.SetAttribute("port", printer.GetAttribute("port"));
+            }
+            return reply.OuterXml;
         }
 
-        public string set_device_profile(XmlElement command)
+        /// <summary>
+        /// Replaces the group's lines; a line keeps its custom profile (matched by line_id), a new
+        /// line gets the next free line_id.
+        /// </summary>
+        string set_lines_to_group(XmlElement cmd)
         {
-            XmlDocument doc = _ProfilesGroups();
-            XmlElement group = _ProfilesFindGroup(doc, command);
-            XmlNode deviceProfile = command.SelectSingleNode("device_profile");
-            if (group == null || deviceProfile == null)
+            XmlDocument groups = LoadState(GROUPS_FILE);
+            XmlElement group = FindGroup(groups, cmd);
+            XmlElement lines = Parameter(cmd);
+            if (group == null || lines == null)
+                return Error(ERR_BAD_ARGUMENT, "unknown group or no lines");
+            int lastId = 0;
+            foreach (XmlAttribute id in groups.SelectNodes("//line/@line_id"))
+                lastId = Math.Max(lastId, Convert.ToInt32(id.Value));
+            XmlNodeList oldLines = group.SelectNodes("line");
+            foreach (XmlElement line in lines.SelectNodes("line"))
             {
-                return _ProfilesError(command);
+                XmlElement newLine = (XmlElement)group.AppendChild(groups.ImportNode(line, true));
+                if (!newLine.HasAttribute("line_id"))
+                    newLine.SetAttribute("line_id", (++lastId).ToString());
+                XmlNode profiles = group.SelectSingleNode("line[@line_id='" + newLine.GetAttribute("line_id") + "']/profiles");
+                if (profiles != null)
+                    newLine.AppendChild(profiles.CloneNode(true));
             }
-            string line = command.GetAttribute("line");
-            string deviceId = command.GetAttribute("device_id");
-            XmlElement profile = _ProfilesFind(group, line, deviceId);
+            foreach (XmlNode oldLine in oldLines)
+                group.RemoveChild(oldLine);
+            group.SetAttribute("remote_name", cmd.GetAttribute("remote_name"));
+            group.SetAttribute("is_name_sealed", cmd.GetAttribute("is_name_sealed") == "true" ? "true" : "false");
+            SaveState(GROUPS_FILE, groups);
+            return Ok();
+        }
+
+        /// <summary>
+        /// One entry per line, and one for "*": true when the group has a group profile.
+        /// </summary>
+        string query_device_profile_info(XmlElement cmd)
+        {
+            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd);
+            if (group == null)
+                return Error(ERR_BAD_ARGUMENT, "unknown group " + cmd.GetAttribute("group"));
+            XmlDocument reply = new XmlDocument();
+            reply.AppendChild(reply.CreateElement("lines"));
+            foreach (XmlElement owner in group.SelectNodes(". | line"))
+            {
+                XmlElement item = (XmlElement)reply.DocumentElement.AppendChild(reply.CreateElement("line"));
+                item.SetAttribute("display_name", owner == group ? PrinterDriver.ALL_PRODUCTION_LINES_DISPLAY_NAME : owner.GetAttribute("display_name"));
+                item.SetAttribute("has_custom_profile", owner.SelectSingleNode("profiles/profile") != null ? "true" : "false");
+            }
+            return reply.OuterXml;
+        }
+
+        /// <summary>
+        /// The line's own profile of the device, else the group's, else an empty profile (every
+        /// setting at its default).
+        /// </summary>
+        string get_device_profile(XmlElement cmd)
+        {
+            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd);
+            if (group == null)
+                return Error(ERR_BAD_ARGUMENT, "unknown group " + cmd.GetAttribute("group"));
+            string device = "profiles/profile[@device_id='" + cmd.GetAttribute("device_id") + "']/device_profile";
+            XmlElement owner = FindProfileOwner(group, cmd.GetAttribute("line"));
+            XmlNode profile = (owner == null ? null : owner.SelectSingleNode(device)) ?? group.SelectSingleNode(device);
+            return profile != null ? profile.OuterXml : "<device_profile/>";
+        }
+
+        string set_device_profile(XmlElement cmd)
+        {
+            XmlDocument groups = LoadState(GROUPS_FILE);
+            XmlElement group = FindGroup(groups, cmd);
+            XmlElement owner = group == null ? null : FindProfileOwner(group, cmd.GetAttribute("line"));
+            XmlElement deviceProfile = Parameter(cmd);
+            if (owner == null || deviceProfile == null)
+                return Error(ERR_BAD_ARGUMENT, "unknown group or line, or no profile");
+            XmlNode profiles = owner.SelectSingleNode("profiles") ?? owner.AppendChild(groups.CreateElement("profiles"));
+            XmlElement profile = (XmlElement)profiles.SelectSingleNode("profile[@device_id='" + cmd.GetAttribute("device_id") + "']");
             if (profile == null)
             {
-                XmlNode profiles = group.SelectSingleNode("profiles") ?? group.AppendChild(doc.CreateElement("profiles"));
-                profile = (XmlElement)profiles.AppendChild(doc.CreateElement("profile"));
-                profile.SetAttribute("line", line);
-                profile.SetAttribute("device_id", deviceId);
+                profile = (XmlElement)profiles.AppendChild(groups.CreateElement("profile"));
+                profile.SetAttribute("device_id", cmd.GetAttribute("device_id"));
             }
-            profile.InnerXml = deviceProfile.OuterXml;
-            _ProfilesSave(doc);
-            return "<result/>";
+            profile.RemoveAll();
+            profile.SetAttribute("device_id", cmd.GetAttribute("device_id"));
+            XmlElement stored = (XmlElement)profile.AppendChild(groups.ImportNode(deviceProfile, true));
+            stored.RemoveAttribute("device_id");
+            SaveState(GROUPS_FILE, groups);
+            return Ok();
         }
 
         /// <summary>
-        /// Drops every custom profile of the line; the line uses the group profile again.
+        /// The line uses the group profile again.
         /// </summary>
-        public string delete_custom_profile(XmlElement command)
+        string delete_custom_profile(XmlElement cmd)
         {
-            return _ProfilesRemove(command, command.GetAttribute("line"));
+            return RemoveProfiles(cmd, cmd.GetAttribute("line"));
         }
 
         /// <summary>
-        /// Drops the group profile; the group uses the driver's defaults again.
+        /// The group uses the driver's defaults again.
         /// </summary>
-        public string restore_group_profile(XmlElement command)
+        string restore_group_profile(XmlElement cmd)
         {
-            return _ProfilesRemove(command, PROFILES_DEFAULT_LINE);
+            return RemoveProfiles(cmd, GROUP_PROFILE_LINE);
         }
 
-        private string _ProfilesRemove(XmlElement command, string line)
+        string RemoveProfiles(XmlElement cmd, string line)
         {
-            XmlDocument doc = _ProfilesGroups();
-            XmlElement group = _ProfilesFindGroup(doc, command);
-            if (group == null)
-            {
-                return _ProfilesError(command);
-            }
-            XmlElement profile;
-            while ((profile = _ProfilesFind(group, line, null)) != null)
-            {
-                profile.ParentNode.RemoveChild(profile);
-            }
-            _ProfilesSave(doc);
-            return "<result/>";
+            XmlDocument groups = LoadState(GROUPS_FILE);
+            XmlElement group = FindGroup(groups, cmd);
+            XmlElement owner = group == null ? null : FindProfileOwner(group, line);
+            if (owner == null)
+                return Error(ERR_BAD_ARGUMENT, "unknown group or line");
+            foreach (XmlNode profiles in owner.SelectNodes("profiles"))
+                owner.RemoveChild(profiles);
+            SaveState(GROUPS_FILE, groups);
+            return Ok();
         }
 
-        /// <summary>
-        /// The stored profile of the line (and of the device, unless deviceId is null), or null.
-        /// </summary>
-        private static XmlElement _ProfilesFind(XmlElement group, string line, string deviceId)
+        static XmlElement FindGroup(XmlDocument groups, XmlElement cmd)
         {
-            foreach (XmlElement profile in group.SelectNodes("profiles/profile"))
-            {
-                if (profile.GetAttribute("line") == line && (deviceId == null || profile.GetAttribute("device_id") == deviceId))
-                {
-                    return profile;
-                }
-            }
-            return null;
-        }
-
-        private static XmlElement _ProfilesFindGroup(XmlDocument doc, XmlElement command)
-        {
-            foreach (XmlElement group in doc.DocumentElement.SelectNodes("group"))
-            {
-                if (group.GetAttribute("name") == command.GetAttribute("group"))
-                {
+            foreach (XmlElement group in groups.SelectNodes("/groups/group"))
+                if (group.GetAttribute("name") == cmd.GetAttribute("group"))
                     return group;
-                }
-            }
             return null;
         }
 
-        private static string _ProfilesError(XmlElement command)
+        /// <summary>
+        /// The group for the group profile ("&lt;Default&gt;"), else the line of that display name.
+        /// </summary>
+        static XmlElement FindProfileOwner(XmlElement group, string line)
         {
-            XmlDocument reply = new XmlDocument();
-            XmlElement error = (XmlElement)reply.AppendChild(reply.CreateElement("error_output"));
-            error.SetAttribute("code", "100001");
-            error.SetAttribute("message", "Unknown group: " + command.GetAttribute("group"));
-            return reply.OuterXml;
+            if (line == GROUP_PROFILE_LINE)
+                return group;
+            foreach (XmlElement node in group.SelectNodes("line"))
+                if (node.GetAttribute("display_name") == line)
+                    return node;
+            return null;
         }
     }
 }

@@ -14,13 +14,13 @@ namespace AdminCenter.Tests
     /// <summary>
     /// The profiles page (002) with Color (009) and ColorCorrection (004), loaded by the plugin
     /// manager from out/plugins and driven through their own handlers against the stand-in driver.
-    /// Seed: group "Office" (lines "Line A", "Line B"; devices 1 = colour printer, 2 = laminator),
-    /// group "Lab" (one line "Line C").
+    /// Seed: group "Office" (lines "Office Line 1", "Office Line 2" with a custom profile; devices
+    /// 1 = colour printer, 2 = laminator), group "Badges" (one line, a printer without colour).
     /// </summary>
     public class ProfilesTests
     {
-        const string COLOR_PRINTER = "MC660";
-        const string LAMINATOR = "ILM 5";
+        const string COLOR_PRINTER = "MC-L DS";
+        const string LAMINATOR = "ILU";
         static Form form_;
         static Panel host_, menu_;
         readonly IPluginV2 page_;
@@ -80,18 +80,18 @@ namespace AdminCenter.Tests
         public void OpeningTheTabListsTheGroupsAndSelectsTheFirstGroupAndDevice()
         {
             IList<ProductionLineGroup> groups = (IList<ProductionLineGroup>)F(page_, "groups_");
-            Assert.Equal(new[] { "Office", "Lab" }, groups.Select(g => g.GroupName));
+            Assert.Equal(new[] { "Office", "Badges" }, groups.Select(g => g.GroupName));
             Assert.Equal(COLOR_PRINTER, Selector.SelectedDevice.HardwareType);
         }
 
         [Fact]
         public void SelectingAGroupShowsItsLinesAndDevices()
         {
-            Assert.Equal(new[] { "*", "Line A", "Line B" }, LineButtons);
+            Assert.Equal(new[] { "*", "Office Line 1", "Office Line 2" }, LineButtons);
             Assert.Equal(2, Selector.SelectedGroup.DeviceTypes.Count);
-            Selector.SelectGroup("Lab");
-            Assert.Equal(new[] { "Line C" }, LineButtons);
-            Assert.Equal("Line C", Line.DisplayName);
+            Selector.SelectGroup("Badges");
+            Assert.Equal(new[] { "Badge Printer" }, LineButtons);
+            Assert.Equal("Badge Printer", Line.DisplayName);
         }
 
         [Fact]
@@ -107,9 +107,12 @@ namespace AdminCenter.Tests
         [Fact]
         public void SelectingALineShowsItsProfileAndTheRestoreButtonForIt()
         {
-            SelectLine("Line A");
-            Assert.Equal("Line A", Line.DisplayName);
+            SelectLine("Office Line 2");
+            Assert.Equal("Office Line 2", Line.DisplayName);
+            Assert.Equal(10, Track("trackBrightness").Value);
             Assert.Equal("Restore line", MenuButton("buttonRestore").Text);
+            Assert.True(MenuButton("buttonRestore").Enabled);
+            SelectLine("Office Line 1");
             Assert.False(MenuButton("buttonRestore").Enabled);
             SelectLine("*");
             Assert.Equal("Restore group", MenuButton("buttonRestore").Text);
@@ -118,7 +121,7 @@ namespace AdminCenter.Tests
         [Fact]
         public void AnEditInColorCorrectionMarksTheProfileChanged()
         {
-            SelectLine("Line B");
+            SelectLine("Office Line 2");
             Track("trackContrast").Value = 12;
             Assert.True(MenuButton("buttonApply").Enabled);
             Assert.True(MenuButton("buttonUndo").Enabled);
@@ -129,14 +132,14 @@ namespace AdminCenter.Tests
         [Fact]
         public void ApplyStoresTheLinesProfileAndItShowsAfterComingBack()
         {
-            SelectLine("Line A");
+            SelectLine("Office Line 1");
             Track("trackBrightness").Value = 40;
             Call(page_, "_OnApplyClicked");
             Assert.False(MenuButton("buttonApply").Enabled);
             Assert.True(MenuButton("buttonRestore").Enabled);
-            Selector.SelectGroup("Lab");
+            Selector.SelectGroup("Badges");
             Selector.SelectGroup("Office");
-            SelectLine("Line A");
+            SelectLine("Office Line 1");
             Assert.Equal(40, Track("trackBrightness").Value);
             Assert.Equal("40", Brightness);
             Call(page_, "_OnRestoreClicked");
@@ -147,10 +150,10 @@ namespace AdminCenter.Tests
         [Fact]
         public void UndoDropsTheEditsAndShowsTheStoredProfile()
         {
-            SelectLine("Line B");
-            Track("trackRed").Value = 50;
+            SelectLine("Office Line 2");
+            Track("trackBlue").Value = 50;
             Call(page_, "_OnUndoClicked");
-            Assert.Equal(0, Track("trackRed").Value);
+            Assert.Equal(5, Track("trackBlue").Value);
             Assert.False(MenuButton("buttonUndo").Enabled);
         }
 
@@ -169,18 +172,20 @@ namespace AdminCenter.Tests
         [Fact]
         public void SwitchingWithUnsavedEditsAsksToSave()
         {
-            SelectLine("Line B");
+            SelectLine("Office Line 2");
             Track("trackGreen").Value = 30;
             System.Func<string> asked = DriverFixture.AnswerMessageBox(DialogResult.No);
-            SelectLine("Line A");
+            SelectLine("Office Line 1");
             Assert.Equal("Profile has been changed. Save?", asked());
+            SelectLine("Office Line 2");
             Assert.Equal(0, Track("trackGreen").Value);
+            SelectLine("Office Line 1");
 
             Track("trackBlue").Value = 25;
             DriverFixture.AnswerMessageBox(DialogResult.Yes);
-            Selector.SelectGroup("Lab");
+            Selector.SelectGroup("Badges");
             Selector.SelectGroup("Office");
-            SelectLine("Line A");
+            SelectLine("Office Line 1");
             Assert.Equal(25, Track("trackBlue").Value);
             Call(page_, "_OnRestoreClicked");
         }
@@ -208,7 +213,8 @@ namespace AdminCenter.Tests
         [Fact]
         public void ColorCorrectionLoadsEditsResetsAndWritesItsValues()
         {
-            SelectLine("Line B");
+            SelectLine("Office Line 2");
+            Assert.Equal(10, Track("trackBrightness").Value);
             Track("trackBrightness").Value = -30;
             Assert.Equal("-30", ((Label)F(ColorCorrection, "labelBrightnessValue")).Text);
             Assert.NotSame(((PictureBox)F(ColorCorrection, "pictureOriginal")).Image, ((PictureBox)F(ColorCorrection, "picturePreview")).Image);
@@ -225,34 +231,34 @@ namespace AdminCenter.Tests
         {
             ProductionLineProfileCache cache = new ProductionLineProfileCache();
             cache.SelectGroup("Office");
-            Assert.Throws<System.ApplicationException>(() => cache.AssertCachedGroup("Lab"));
-            ProductionLine lineA = cache.GetProductionLine("Office", "Line A");
+            Assert.Throws<System.ApplicationException>(() => cache.AssertCachedGroup("Badges"));
+            ProductionLine lineA = cache.GetProductionLine("Office", "Office Line 1");
             string before = cache.GetDeviceProfile("Office", lineA, 1);
             XmlDocument edited = new XmlDocument();
             edited.LoadXml("<device_profile device_id=\"1\"><color><color_correction brightness=\"7\"/></color></device_profile>");
             ProductionLineGroup office = PrinterDriver.GetGroupInfo("Office");
             Assert.True(DeviceProfileHelper.SetDeviceProfile(office, lineA, edited, PrinterDriver.UpdateMode.Write));
             Assert.Equal(before, cache.GetDeviceProfile("Office", lineA, 1));
-            Assert.True(PrinterDriver.HasCustomProfile2(cache, "Office", "Line A"));
+            Assert.True(PrinterDriver.HasCustomProfile2(cache, "Office", "Office Line 1"));
             Assert.True(cache.DeleteCustomProductionLineProfile("Office", lineA));
-            Assert.False(PrinterDriver.HasCustomProfile2(cache, "Office", "Line A"));
+            Assert.False(PrinterDriver.HasCustomProfile2(cache, "Office", "Office Line 1"));
         }
 
         [Fact]
         public void ApplyThroughTheCacheResetsItAndRestoreGroupDropsTheGroupProfile()
         {
             ProductionLineProfileCache cache = new ProductionLineProfileCache();
-            cache.SelectGroup("Lab");
-            ProductionLineGroup lab = PrinterDriver.GetGroupInfo("Lab");
-            ProductionLine all = cache.GetProductionLine("Lab", "*");
+            cache.SelectGroup("Badges");
+            ProductionLineGroup lab = PrinterDriver.GetGroupInfo("Badges");
+            ProductionLine all = cache.GetProductionLine("Badges", "*");
             XmlDocument edited = new XmlDocument();
             edited.LoadXml("<device_profile device_id=\"1\"><color><color_correction contrast=\"9\"/></color></device_profile>");
             Assert.True(PrinterDriver.SetDeviceProfile(cache, lab, all, edited, PrinterDriver.UpdateMode.UpdateByInstruction));
-            Assert.Contains("contrast=\"9\"", cache.GetDeviceProfile("Lab", cache.GetProductionLine("Lab", "Line C"), 1));
-            Assert.True(cache.RestoreGroupProfile("Lab"));
+            Assert.Contains("contrast=\"9\"", cache.GetDeviceProfile("Badges", cache.GetProductionLine("Badges", "Badge Printer"), 1));
+            Assert.True(cache.RestoreGroupProfile("Badges"));
             cache.ResetCache();
-            cache.SelectGroup("Lab");
-            Assert.DoesNotContain("contrast", cache.GetDeviceProfile("Lab", all, 1));
+            cache.SelectGroup("Badges");
+            Assert.DoesNotContain("contrast", cache.GetDeviceProfile("Badges", all, 1));
         }
 
         [Fact]
@@ -262,7 +268,7 @@ namespace AdminCenter.Tests
             ActionTabBar bar = (ActionTabBar)F(page_, "pluginBar");
             Assert.Contains(bar.FilterPluginsForHardwareType(children, COLOR_PRINTER), p => p.GetName() == "Color");
             Assert.DoesNotContain(bar.FilterPluginsForHardwareType(children, LAMINATOR), p => p.GetName() == "Color");
-            Assert.DoesNotContain(bar.FilterPluginsForHardwareType(children, ""), p => p.GetName() == "Color");
+            Assert.DoesNotContain(bar.FilterPluginsForHardwareType(children, "MC660"), p => p.GetName() == "Color");
         }
     }
 }
