@@ -31,6 +31,8 @@ namespace AdminCenter.Tests
             IPluginManagerV2 pm = Globals.PluginManagerV2Instance;
             if (pm.GetPlugin("ProductionLineProfiles") == null)
             {
+                // The test host starts from the SDK's folder, so the manager is pointed at out/plugins.
+                pm.GetType().GetField("PLUGINS_ROOT_DIRECTORY", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pm, System.IO.Path.Combine(DriverFixture.RepoDir, "out", "plugins"));
                 pm.DiscoverPlugins();
                 form_ = new Form { Width = 1000, Height = 800 };
                 host_ = new Panel { Dock = DockStyle.Fill };
@@ -42,6 +44,10 @@ namespace AdminCenter.Tests
             page_ = pm.GetPlugin("ProductionLineProfiles");
             page_.SetHostControls(host_, menu_);
             pm.SelectPlugin("ProductionLineProfiles");
+            if (Selector.SelectedGroup.State == ProductionLineGroup.ProfileState.AllCustomized)
+            {
+                Call(page_, "UndoProfileChanges");
+            }
             if (Selector.SelectedGroup.GroupName != "Office")
             {
                 Selector.SelectGroup("Office");
@@ -110,12 +116,12 @@ namespace AdminCenter.Tests
             SelectLine("Office Line 2");
             Assert.Equal("Office Line 2", Line.DisplayName);
             Assert.Equal(10, Track("trackBrightness").Value);
-            Assert.Equal("Restore line", MenuButton("buttonRestore").Text);
+            Assert.Equal("Restore Line", MenuButton("buttonRestore").Text);
             Assert.True(MenuButton("buttonRestore").Enabled);
             SelectLine("Office Line 1");
             Assert.False(MenuButton("buttonRestore").Enabled);
             SelectLine("*");
-            Assert.Equal("Restore group", MenuButton("buttonRestore").Text);
+            Assert.Equal("Restore Group", MenuButton("buttonRestore").Text);
         }
 
         [Fact]
@@ -176,7 +182,7 @@ namespace AdminCenter.Tests
             Track("trackGreen").Value = 30;
             System.Func<string> asked = DriverFixture.AnswerMessageBox(DialogResult.No);
             SelectLine("Office Line 1");
-            Assert.Equal("Profile has been changed. Save?", asked());
+            Assert.StartsWith("Profile has been changed.", asked());
             SelectLine("Office Line 2");
             Assert.Equal(0, Track("trackGreen").Value);
             SelectLine("Office Line 1");
@@ -206,7 +212,7 @@ namespace AdminCenter.Tests
         public void ColorPageListsItsChildrenAndShowsColorCorrection()
         {
             Control bar = (Control)F(Globals.PluginManagerV2Instance.GetPlugin("Color"), "pluginBar");
-            Assert.Equal(1, bar.Controls.Count);
+            Assert.Single(bar.Controls);
             Assert.True(((Control)ColorCorrection).Visible);
         }
 

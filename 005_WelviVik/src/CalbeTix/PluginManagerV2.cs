@@ -207,7 +207,9 @@ namespace CalbeTix
 			IList<PluginData> pluginSelectionPath = _CreateSelectionPath(pluginData);
 			int differingPositionIndex;
 			bool isPluginSelected = _DelesectDifferingPlugins(selectionPath_, pluginSelectionPath, out differingPositionIndex);
-			if (isPluginSelected)
+			// With no differing position nothing was hidden or shown, so the path of the shown
+			// plugins stays as it is (selecting a shown parent keeps its shown children on it).
+			if (isPluginSelected && differingPositionIndex != -1)
 			{
 				_SelectPlugins(pluginSelectionPath, differingPositionIndex);
 				selectionPath_ = pluginSelectionPath;
