@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-using WelviVik.Communication.Utilities;
 using WelviVik.Controls;
 using WelviVik.Logging;
 using WelviVik.Localization;

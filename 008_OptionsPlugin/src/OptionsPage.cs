@@ -31,6 +31,12 @@ namespace OptionsPlugin
       }
     }
     //-------------------------------------------------------------------------
+    // Mono's data binding takes a changed value from the bound Setting_* properties only through
+    // these <Property>Changed events, not through PropertyChanged.
+    public event EventHandler Setting_PasswordHashChanged = delegate { };
+    public event EventHandler Setting_RemoveSpoolFilesChanged = delegate { };
+    public event EventHandler Setting_ShowErrorMessageChanged = delegate { };
+    //-------------------------------------------------------------------------
     public LocalizationBinding MsgLanguageSetting { get { return msgLanguageSetting; } }
     //-------------------------------------------------------------------------
     //-------------------------------------------------------------------------
@@ -177,10 +183,10 @@ namespace OptionsPlugin
       // of an earlier save. The password handler then reports a failure instead of an old success.
       lastSaveResult_ = new SdkCallResult(100000); // Pessimistic.
 
-      // A save before any successful load starts from an empty document, so the driver receives
-      // only what DataToXml writes.
+      // Nothing is saved before a successful load: Mono writes a control's value back while the
+      // binding is made, and saving then would replace the driver's options with only these items.
       if (docGlobalOptions_ == null)
-        docGlobalOptions_ = new XmlDocument();
+        return;
       settingDataItems_.DataToXml(docGlobalOptions_);
       lastSaveResult_ = PrinterDriver.SetGlobalOptions(docGlobalOptions_);
     }
@@ -213,6 +219,7 @@ namespace OptionsPlugin
       {
         passwordHash_ = value;
         NotifyPropertyChanged("Setting_PasswordHash");
+        Setting_PasswordHashChanged(this, EventArgs.Empty);
       }
     }
     //-------------------------------------------------------------------------
@@ -231,6 +238,7 @@ namespace OptionsPlugin
         // Only "false", in any case, checks Keep. Any other value, including null, means remove.
         checkBoxKeepSpoolFiles.Checked = WELVIVO.StringTools.IsEqualNoCase(value, "false");
         NotifyPropertyChanged("Setting_RemoveSpoolFiles");
+        Setting_RemoveSpoolFilesChanged(this, EventArgs.Empty);
       }
     }
     //-------------------------------------------------------------------------
@@ -252,6 +260,7 @@ namespace OptionsPlugin
         _EnableOrDisableErrorHandlingSections();
 
         NotifyPropertyChanged("Setting_ShowErrorMessage");
+        Setting_ShowErrorMessageChanged(this, EventArgs.Empty);
       }
     }
     //-------------------------------------------------------------------------
