@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using WelviVik;
+using WelviVik.Driver;
+using WelviVik.Vendor;
+using Xunit;
+
+namespace AdminCenter.Tests
+{
+    public class AboutTests
+    {
+        public AboutTests() { DriverFixture.Ensure(); }
+
+        static void Invoke(Form about, string handler)
+        {
+            about.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(about, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void TheAboutTabShowsProductVersionVendorAndNoLicencesAndOpensAgainAfterClose()
+        {
+            OptionsTests.Show<Form>("About");
+            for (int i = 0; i < 2; i++)
+            {
+                string product = null, licences = null;
+                DriverFixture.OnForm<Form>(f =>
+                {
+                    product = OptionsTests.Get<Label>(f, "labelProductInfo").Text;
+                    licences = OptionsTests.Get<Label>(f, "labelLicenses").Text;
+                    OptionsTests.Get<Button>(f, "buttonOk").PerformClick();
+                }, f => f.GetType().Name == "AboutDialog");
+                Assert.True(Globals.PluginManagerV2Instance.ShowPluginIfDialog("About"));
+                Assert.Contains("Version " + PrinterDriver.GetDriverVersion() + "\r\n", product);
+                Assert.Contains("Copyright (c) 2012-2020 " + VendorData.VendorName, product);
+                Assert.Equal("Allowed device lines count: Expiration: ", licences);
+            }
+        }
+
+        [Fact]
+        public void CopyPutsTheComputerIdOnTheClipboardAndNamesIt()
+        {
+            Form about = OptionsTests.Show<Form>("About");
+            string id = SdkHelper.Instance.CallDriver("query_this_computer_id").DocResult.DocumentElement.Attributes[0].Value;
+            Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
+            Invoke(about, "_OnButtonCopyToClipboard_Click");
+            Assert.Equal(id, Clipboard.GetText());
+            Assert.Contains("Your Computer Id " + id + " has been copied", message());
+        }
+
+        [Fact]
+        public void ActivatingALicenceFileIsRefused()
+        {
+            Form about = OptionsTests.Show<Form>("About");
+            string file = Path.Combine(DriverFixture.DataDir, "license.xml");
+            File.WriteAllText(file, "<licenses><license device_lines_count=\"5\" expiration=\"Unlimited\"/></licenses>");
+            // Mono's file dialog form: type the name and press Open.
+            DriverFixture.OnForm<Form>(f =>
+            {
+                const System.Reflection.BindingFlags np = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                object dialog = f.GetType().GetField("owner", np).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", np).GetValue(dialog)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", np).GetValue(dialog)).PerformClick();
+            }, f => f.GetType().Name == "DialogForm");
+            Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
+            Invoke(about, "_OnButtonAddLicense_Click");
+            Assert.Equal("Updating license file failed.", message());
+            Assert.Equal("<licenses />", SdkHelper.Instance.CallDriver("query_licenses").DocResult.OuterXml);
+        }
+    }
+}
