@@ -347,6 +347,9 @@ namespace OptionsPlugin
         // message is shown when the call returns null.
         if (Localizer.Instance.SetCurrentLanguage(languageName) != null)
         {
+          // The stored options now hold the new language. Reloading them keeps the next option save
+          // from writing the old language back.
+          _RefreshSettings();
           MessageBox.Show(MsgLanguageSetting.Text, "Device Configurator");
         }
       }

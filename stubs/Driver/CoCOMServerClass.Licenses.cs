@@ -2,7 +2,6 @@
 // computer's id. It holds no licences and refuses every licence file; nothing makes it report one.
 using System;
 using System.IO;
-using System.Security;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
@@ -11,17 +10,17 @@ namespace WelviVik.Driver
 {
     public partial class CoCOMServerClass
     {
-        private string query_licenses(XmlElement command)
+        string query_licenses(XmlElement command)
         {
             return "<licenses/>";
         }
 
-        private string add_licenses(XmlElement command)
+        string add_licenses(XmlElement command)
         {
-            return "<error_output code=\"1\" message=\"" + SecurityElement.Escape("The licence server refused the licence file " + command.GetAttribute("license_file") + ".") + "\"/>";
+            return Error(ERR_COMMAND_FAILED, "the licence server refused " + command.GetAttribute("license_file"));
         }
 
-        private string query_this_computer_id(XmlElement command)
+        string query_this_computer_id(XmlElement command)
         {
             string source = File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName;
             byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(source));

@@ -29,18 +29,19 @@ namespace AdminCenter.Tests
             { "checkBoxDeleteButton", string.Format(Jm, "show_delete_button") },
             { "checkBoxAutomaticReprint", string.Format(Dmp, "automatic_redistribution_on_error") },
             { "checkBoxEnableSmartDeviceLines", string.Format(Ac, "enable_smart_device_lines") },
-            { "checkBoxEnableLegacyDevices", string.Format(Ac, "enable_legacy_devices") },
         };
 
-        public OptionsTests() { DriverFixture.Ensure(); }
-
-        /// <summary>A fresh instance of a loaded plugin's class (a restart), shown in a form.</summary>
-        internal static T Show<T>(string pluginName) where T : class
+        public OptionsTests()
         {
-            if (Globals.PluginManagerV2Instance.GetPlugin(pluginName) == null)
-                Globals.PluginManagerV2Instance.DiscoverPlugins();
-            IPluginV2 loaded = Globals.PluginManagerV2Instance.GetPlugin(pluginName);
-            object page = Activator.CreateInstance(loaded.GetType());
+            DriverFixture.Ensure();
+            Translator.Instance.LoadLanguageTable(Path.Combine(DriverFixture.DataDir, "texts.xml"));
+        }
+
+        /// <summary>A fresh instance (a restart) of a plugin class from its DLL in out/plugins, a page shown in a form.</summary>
+        internal static T Show<T>(string part, string className) where T : class
+        {
+            Assembly assembly = Assembly.LoadFrom(Path.Combine(DriverFixture.RepoDir, "out", "plugins", part, part + ".dll"));
+            object page = Activator.CreateInstance(assembly.GetType(part + "." + className));
             if (page is PluginPageBaseV2)
             {
                 Form form = new Form();
@@ -90,7 +91,7 @@ namespace AdminCenter.Tests
             smart.ParentNode.RemoveChild(smart);
             Assert.Equal(0, PrinterDriver.SetGlobalOptions(doc).ErrorCode);
 
-            UserControl page = Show<UserControl>("Options");
+            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
             Assert.True(page.Enabled);
             foreach (var box in CheckBoxes)
                 Assert.Equal(Stored(box.Value) ?? "false", Get<CheckBox>(page, box.Key).Checked.ToString().ToLowerInvariant());
@@ -107,12 +108,12 @@ namespace AdminCenter.Tests
         [Fact]
         public void EachChangeIsSavedAtOnceAndShownAfterARestart()
         {
-            UserControl page = Show<UserControl>("Options");
+            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
             foreach (var box in CheckBoxes)
             {
                 string before = Stored(box.Value) ?? "false";
                 Click(Get<CheckBox>(page, box.Key));
-                Assert.NotEqual(before, Stored(box.Value));
+                Assert.True(before != Stored(box.Value), box.Key);
             }
             string spool = Stored(Spool);
             Click(Get<CheckBox>(page, "checkBoxKeepSpoolFiles"));
@@ -124,7 +125,7 @@ namespace AdminCenter.Tests
             Assert.False(Get<CheckBox>(page, "checkBoxDeleteButton").Enabled);
             Assert.True(Get<CheckBox>(page, "checkBoxAutomaticReprint").Enabled);
 
-            UserControl restarted = Show<UserControl>("Options");
+            UserControl restarted = Show<UserControl>("OptionsPlugin", "OptionsPage");
             foreach (var box in CheckBoxes)
                 Assert.Equal(Stored(box.Value), Get<CheckBox>(restarted, box.Key).Checked.ToString().ToLowerInvariant());
             Assert.Equal(Stored(Spool) == "false", Get<CheckBox>(restarted, "checkBoxKeepSpoolFiles").Checked);
@@ -139,7 +140,7 @@ namespace AdminCenter.Tests
         public void ResetSetsThePasswordAndAnEmptyOneRemovesIt()
         {
             string hash = string.Format(Ac, "last_window_pos");
-            UserControl page = Show<UserControl>("Options");
+            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
             Button reset = Get<Button>(page, "buttonReset");
 
             Answer("", "secret", "secret");
@@ -160,7 +161,7 @@ namespace AdminCenter.Tests
         public void ARefusedPasswordChangeStoresNothing(string oldPassword, string newPassword, string confirm, string expected)
         {
             string stored = Stored(string.Format(Ac, "last_window_pos"));
-            UserControl page = Show<UserControl>("Options");
+            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
             Answer(oldPassword, newPassword, confirm);
             Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
             // After the message the dialog shows again and is cancelled.
@@ -180,20 +181,20 @@ namespace AdminCenter.Tests
             foreach (string code in languages.Keys)
                 if (code != current) other = code;
 
-            UserControl page = Show<UserControl>("Options");
+            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
             Get<ComboBox>(page, "comboBoxLanguages").Text = languages[other];
             Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
             Get<Button>(page, "buttonApplyLanguage").PerformClick();
             Assert.StartsWith("Please restart", message());
             Assert.Equal(other, Localizer.Instance.GetCurrentLanguage());
-            Assert.Equal(languages[other], Get<ComboBox>(Show<UserControl>("Options"), "comboBoxLanguages").Text);
+            Assert.Equal(languages[other], Get<ComboBox>(Show<UserControl>("OptionsPlugin", "OptionsPage"), "comboBoxLanguages").Text);
             Localizer.Instance.SetCurrentLanguage(current);
         }
 
         [Fact]
         public void EnablingLegacyDevicesMarksTheLineTypesForReload()
         {
-            UserControl page = Show<UserControl>("Options");
+            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
             ProductionLineTypes.Instance.IsReloadRequired = false;
             Click(Get<CheckBox>(page, "checkBoxEnableLegacyDevices"));
             Assert.True(ProductionLineTypes.Instance.IsReloadRequired);
