@@ -20,7 +20,8 @@ namespace AdminCenter.Tests
 
         static DriverFixture()
         {
-            RepoDir = Path.GetDirectoryName(new Uri(typeof(DriverFixture).Assembly.CodeBase).LocalPath);
+            string outDir = Path.GetDirectoryName(new Uri(typeof(DriverFixture).Assembly.CodeBase).LocalPath);
+            RepoDir = outDir;
             while (!File.Exists(Path.Combine(RepoDir, "AdminCenter.sln")))
             {
                 RepoDir = Path.GetDirectoryName(RepoDir);
@@ -28,6 +29,11 @@ namespace AdminCenter.Tests
             DataDir = Path.Combine(Path.GetTempPath(), "admincenter-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataDir);
             Environment.SetEnvironmentVariable("ADMINCENTER_DRIVER_DATA", DataDir);
+            // The test host starts elsewhere, so the plugin manager is pointed at the plugins beside
+            // the exe, where the program's own start finds them.
+            object manager = WelviVik.Globals.PluginManagerV2Instance;
+            manager.GetType().GetField("PLUGINS_ROOT_DIRECTORY", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(manager, Path.Combine(outDir, "plugins"));
             using (Process install = Process.Start(new ProcessStartInfo("bash", "stubs/install.sh") { WorkingDirectory = RepoDir, UseShellExecute = false }))
             {
                 install.WaitForExit();
