@@ -21,7 +21,7 @@ namespace AdminCenter.Tests
         [Fact]
         public void TheAboutTabShowsProductVersionVendorAndNoLicencesAndOpensAgainAfterClose()
         {
-            CalbeTix.IPluginV2 about = OptionsTests.Show<CalbeTix.IPluginV2>("AboutPlugin", "AboutDialog");
+            CalbeTix.IPluginV2 about = OptionsTests.Show<CalbeTix.IPluginV2>("About");
             for (int i = 0; i < 2; i++)
             {
                 string product = null, licences = null;
@@ -31,7 +31,7 @@ namespace AdminCenter.Tests
                     licences = OptionsTests.Get<Label>(f, "labelLicenses").Text;
                     OptionsTests.Get<Button>(f, "buttonOk").PerformClick();
                 }, f => f.GetType().Name == "AboutDialog");
-                about.ShowPage();
+                Assert.True(Globals.PluginManagerV2Instance.ShowPluginIfDialog("About"));
                 Assert.Contains("Version " + PrinterDriver.GetDriverVersion() + "\r\n", product);
                 Assert.Contains("Copyright (c) 2012-2020 " + VendorData.VendorName, product);
                 Assert.Equal("Allowed device lines count: Expiration: ", licences);
@@ -41,7 +41,7 @@ namespace AdminCenter.Tests
         [Fact]
         public void CopyPutsTheComputerIdOnTheClipboardAndNamesIt()
         {
-            Form about = OptionsTests.Show<Form>("AboutPlugin", "AboutDialog");
+            Form about = OptionsTests.Show<Form>("About");
             string id = SdkHelper.Instance.CallDriver("query_this_computer_id").DocResult.DocumentElement.Attributes[0].Value;
             Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
             Invoke(about, "_OnButtonCopyToClipboard_Click");
@@ -52,7 +52,7 @@ namespace AdminCenter.Tests
         [Fact]
         public void ActivatingALicenceFileIsRefused()
         {
-            Form about = OptionsTests.Show<Form>("AboutPlugin", "AboutDialog");
+            Form about = OptionsTests.Show<Form>("About");
             string file = Path.Combine(DriverFixture.DataDir, "license.xml");
             File.WriteAllText(file, "<licenses><license device_lines_count=\"5\" expiration=\"Unlimited\"/></licenses>");
             // Mono's file dialog form: type the name and press Open.

@@ -55,6 +55,30 @@ namespace AdminCenter.Tests
         }
 
         /// <summary>
+        /// Empties the plugin manager as a new start of the program finds it, so that the next
+        /// DiscoverPlugins (mainForm's, or Plugins') loads the plugins anew.
+        /// </summary>
+        public static void ResetPlugins()
+        {
+            object manager = WelviVik.Globals.PluginManagerV2Instance;
+            BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((System.Collections.IDictionary)manager.GetType().GetField("pluginDatas_", field).GetValue(manager)).Clear();
+            ((System.Collections.IList)manager.GetType().GetField("sortedPluginDatas_", field).GetValue(manager)).Clear();
+            ((System.Collections.IList)manager.GetType().GetField("selectionPath_", field).GetValue(manager)).Clear();
+            manager.GetType().GetField("pluginsDataStore_", field).SetValue(manager, new CalbeTix.PluginDataStore());
+        }
+
+        /// <summary>
+        /// The plugin manager with the real plugins of out/plugins loaded, as the start leaves it.
+        /// </summary>
+        public static CalbeTix.IPluginManagerV2 Plugins()
+        {
+            ResetPlugins();
+            WelviVik.Globals.PluginManagerV2Instance.DiscoverPlugins();
+            return WelviVik.Globals.PluginManagerV2Instance;
+        }
+
+        /// <summary>
         /// Runs the action on the first shown form of type T, from a timer of the UI thread, so
         /// that a test can answer a modal dialog that the code under test opens.
         /// </summary>

@@ -37,20 +37,23 @@ namespace AdminCenter.Tests
             Translator.Instance.LoadLanguageTable(Path.Combine(DriverFixture.DataDir, "texts.xml"));
         }
 
-        /// <summary>A fresh instance (a restart) of a plugin class from its DLL in out/plugins, a page shown in a form.</summary>
-        internal static T Show<T>(string part, string className) where T : class
+        /// <summary>
+        /// The plugin as a new start of the program loads it from out/plugins; a page is selected
+        /// into a shown form as the main window's tab bar selects it.
+        /// </summary>
+        internal static T Show<T>(string pluginName) where T : class
         {
-            Assembly assembly = Assembly.LoadFrom(Path.Combine(DriverFixture.RepoDir, "out", "plugins", part, part + ".dll"));
-            object page = Activator.CreateInstance(assembly.GetType(part + "." + className));
-            if (page is PluginPageBaseV2)
+            IPluginManagerV2 manager = DriverFixture.Plugins();
+            IPluginV2 plugin = manager.GetPlugin(pluginName);
+            if (plugin is PluginPageBaseV2)
             {
                 Form form = new Form();
                 Panel host = new Panel { Parent = form, Dock = DockStyle.Fill };
                 form.Show();
-                ((PluginPageBaseV2)page).SetHostControls(host, null);
-                ((PluginPageBaseV2)page).ShowPage();
+                plugin.SetHostControls(host, null);
+                manager.SelectPlugin(pluginName);
             }
-            return (T)page;
+            return (T)plugin;
         }
 
         internal static T Get<T>(object o, string field)
@@ -91,7 +94,7 @@ namespace AdminCenter.Tests
             smart.ParentNode.RemoveChild(smart);
             Assert.Equal(0, PrinterDriver.SetGlobalOptions(doc).ErrorCode);
 
-            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
+            UserControl page = Show<UserControl>("Options");
             Assert.True(page.Enabled);
             foreach (var box in CheckBoxes)
                 Assert.Equal(Stored(box.Value) ?? "false", Get<CheckBox>(page, box.Key).Checked.ToString().ToLowerInvariant());
@@ -108,7 +111,7 @@ namespace AdminCenter.Tests
         [Fact]
         public void EachChangeIsSavedAtOnceAndShownAfterARestart()
         {
-            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
+            UserControl page = Show<UserControl>("Options");
             foreach (var box in CheckBoxes)
             {
                 string before = Stored(box.Value) ?? "false";
@@ -125,7 +128,7 @@ namespace AdminCenter.Tests
             Assert.False(Get<CheckBox>(page, "checkBoxDeleteButton").Enabled);
             Assert.True(Get<CheckBox>(page, "checkBoxAutomaticReprint").Enabled);
 
-            UserControl restarted = Show<UserControl>("OptionsPlugin", "OptionsPage");
+            UserControl restarted = Show<UserControl>("Options");
             foreach (var box in CheckBoxes)
                 Assert.Equal(Stored(box.Value), Get<CheckBox>(restarted, box.Key).Checked.ToString().ToLowerInvariant());
             Assert.Equal(Stored(Spool) == "false", Get<CheckBox>(restarted, "checkBoxKeepSpoolFiles").Checked);
@@ -140,7 +143,7 @@ namespace AdminCenter.Tests
         public void ResetSetsThePasswordAndAnEmptyOneRemovesIt()
         {
             string hash = string.Format(Ac, "last_window_pos");
-            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
+            UserControl page = Show<UserControl>("Options");
             Button reset = Get<Button>(page, "buttonReset");
 
             Answer("", "secret", "secret");
@@ -161,7 +164,7 @@ namespace AdminCenter.Tests
         public void ARefusedPasswordChangeStoresNothing(string oldPassword, string newPassword, string confirm, string expected)
         {
             string stored = Stored(string.Format(Ac, "last_window_pos"));
-            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
+            UserControl page = Show<UserControl>("Options");
             Answer(oldPassword, newPassword, confirm);
             Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
             // After the message the dialog shows again and is cancelled.
@@ -181,20 +184,20 @@ namespace AdminCenter.Tests
             foreach (string code in languages.Keys)
                 if (code != current) other = code;
 
-            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
+            UserControl page = Show<UserControl>("Options");
             Get<ComboBox>(page, "comboBoxLanguages").Text = languages[other];
             Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
             Get<Button>(page, "buttonApplyLanguage").PerformClick();
             Assert.StartsWith("Please restart", message());
             Assert.Equal(other, Localizer.Instance.GetCurrentLanguage());
-            Assert.Equal(languages[other], Get<ComboBox>(Show<UserControl>("OptionsPlugin", "OptionsPage"), "comboBoxLanguages").Text);
+            Assert.Equal(languages[other], Get<ComboBox>(Show<UserControl>("Options"), "comboBoxLanguages").Text);
             Localizer.Instance.SetCurrentLanguage(current);
         }
 
         [Fact]
         public void EnablingLegacyDevicesMarksTheLineTypesForReload()
         {
-            UserControl page = Show<UserControl>("OptionsPlugin", "OptionsPage");
+            UserControl page = Show<UserControl>("Options");
             ProductionLineTypes.Instance.IsReloadRequired = false;
             Click(Get<CheckBox>(page, "checkBoxEnableLegacyDevices"));
             Assert.True(ProductionLineTypes.Instance.IsReloadRequired);

@@ -43,6 +43,7 @@ namespace AdminCenter.Tests
         /// </summary>
         private static void RunAdminCenter()
         {
+            DriverFixture.ResetPlugins();
             Type program = typeof(mainForm).Assembly.GetType("AdminCenter.Program");
             program.GetMethod("RunAdminCenter", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             FieldInfo mutex = program.GetField("acSingleton", BindingFlags.NonPublic | BindingFlags.Static);
@@ -84,10 +85,14 @@ namespace AdminCenter.Tests
         [Fact]
         public void Start_OpensTheMainWindowWithProductNameAndDriverVersion()
         {
+            List<string> tabs = null;
+            DriverFixture.OnForm<mainForm>(form => tabs = form.Controls.OfType<RaisedPanel>().SelectMany(p => p.Controls.OfType<ActionTabBar>())
+                .SelectMany(bar => bar.Items.Cast<ToolStripItem>()).Select(tab => tab.Text).ToList());
             Func<string> title = CloseMainFormWhenShown();
 
             RunAdminCenter();
 
+            Assert.Equal(DriverFixture.Plugins().GetChildPlugins(null).Select(p => p.Config.DisplayName), tabs);
             Assert.Equal(CommonTranslationTexts.Instance.BrandedProductName + " v" + PrinterDriver.GetDriverVersion(), title());
             Assert.Matches(@"v\d+\.\d+", title());
             Assert.NotEmpty(Directory.GetFiles(Preferences.Instance.LogDir.Replace('\\', '/'), "Device Configurator_*.log"));
