@@ -31,8 +31,6 @@ namespace AdminCenter.Tests
             IPluginManagerV2 pm = Globals.PluginManagerV2Instance;
             if (pm.GetPlugin("ProductionLineProfiles") == null)
             {
-                // The test host starts from the SDK's folder, so the manager is pointed at out/plugins.
-                pm.GetType().GetField("PLUGINS_ROOT_DIRECTORY", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pm, System.IO.Path.Combine(DriverFixture.RepoDir, "out", "plugins"));
                 pm.DiscoverPlugins();
                 form_ = new Form { Width = 1000, Height = 800 };
                 host_ = new Panel { Dock = DockStyle.Fill };
