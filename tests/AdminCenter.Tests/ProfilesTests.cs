@@ -32,6 +32,9 @@ namespace AdminCenter.Tests
             if (pm.GetPlugin("ProductionLineProfiles") == null)
             {
                 pm.DiscoverPlugins();
+            }
+            if (form_ == null)
+            {
                 form_ = new Form { Width = 1000, Height = 800 };
                 host_ = new Panel { Dock = DockStyle.Fill };
                 menu_ = new Panel { Dock = DockStyle.Left, Width = 170 };
