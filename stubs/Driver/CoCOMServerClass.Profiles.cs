@@ -2,6 +2,8 @@
 // as PrinterDriver.QueryAllGroups and DeviceProfileHelper ask for them. Works on groups.xml: a
 // group's <profiles> hold the group profile (the "*" line, "<Default>" in the commands), a line's
 // own <profiles> its custom profile; each <profile device_id> holds one <device_profile>.
+// load_profile answers from profile_files.xml: <profile_files><profile_file name [hardware_type]>
+// REPLY</profile_file>...</profile_files> (name: a file name, or "%Material" / "%Layout").
 using System;
 using System.Xml;
 
@@ -180,6 +182,20 @@ namespace WelviVik.Driver
                 owner.RemoveChild(profiles);
             SaveState(GROUPS_FILE, groups);
             return Ok();
+        }
+
+        /// <summary>
+        /// The stored profile file of that name for the hardware type, else the one for every type.
+        /// </summary>
+        string load_profile(XmlElement cmd)
+        {
+            XmlDocument files = LoadState("profile_files.xml");
+            XmlElement found = null;
+            foreach (XmlElement file in files.SelectNodes("/profile_files/profile_file"))
+                if (file.GetAttribute("name") == cmd.GetAttribute("file_name") && (file.GetAttribute("hardware_type") == cmd.GetAttribute("hardware_type") || (found == null && !file.HasAttribute("hardware_type"))))
+                    found = file;
+            XmlElement reply = found == null ? null : Parameter(found);
+            return reply != null ? reply.OuterXml : Error(ERR_BAD_ARGUMENT, "no profile " + cmd.GetAttribute("file_name"));
         }
 
         static XmlElement FindGroup(XmlDocument groups, XmlElement cmd)

@@ -24,6 +24,7 @@ namespace WelviVik.Controls
 			UseVisualStyleBackColor = false;
 			FlatStyle = FlatStyle.Flat;
 			TextAlign = ContentAlignment.MiddleLeft;
+			SetSelected(false);
 			Click += _OnClick;
 		}
 
