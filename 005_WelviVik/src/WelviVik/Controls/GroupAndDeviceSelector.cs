@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using WelviVik.Driver;
 using WelviVik.Helper;
-using WelviVik.Localization;
 using WelviVik.Logging;
 
 namespace WelviVik.Controls
