@@ -26,8 +26,12 @@ namespace AdminCenter.Tests
             File.Copy(Path.Combine(DriverFixture.RepoDir, "out", "acef", "pi_demo.dll"), Path.Combine(Dir, "pi_" + Name + ".dll"));
         }
 
+        static readonly System.Collections.Generic.List<Form> forms = new System.Collections.Generic.List<Form>();
+
         public void Dispose()
         {
+            forms.ForEach(f => f.Dispose());
+            forms.Clear();
             Directory.Delete(Dir, true);
         }
 
@@ -42,6 +46,7 @@ namespace AdminCenter.Tests
             manager.DiscoverPlugins();
             PluginPageBaseV2 page = (PluginPageBaseV2)manager.GetPlugin("EncodingSetup");
             Form form = new Form();
+            forms.Add(form);
             page.SetHostControls(new Panel { Parent = form, Dock = DockStyle.Fill }, null);
             form.Show();
             page.ShowPage();
