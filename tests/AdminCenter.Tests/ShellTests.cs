@@ -54,12 +54,13 @@ namespace AdminCenter.Tests
         /// <summary>
         /// Answers the main window by reading its title and tabs, then closes it.
         /// </summary>
-        private static Func<string> CloseMainFormWhenShown()
+        private static Func<string> CloseMainFormWhenShown(Action<mainForm> inspect = null)
         {
             string title = null;
             DriverFixture.OnForm<mainForm>(form =>
             {
                 title = form.Text;
+                inspect?.Invoke(form);
                 form.Close();
             });
             return () => title;
@@ -86,9 +87,8 @@ namespace AdminCenter.Tests
         public void Start_OpensTheMainWindowWithProductNameAndDriverVersion()
         {
             List<string> tabs = null;
-            DriverFixture.OnForm<mainForm>(form => tabs = form.Controls.OfType<RaisedPanel>().SelectMany(p => p.Controls.OfType<ActionTabBar>())
+            Func<string> title = CloseMainFormWhenShown(form => tabs = form.Controls.OfType<RaisedPanel>().SelectMany(p => p.Controls.OfType<ActionTabBar>())
                 .SelectMany(bar => bar.Items.Cast<ToolStripItem>()).Select(tab => tab.Text).ToList());
-            Func<string> title = CloseMainFormWhenShown();
 
             RunAdminCenter();
 
