@@ -108,6 +108,9 @@ namespace WelviVik.Helper
       foreach (DeviceButton deviceButton in deviceButtons)
       {
         groupBox.Controls.Add(deviceButton);
+        // Docking lays out the last added control first; each button comes to the front so the
+        // buttons read left to right in device order.
+        deviceButton.BringToFront();
       }
       return groupBox;
     }
