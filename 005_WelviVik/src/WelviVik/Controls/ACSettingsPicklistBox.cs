@@ -82,9 +82,12 @@ namespace WelviVik.Controls {
                     selectedValue_ = value;
                     Text = _GetTranslatedItemText(value);
                     NotifyPropertyChanged("SelectedValue");
+                    SelectedValueChanged(this, EventArgs.Empty);
                 }
             }
         }
+        // Mono's data binding writes SelectedValue back to its source only when this event is raised.
+        public event EventHandler SelectedValueChanged = delegate { };
 
         Point contextMenuLocation_;
         ToolStripItem currentToolStripItem_;

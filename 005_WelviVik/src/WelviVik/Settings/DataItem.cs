@@ -24,6 +24,9 @@ namespace WelviVik.Settings
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        // Mono's data binding sees a changed source only through this event, not PropertyChanged.
+        public event EventHandler Value3Changed = delegate { };
+
         // fields
 
         private bool isReadOnly_;
@@ -143,6 +146,7 @@ namespace WelviVik.Settings
                 {
                     value_ = value;
                     NotifyPropertyChanged("Value3");
+                    Value3Changed(this, EventArgs.Empty);
                     NotifyValueChanged_(this);
                 }
             }
