@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
@@ -26,6 +27,7 @@ namespace WelviVik.Controls {
             if (templateSettings == null) {
                 return;
             }
+            List<ACSettingsPicklistBox> boxes = new List<ACSettingsPicklistBox>();
             foreach (XmlNode nodeSection in templateSettings.SelectNodes("section")) {
                 ACSettingsSection section = new ACSettingsSection();
                 section.SetCaption(Localizer.Instance.GetTranslation(_Attribute(nodeSection, "caption")));
@@ -51,7 +53,8 @@ namespace WelviVik.Controls {
                             box.AddItem(value.ToString(CultureInfo.InvariantCulture));
                         }
                     }
-                    box.Setting = dataItem;
+                    box.Tag = dataItem;
+                    boxes.Add(box);
 
                     ACLabel label = new ACLabel();
                     label.AutoSize = true;
@@ -65,6 +68,12 @@ namespace WelviVik.Controls {
                     table.RowCount++;
                 }
                 parent.Controls.Add(section);
+            }
+            // The items hold the profile's values before they are bound, so that the binding
+            // finds nothing to write back and the profile is not marked changed by building.
+            items.XmlToData((profileSettings != null) ? profileSettings.OwnerDocument : null);
+            foreach (ACSettingsPicklistBox box in boxes) {
+                box.Setting = (DataItem)box.Tag;
             }
         }
 
