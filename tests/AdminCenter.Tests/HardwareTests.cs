@@ -227,6 +227,7 @@ namespace AdminCenter.Tests
             DataItems items = new DataItems();
             Panel parent = new Panel();
             parent.Controls.Add(new Label());
+            form_.Controls.Add(parent);
             LayoutManager.CreateLayout(layout.DocumentElement, profile.DocumentElement.FirstChild, items, "/p/s", parent, null);
             ACSettingsSection section = (ACSettingsSection)parent.Controls.Cast<Control>().Single();
             ACSettingsPicklistBox v = (ACSettingsPicklistBox)section.tableLayoutPanel.GetControlFromPosition(1, 0);
@@ -236,6 +237,7 @@ namespace AdminCenter.Tests
             w.SelectedValue = "a";
             items.DataToXml(profile);
             Assert.Equal("<p><s w=\"a\"><x><y v=\"5\" /></x></s></p>", profile.OuterXml);
+            parent.Dispose();
         }
 
         [Fact]
