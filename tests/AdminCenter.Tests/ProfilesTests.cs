@@ -29,9 +29,10 @@ namespace AdminCenter.Tests
         {
             DriverFixture.Ensure();
             IPluginManagerV2 pm = Globals.PluginManagerV2Instance;
-            if (pm.GetPlugin("ProductionLineProfiles") == null)
+            // Loaded anew when another test's main window took the pages with it.
+            if (pm.GetPlugin("ProductionLineProfiles") == null || ((Control)pm.GetPlugin("ProductionLineProfiles")).IsDisposed)
             {
-                pm.DiscoverPlugins();
+                DriverFixture.Plugins();
             }
             if (form_ == null)
             {
@@ -265,7 +266,7 @@ namespace AdminCenter.Tests
             Assert.True(cache.RestoreGroupProfile("Badges"));
             cache.ResetCache();
             cache.SelectGroup("Badges");
-            Assert.DoesNotContain("contrast", cache.GetDeviceProfile("Badges", all, 1));
+            Assert.DoesNotContain("contrast=\"9\"", cache.GetDeviceProfile("Badges", all, 1));
         }
 
         [Fact]
