@@ -158,6 +158,7 @@ namespace ProductionLineGroupingPlugin
                     portNr.FormattingEnabled = true;
                     portNr.MaxDropDownItems = 10;
                     portNr.MaxLength = 20;
+                    portNr.TextChanged += _OnPortNumberChanged;
                     tableLayoutPanel_.Controls.Add(portNr, COLUMN_INDEX_PORT_NUMBER, rowIndex);
 
                     tableLayoutPanel_.RowStyles.Add(new RowStyle(SizeType.Absolute, 25));
@@ -243,7 +244,8 @@ namespace ProductionLineGroupingPlugin
             Control cbo = (Control)sender;
             Device device = (Device)cbo.Tag;
             int deviceListIndex = deviceListIndex_[device.DeviceId];
-            string nativePortNew = PortHelper.ToNativePort(cbo.Text);
+            // The port is read from the row's port box; cbo is the address box.
+            string nativePortNew = PortHelper.ToNativePort(tableLayoutPanel_.GetControlFromPosition(COLUMN_INDEX_PORT, deviceListIndex).Text);
             Control portNrNew = tableLayoutPanel_.GetControlFromPosition(COLUMN_INDEX_PORT_NUMBER, deviceListIndex);
             ComboBox cblPortNrNew = portNrNew as ComboBox;
             if (eventCallbacks_ != null)
@@ -253,17 +255,20 @@ namespace ProductionLineGroupingPlugin
         /// <summary>
         /// The group size is BeginGroupOf of the device with firstDeviceId. Edits are first copied
         /// back from the rows, because _BuildList recreates every control. A deviceCount larger
-        /// than the group changes no IsActive flags. For a group of 4 and a count of 2, devices_[3]
-        /// and [2] become active and [1] and [0] inactive.
+        /// than the group changes no IsActive flags. For a group of 4 starting at index s and a
+        /// count of 2, devices_[s+3] and [s+2] become active and [s+1] and [s] inactive.
         /// </summary>
         public void ChangeDynamicDeviceGroupCount(int firstDeviceId, int deviceCount)
         {
             IList<Device> firstDevicesOfGroup = new List<Device>();
+            int groupStart = 0;
             // save main addresses
-            foreach (Device device in devices_)
+            for (int index = 0; index < devices_.Count; ++index)
             {
+                Device device = devices_[index];
                 if (device.DeviceId == firstDeviceId)
                 {
+                    groupStart = index;
                     for (int i = 0; i < device.BeginGroupOf; ++i)
                         firstDevicesOfGroup.Add(device);
                 }
@@ -272,12 +277,12 @@ namespace ProductionLineGroupingPlugin
             // change counts
             if (deviceCount <= firstDevicesOfGroup.Count)
             {
-                int i1 = firstDevicesOfGroup.Count - 1;
+                int i1 = groupStart + firstDevicesOfGroup.Count - 1;
                 for (int i2 = 0; i2 < deviceCount; ++i2)
                 {                    
                     devices_[i1--].IsActive = true;
                 }
-                while (i1 >= 0)
+                while (i1 >= groupStart)
                 {
                     devices_[i1--].IsActive = false;
                 }

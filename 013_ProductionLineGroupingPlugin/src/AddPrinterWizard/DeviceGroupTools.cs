@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using WelviVik.Driver;
-using WelviVik.Driver.ProductionLineTypes;
+using static WelviVik.Driver.ProductionLineTypes;
 
 namespace ProductionLineGroupingPlugin.AddPrinterWizard
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using WelviVik.Driver.ProductionLineTypes;
+using static WelviVik.Driver.ProductionLineTypes;
 using WelviVik.Driver;
 
 namespace ProductionLineGroupingPlugin.AddPrinterWizard
