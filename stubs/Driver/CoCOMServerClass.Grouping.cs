@@ -1,6 +1,6 @@
 // Stand-in for the printer driver's group commands (part of the DMP's CoCOMServer, see
-// CoCOMServerClass.cs): add, rename and delete device line groups, set the lines of a group, the
-// job count of a group and the IPM check of a new device. They work on groups.xml, the state
+// CoCOMServerClass.cs): add, rename and delete device line groups, the job count of a group and
+// the IPM check of a new device (set_lines_to_group is in CoCOMServerClass.Profiles.cs). They work on groups.xml, the state
 // document of CoCOMServerClass.cs. Print jobs are kept in print_jobs.xml
 // (<print_jobs><group name waiting printing/>...</print_jobs>); no file means no jobs.
 using System;
@@ -82,49 +82,6 @@ namespace WelviVik.Driver
         }
 
         /// <summary>
-        /// Replaces the lines of the group by the given ones. A line that keeps its line_id keeps its
-        /// custom profile and, per device, its encoders; a line without line_id gets a new one. A
-        /// line name may only be used by another group for the same line (same line_id).
-        /// remote_ip="local" means a local line.
-        /// </summary>
-        string set_lines_to_group(XmlElement cmd)
-        {
-            XmlDocument groups = LoadState(GROUPS_FILE);
-            XmlElement group = FindGroup(groups, cmd.GetAttribute("group"));
-            XmlElement lines = Parameter(cmd);
-            if (group == null || lines == null)
-                return Error(ERR_BAD_ARGUMENT, "set_lines_to_group needs a known group and its lines");
-            foreach (XmlElement line in lines.SelectNodes("line"))
-                foreach (XmlElement otherLine in groups.SelectNodes("/groups/group/line"))
-                    if (otherLine.ParentNode != group && otherLine.GetAttribute("display_name") == line.GetAttribute("display_name")
-                        && otherLine.GetAttribute("line_id") != line.GetAttribute("line_id"))
-                        return Error(ERR_COMMAND_FAILED, "the line name " + line.GetAttribute("display_name") + " is already in use");
-            XmlNodeList oldLines = group.SelectNodes("line");
-            foreach (XmlElement line in lines.SelectNodes("line"))
-            {
-                XmlElement newLine = (XmlElement)group.AppendChild(groups.ImportNode(line, true));
-                XmlElement oldLine = line.HasAttribute("line_id") ? (XmlElement)group.SelectSingleNode("line[@line_id='" + line.GetAttribute("line_id") + "']") : null;
-                if (newLine.GetAttribute("remote_ip") == "local")
-                    newLine.RemoveAttribute("remote_ip");
-                if (!newLine.HasAttribute("line_id"))
-                    newLine.SetAttribute("line_id", NewLineId(groups));
-                foreach (XmlElement printer in newLine.SelectNodes("printers/printer"))
-                {
-                    XmlNode encoders = oldLine == null ? null : oldLine.SelectSingleNode("printers/printer[@device_id='" + printer.GetAttribute("device_id") + "']/encoders");
-                    printer.AppendChild(encoders != null ? encoders.CloneNode(true) : groups.CreateElement("encoders"));
-                }
-                if (oldLine != null && oldLine.SelectSingleNode("profiles") != null)
-                    newLine.AppendChild(oldLine.SelectSingleNode("profiles").CloneNode(true));
-            }
-            foreach (XmlNode oldLine in oldLines)
-                group.RemoveChild(oldLine);
-            SetOrRemove(group, "remote_name", cmd.GetAttribute("remote_name"));
-            SetOrRemove(group, "is_name_sealed", cmd.GetAttribute("is_name_sealed") == "true" ? "true" : "");
-            SaveState(GROUPS_FILE, groups);
-            return Ok();
-        }
-
-        /// <summary>
         /// A device may be added on a port and address (other than none) that no active printer of any
         /// line uses yet.
         /// </summary>
@@ -161,14 +118,6 @@ namespace WelviVik.Driver
         {
             int result;
             return int.TryParse(value, out result) ? result : 0;
-        }
-
-        static void SetOrRemove(XmlElement element, string attribute, string value)
-        {
-            if (string.IsNullOrEmpty(value))
-                element.RemoveAttribute(attribute);
-            else
-                element.SetAttribute(attribute, value);
         }
     }
 }
