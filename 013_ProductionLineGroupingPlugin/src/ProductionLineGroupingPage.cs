@@ -37,22 +37,27 @@ namespace ProductionLineGroupingPlugin
 
             ACLabel labelGroups = new ACLabel();
             labelGroups.Text = "Device Line Groups";
-            labelGroups.Dock = DockStyle.Top;
+
             ACLabel labelLines = new ACLabel();
             labelLines.Text = "Device Lines";
-            labelLines.Dock = DockStyle.Top;
+
             listBoxGroups_.Dock = listBoxLines_.Dock = DockStyle.Fill;
             listBoxLines_.HorizontalScrollbar = true;
             listBoxGroups_.SelectedIndexChanged += _OnGroupSelected;
 
-            SplitContainer split = new SplitContainer();
-            split.Dock = DockStyle.Fill;
-            split.SplitterDistance = 200;
-            split.Panel1.Controls.Add(listBoxGroups_);
-            split.Panel1.Controls.Add(labelGroups);
-            split.Panel2.Controls.Add(listBoxLines_);
-            split.Panel2.Controls.Add(labelLines);
-            Controls.Add(split);
+            TableLayoutPanel table = new TableLayoutPanel();
+            table.Dock = DockStyle.Fill;
+            table.ColumnCount = 2;
+            table.RowCount = 2;
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 35F));
+            table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 65F));
+            table.RowStyles.Add(new RowStyle(SizeType.Absolute, 20F));
+            table.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            table.Controls.Add(labelGroups, 0, 0);
+            table.Controls.Add(labelLines, 1, 0);
+            table.Controls.Add(listBoxGroups_, 0, 1);
+            table.Controls.Add(listBoxLines_, 1, 1);
+            Controls.Add(table);
 
             menu_ = new ProductionLineGroupingActionMenu(this);
         }
