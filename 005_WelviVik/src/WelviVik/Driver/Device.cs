@@ -98,7 +98,7 @@ namespace WelviVik.Driver
 
     /// <summary>
     /// The connection entered for one device while it is edited. A port is valid when set; a
-    /// port number when the port needs none, or when it is filled in.
+    /// port number when the port needs none, or when it is filled in (on LAN: an IP address).
     /// </summary>
     public class DeviceValidation
     {
@@ -118,7 +118,8 @@ namespace WelviVik.Driver
             {
                 bool isInternalId;
                 return !Device.HasPortNumber(HardwareType, NativePort, out isInternalId)
-                    || (!string.IsNullOrEmpty(PortNumber) && PortNumber != Device.NO_PORT_NUMBER);
+                    || (!string.IsNullOrEmpty(PortNumber) && PortNumber != Device.NO_PORT_NUMBER
+                        && (!StringTools.IsEqualNoCase(NativePort, Device.NATIVE_PORT_LAN) || System.Net.IPAddress.TryParse(PortNumber, out _)));
             }
         }
     }
