@@ -3,6 +3,7 @@
 // group's <profiles> hold the group profile (the "*" line, "<Default>" in the commands), a line's
 // own <profiles> its custom profile; each <profile device_id> holds one <device_profile>.
 using System;
+using System.Collections.Generic;
 using System.Xml;
 
 namespace WelviVik.Driver
@@ -78,15 +79,27 @@ namespace WelviVik.Driver
             int lastId = 0;
             foreach (XmlAttribute id in groups.SelectNodes("//line/@line_id"))
                 lastId = Math.Max(lastId, Convert.ToInt32(id.Value));
-            XmlNodeList oldLines = group.SelectNodes("line");
+            // Copied first: the node list is read lazily and would also hold the lines added below.
+            List<XmlNode> oldLines = new List<XmlNode>();
+            foreach (XmlNode oldLine in group.SelectNodes("line"))
+                oldLines.Add(oldLine);
             foreach (XmlElement line in lines.SelectNodes("line"))
             {
                 XmlElement newLine = (XmlElement)group.AppendChild(groups.ImportNode(line, true));
+                // The wizard's "local" means a line of this computer.
+                if (newLine.GetAttribute("remote_ip") == "local")
+                    newLine.RemoveAttribute("remote_ip");
                 if (!newLine.HasAttribute("line_id"))
                     newLine.SetAttribute("line_id", (++lastId).ToString());
                 XmlNode profiles = group.SelectSingleNode("line[@line_id='" + newLine.GetAttribute("line_id") + "']/profiles");
                 if (profiles != null)
                     newLine.AppendChild(profiles.CloneNode(true));
+                // Each device keeps the encoders set to it (set_encoders_to_line).
+                foreach (XmlElement printer in newLine.SelectNodes("printers/printer"))
+                {
+                    XmlNode encoders = group.SelectSingleNode("line[@line_id='" + newLine.GetAttribute("line_id") + "']/printers/printer[@device_id='" + printer.GetAttribute("device_id") + "']/encoders");
+                    printer.AppendChild(encoders != null ? encoders.CloneNode(true) : groups.CreateElement("encoders"));
+                }
             }
             foreach (XmlNode oldLine in oldLines)
                 group.RemoveChild(oldLine);
