@@ -1,6 +1,6 @@
 // Stand-in for "Printer Driver/DriverInst.exe", the device-driver (INF) installer that
 // DriverInstallationDialog runs with one -i"<INF identifier>" per driver. It "installs" each
-// driver by recording its identifier in installed_drivers.txt beside itself and returns the
+// driver by recording its identifier in installed_drivers.txt in its base directory and returns the
 // installer's exit codes (WELVIVO.Common.ge_driver_inst): 0 when all are installed, 668100 for a
 // bad command line (no identifier, or an argument that is no -i), 668190 + n when the n-th
 // identifier (0-based) is empty. Off Windows the system keeps only the low 8 bits of an exit code.
