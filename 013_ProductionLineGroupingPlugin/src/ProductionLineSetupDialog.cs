@@ -44,7 +44,7 @@ namespace ProductionLineGroupingPlugin
 
             tableDevices_.Location = new Point(12, 12);
             tableDevices_.Size = new Size(536, 300);
-            tableDevices_.AutoScroll = true;
+            tableDevices_.AutoSize = true;
             tableDevices_.ColumnCount = 4;
             tableDevices_.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 60F));
             tableDevices_.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 40F));
