@@ -206,8 +206,9 @@ namespace ProductionLineGroupingPlugin
                 if (nativePortNew == "USB") serials = PortHelper.GetAllSerialNumbers(device.HardwareType);
                 else serials = new List<string>();
 
-                if (nativePortNew == "LAN" && nativePort == "LAN"
-                    || nativePortNew == "USB" && nativePort == "USB" && !serials.Contains(device.PortNumber))
+                // A new device has no address yet (null), which a combo box list can't hold.
+                if (device.PortNumber != null && (nativePortNew == "LAN" && nativePort == "LAN"
+                    || nativePortNew == "USB" && nativePort == "USB" && !serials.Contains(device.PortNumber)))
                     serials.Add(device.PortNumber);
                 cblPortNrNew.DataSource = serials;
                 if (serials.Contains(device.PortNumber))
