@@ -286,7 +286,8 @@ namespace ProductionLineGroupingPlugin
                 CommonTranslationTexts.Instance.MsgCaptionConfirmDelete.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 PrinterDriver.DeleteGroup(name);
-                _LoadGroups(null);
+                // The group stays selected when the delete was cancelled or failed.
+                _LoadGroups(name);
             }
         }
 
