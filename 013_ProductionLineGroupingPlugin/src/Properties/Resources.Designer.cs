@@ -148,14 +148,7 @@ namespace ProductionLineGroupingPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;Device xmlns:xsi=&quot;http://www.w3.org/2001/XMLSchema-instance&quot; xsi:noNamespaceSchemaLocation=&quot;ConfigSchema.xsd&quot;&gt;
-        ///  &lt;HardwareName&gt;name&lt;/HardwareName&gt;
-        ///  &lt;HardwareType&gt;type&lt;/HardwareType&gt;
-        ///  &lt;HardwareRevision&gt;rev&lt;/HardwareRevision&gt;
-        ///  &lt;NativePort&gt;NativePort&lt;/NativePort&gt;
-        ///  &lt;PortNumber&gt;PortNumber&lt;/PortNumber&gt;
-        ///  &lt;AbsolutePosition&gt;1&lt;/AbsolutePosition&gt;
-        ///&lt;/Device&gt;.
+        ///   Looks up the RTF block of one device between %1% and %2%, with the placeholders &lt;0&gt; to &lt;6&gt; (PrinterWizardHelper).
         /// </summary>
         public static string TemplateDevice {
             get {
@@ -164,20 +157,7 @@ namespace ProductionLineGroupingPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;ProductionLineType xmlns:xsi=&quot;http://www.w3.org/2001/XMLSchema-instance&quot; xsi:noNamespaceSchemaLocation=&quot;ProductionLineTypeSchema.xsd&quot;&gt;
-        ///  &lt;Name&gt;productionLineName&lt;/Name&gt;
-        ///  &lt;Manufacturer&gt;manufName&lt;/Manufacturer&gt;
-        ///  &lt;Copyright&gt;copyright&lt;/Copyright&gt;
-        ///  &lt;DriverInfo&gt;driverInfo&lt;/DriverInfo&gt;
-        ///  &lt;Device&gt;
-        ///    &lt;HardwareName&gt;name&lt;/HardwareName&gt;
-        ///    &lt;HardwareType&gt;SA4200&lt;/HardwareType&gt;
-        ///    &lt;HardwareRevision&gt;rev&lt;/HardwareRevision&gt;
-        ///    &lt;NativePort&gt;USB&lt;/NativePort&gt;
-        ///    &lt;PortNumber&gt;SMR3D5547&lt;/PortNumber&gt;
-        ///    &lt;AbsolutePosition&gt;12&lt;/AbsolutePosition&gt;
-        ///  &lt;/Device&gt;
-        ///&lt;/ProductionLineType&gt;.
+        ///   Looks up the RTF summary of a local printer, with the placeholders &lt;0&gt; to &lt;3&gt; (PrinterWizardHelper).
         /// </summary>
         public static string TemplateSummary {
             get {
@@ -186,27 +166,7 @@ namespace ProductionLineGroupingPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;ProductionLineType xmlns:xsi=&quot;http://www.w3.org/2001/XMLSchema-instance&quot; xsi:noNamespaceSchemaLocation=&quot;ProductionLineTypeSchema.xsd&quot;&gt;
-        ///  &lt;Name&gt;productionLineName&lt;/Name&gt;
-        ///  &lt;Manufacturer&gt;manufName&lt;/Manufacturer&gt;
-        ///  &lt;Copyright&gt;copyright&lt;/Copyright&gt;
-        ///  &lt;DriverInfo&gt;driverInfo&lt;/DriverInfo&gt;
-        ///  &lt;Device&gt;
-        ///    &lt;HardwareName&gt;PS1250e-L&lt;/HardwareName&gt;
-        ///    &lt;HardwareType&gt;PS1250e-L&lt;/HardwareType&gt;
-        ///    &lt;HardwareRevision&gt;rev&lt;/HardwareRevision&gt;
-        ///    &lt;NativePort&gt;USB&lt;/NativePort&gt;
-        ///    &lt;PortNumber&gt;SMR3D5547&lt;/PortNumber&gt;
-        ///    &lt;AbsolutePosition&gt;12&lt;/AbsolutePosition&gt;
-        ///  &lt;/Device&gt;
-        ///  &lt;Device&gt;
-        ///    &lt;HardwareName&gt;MC-L LS&lt;/HardwareName&gt;
-        ///    &lt;HardwareType&gt;MC-L LS&lt;/HardwareType&gt;
-        ///    &lt;HardwareRevision&gt;1.0&lt;/HardwareRevision&gt;
-        ///    &lt;NativePort&gt;NamedPipe&lt;/NativePort&gt;
-        ///    &lt;PortNumber&gt;1&lt;/PortNumber&gt;
-        ///    &lt;AbsolutePosition&gt;1&lt;/AbsolutePosition&gt;
-        ///    &lt;Visible&gt;1&lt;/Visibl [rest of string was truncated]&quot;;.
+        ///   Looks up the RTF summary of a printer of another computer, with the placeholders &lt;0&gt; to &lt;3&gt; (PrinterWizardHelper).
         /// </summary>
         public static string TemplateSummaryRemote {
             get {
@@ -215,20 +175,7 @@ namespace ProductionLineGroupingPlugin.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;ProductionLineType xmlns:xsi=&quot;http://www.w3.org/2001/XMLSchema-instance&quot; xsi:noNamespaceSchemaLocation=&quot;ProductionLineTypeSchema.xsd&quot;&gt;
-        ///  &lt;Name&gt;productionLineName&lt;/Name&gt;
-        ///  &lt;Manufacturer&gt;manufName&lt;/Manufacturer&gt;
-        ///  &lt;Copyright&gt;copyright&lt;/Copyright&gt;
-        ///  &lt;DriverInfo&gt;driverInfo&lt;/DriverInfo&gt;
-        ///  &lt;Device&gt;
-        ///    &lt;HardwareName&gt;name&lt;/HardwareName&gt;
-        ///    &lt;HardwareType&gt;type&lt;/HardwareType&gt;
-        ///    &lt;HardwareRevision&gt;rev&lt;/HardwareRevision&gt;
-        ///    &lt;NativePort&gt;Net&lt;/NativePort&gt;
-        ///    &lt;PortNumber&gt;0&lt;/PortNumber&gt;
-        ///    &lt;AbsolutePosition&gt;0&lt;/AbsolutePosition&gt;
-        ///  &lt;/Device&gt;
-        ///&lt;/ProductionLineType&gt;.
+        ///   Looks up the RTF summary of a smart device line, with the placeholders &lt;0&gt; and &lt;1&gt; (PrinterWizardHelper).
         /// </summary>
         public static string TemplateSummaryRemoteSmartLine {
             get {
