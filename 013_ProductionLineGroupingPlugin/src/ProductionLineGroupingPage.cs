@@ -36,6 +36,7 @@ namespace ProductionLineGroupingPlugin
             log.svLogScope();
 
             ACLabel labelGroups = new ACLabel();
+            labelGroups.AutoSize = true;
             labelGroups.Text = "Device Line Groups";
 
             ACLabel labelLines = new ACLabel();
