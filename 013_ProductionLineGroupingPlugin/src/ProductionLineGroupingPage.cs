@@ -297,28 +297,9 @@ namespace ProductionLineGroupingPlugin
         /// </summary>
         private string _AskGroupName(string name)
         {
-            using (Form form = new Form())
+            using (InputDialog dialog = new InputDialog(CommonTranslationTexts.Instance.NewGroupName.Text, name))
             {
-                form.Text = CommonTranslationTexts.Instance.NewGroupName.Text;
-                form.FormBorderStyle = FormBorderStyle.FixedDialog;
-                form.StartPosition = FormStartPosition.CenterParent;
-                form.MaximizeBox = form.MinimizeBox = form.ShowInTaskbar = false;
-                form.ClientSize = new Size(320, 75);
-                TextBox textName = new TextBox();
-                textName.Text = name;
-                textName.Bounds = new Rectangle(12, 12, 296, 20);
-                ACButton buttonOk = new ACButton();
-                buttonOk.Text = "OK";
-                buttonOk.DialogResult = DialogResult.OK;
-                buttonOk.Bounds = new Rectangle(160, 42, 68, 23);
-                ACButton buttonCancel = new ACButton();
-                buttonCancel.Text = "Cancel";
-                buttonCancel.DialogResult = DialogResult.Cancel;
-                buttonCancel.Bounds = new Rectangle(240, 42, 68, 23);
-                form.Controls.AddRange(new Control[] { textName, buttonOk, buttonCancel });
-                form.AcceptButton = buttonOk;
-                form.CancelButton = buttonCancel;
-                return form.ShowDialog(this) == DialogResult.OK ? textName.Text.Trim() : null;
+                return dialog.ShowDialog(this) == DialogResult.OK ? dialog.GetInputString().Trim() : null;
             }
         }
 

@@ -78,6 +78,54 @@ namespace AdminCenter.Tests
             return WelviVik.Globals.PluginManagerV2Instance;
         }
 
+        private static Form pageForm;
+        private static Panel pageHost, pageMenu;
+
+        /// <summary>
+        /// The top-level page plugin selected into a shown test window with a menu panel, as the
+        /// main window hosts it; the plugins are loaded anew when another test's main window took
+        /// the pages with it.
+        /// </summary>
+        public static CalbeTix.IPluginV2 ShowTopLevelPage(string name)
+        {
+            CalbeTix.IPluginManagerV2 manager = WelviVik.Globals.PluginManagerV2Instance;
+            if (manager.GetPlugin(name) == null || ((Control)manager.GetPlugin(name)).IsDisposed)
+            {
+                Plugins();
+            }
+            if (pageForm == null)
+            {
+                pageForm = new Form { Width = 1000, Height = 800 };
+                pageHost = new Panel { Dock = DockStyle.Fill };
+                pageMenu = new Panel { Dock = DockStyle.Left, Width = 170 };
+                pageForm.Controls.Add(pageHost);
+                pageForm.Controls.Add(pageMenu);
+                pageForm.Show();
+            }
+            CalbeTix.IPluginV2 page = manager.GetPlugin(name);
+            page.SetHostControls(pageHost, pageMenu);
+            manager.SelectPlugin(name);
+            return page;
+        }
+
+        /// <summary>
+        /// The value of a field of the object's class or of a base class.
+        /// </summary>
+        public static object F(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null) return f.GetValue(o);
+            }
+            return null;
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+        }
+
         /// <summary>
         /// Runs the action on the first shown form of type T, from a timer of the UI thread, so
         /// that a test can answer a modal dialog that the code under test opens.

@@ -11,6 +11,8 @@ using WelviVik;
 using WelviVik.Driver;
 using Xunit;
 
+using static AdminCenter.Tests.DriverFixture;
+
 namespace AdminCenter.Tests
 {
     /// <summary>
@@ -20,47 +22,16 @@ namespace AdminCenter.Tests
     /// </summary>
     public class GroupingTests
     {
-        static Form form_;
-        static Panel host_, menu_;
         readonly IPluginV2 page_;
 
         public GroupingTests()
         {
             DriverFixture.Ensure();
-            IPluginManagerV2 pm = Globals.PluginManagerV2Instance;
-            if (pm.GetPlugin("ProductionLineGrouping") == null)
-            {
-                pm.DiscoverPlugins();
-            }
-            if (form_ == null)
-            {
-                form_ = new Form { Width = 1000, Height = 700 };
-                host_ = new Panel { Dock = DockStyle.Fill };
-                menu_ = new Panel { Dock = DockStyle.Left, Width = 170 };
-                form_.Controls.Add(host_);
-                form_.Controls.Add(menu_);
-                form_.Show();
-            }
-            page_ = pm.GetPlugin("ProductionLineGrouping");
-            page_.SetHostControls(host_, menu_);
-            pm.SelectPlugin("ProductionLineGrouping");
+            page_ = DriverFixture.ShowTopLevelPage("ProductionLineGrouping");
             Call(page_, "ShowPageCallback");
         }
 
         Type T(string name) => page_.GetType().Assembly.GetType("ProductionLineGroupingPlugin." + name, true);
-
-        static object F(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return f.GetValue(o);
-            }
-            return null;
-        }
-
-        static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
 
         object Static(string type, string name, params object[] args) =>
             T(type).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).Invoke(null, args);

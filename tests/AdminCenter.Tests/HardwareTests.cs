@@ -9,6 +9,8 @@ using WelviVik.Driver;
 using WelviVik.Settings;
 using Xunit;
 
+using static AdminCenter.Tests.DriverFixture;
+
 namespace AdminCenter.Tests
 {
     /// <summary>
@@ -18,48 +20,14 @@ namespace AdminCenter.Tests
     /// </summary>
     public class HardwareTests
     {
-        static Form form_;
-        static Panel host_, menu_;
         readonly IPluginV2 profiles_;
 
         public HardwareTests()
         {
             DriverFixture.Ensure();
-            IPluginManagerV2 pm = Globals.PluginManagerV2Instance;
-            // Loaded anew when another test's main window took the pages with it.
-            if (pm.GetPlugin("ProductionLineProfiles") == null || ((Control)pm.GetPlugin("ProductionLineProfiles")).IsDisposed)
-            {
-                DriverFixture.Plugins();
-            }
-            if (form_ == null)
-            {
-                form_ = new Form { Width = 1000, Height = 800 };
-                host_ = new Panel { Dock = DockStyle.Fill };
-                menu_ = new Panel { Dock = DockStyle.Left, Width = 170 };
-                form_.Controls.Add(host_);
-                form_.Controls.Add(menu_);
-                form_.Show();
-            }
-            profiles_ = pm.GetPlugin("ProductionLineProfiles");
-            profiles_.SetHostControls(host_, menu_);
-            pm.SelectPlugin("ProductionLineProfiles");
+            profiles_ = DriverFixture.ShowTopLevelPage("ProductionLineProfiles");
             Selector.SelectGroup("Office");
             Call(profiles_, "_OnProductionLineButtonClicked", "Office Line 1");
-        }
-
-        static object F(object o, string name)
-        {
-            for (System.Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return f.GetValue(o);
-            }
-            return null;
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
 
         GroupAndDeviceSelector Selector => (GroupAndDeviceSelector)F(profiles_, "groupAndDeviceSelector");
@@ -228,7 +196,7 @@ namespace AdminCenter.Tests
             DataItems items = new DataItems();
             Panel parent = new Panel();
             parent.Controls.Add(new Label());
-            form_.Controls.Add(parent);
+            ((Control)profiles_).FindForm().Controls.Add(parent);
             LayoutManager.CreateLayout(layout.DocumentElement, profile.DocumentElement.FirstChild, items, "/p/s", parent, null);
             ACSettingsSection section = (ACSettingsSection)parent.Controls.Cast<Control>().Single();
             ACSettingsPicklistBox v = (ACSettingsPicklistBox)section.tableLayoutPanel.GetControlFromPosition(1, 0);

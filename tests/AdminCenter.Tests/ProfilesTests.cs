@@ -9,6 +9,8 @@ using WelviVik.Controls;
 using WelviVik.Driver;
 using Xunit;
 
+using static AdminCenter.Tests.DriverFixture;
+
 namespace AdminCenter.Tests
 {
     /// <summary>
@@ -21,31 +23,12 @@ namespace AdminCenter.Tests
     {
         const string COLOR_PRINTER = "MC-L DS";
         const string LAMINATOR = "ILU";
-        static Form form_;
-        static Panel host_, menu_;
         readonly IPluginV2 page_;
 
         public ProfilesTests()
         {
             DriverFixture.Ensure();
-            IPluginManagerV2 pm = Globals.PluginManagerV2Instance;
-            // Loaded anew when another test's main window took the pages with it.
-            if (pm.GetPlugin("ProductionLineProfiles") == null || ((Control)pm.GetPlugin("ProductionLineProfiles")).IsDisposed)
-            {
-                DriverFixture.Plugins();
-            }
-            if (form_ == null)
-            {
-                form_ = new Form { Width = 1000, Height = 800 };
-                host_ = new Panel { Dock = DockStyle.Fill };
-                menu_ = new Panel { Dock = DockStyle.Left, Width = 170 };
-                form_.Controls.Add(host_);
-                form_.Controls.Add(menu_);
-                form_.Show();
-            }
-            page_ = pm.GetPlugin("ProductionLineProfiles");
-            page_.SetHostControls(host_, menu_);
-            pm.SelectPlugin("ProductionLineProfiles");
+            page_ = DriverFixture.ShowTopLevelPage("ProductionLineProfiles");
             if (Selector.SelectedGroup.State == ProductionLineGroup.ProfileState.AllCustomized)
             {
                 Call(page_, "UndoProfileChanges");
@@ -55,21 +38,6 @@ namespace AdminCenter.Tests
                 Selector.SelectGroup("Office");
             }
             Selector.SelectDevice(1);
-        }
-
-        static object F(object o, string name)
-        {
-            for (System.Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return f.GetValue(o);
-            }
-            return null;
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
 
         GroupAndDeviceSelector Selector => (GroupAndDeviceSelector)F(page_, "groupAndDeviceSelector");
