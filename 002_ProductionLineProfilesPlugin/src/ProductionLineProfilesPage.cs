@@ -422,6 +422,7 @@ namespace ProductionLineProfilesPlugin
 					{
 						pluginActionMenu_.ChangeRestoreButtonText(CommonTranslationTexts.Instance.RestoreButtonTextLine.Text);
 					}
+					pluginActionMenu_.EnableRestoreButton(selectedProductionLine_.HasCustomProfile2(profileCache_, group.GroupName));
 				}
 				else
 				{

@@ -18,7 +18,7 @@ namespace AdminCenter.Tests
     /// <summary>
     /// The grouping tab (013), loaded by the plugin manager from out/plugins and driven through its
     /// own handlers and dialogs against the stand-in driver. Each test removes the groups it adds,
-    /// so the seed's groups "Office" and "Badges" stay as they are for the other tests.
+    /// so the seed's groups "Office", "Badges" and "Cards" stay as they are for the other tests.
     /// </summary>
     public class GroupingTests
     {
@@ -87,7 +87,7 @@ namespace AdminCenter.Tests
         public void TheTabIsListedFirstAndListsTheGroupsAndLinesOfTheDriver()
         {
             Assert.Equal("ProductionLineGrouping", Globals.PluginManagerV2Instance.GetChildPlugins("").First().GetName());
-            Assert.Equal(new[] { "Office", "Badges" }, Groups.Select(g => g.Substring(0, g.IndexOf("  "))));
+            Assert.Equal(new[] { "Office", "Badges", "Cards" }, Groups.Select(g => g.Substring(0, g.IndexOf("  "))));
             Assert.StartsWith("Office Line 1:  MC-L DS USB ML0DS4711;", Lines[0]);
         }
 
@@ -251,7 +251,7 @@ namespace AdminCenter.Tests
             {
                 AddPrinter("Old Name", "10.9.8.2");
                 PrinterDriver.RenameGroup("Old Name", "New Name");
-                Assert.Equal(new[] { "Office", "Badges", "New Name" }, PrinterDriver.QueryAllGroups().Select(g => g.GroupName));
+                Assert.Equal(new[] { "Office", "Badges", "Cards", "New Name" }, PrinterDriver.QueryAllGroups().Select(g => g.GroupName));
                 Func<string> refused = DriverFixture.AnswerMessageBox(DialogResult.OK);
                 PrinterDriver.RenameGroup("New Name", "Office");
                 Assert.Equal("Rename device line group failed", refused());

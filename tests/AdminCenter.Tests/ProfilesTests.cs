@@ -56,7 +56,7 @@ namespace AdminCenter.Tests
         public void OpeningTheTabListsTheGroupsAndSelectsTheFirstGroupAndDevice()
         {
             IList<ProductionLineGroup> groups = (IList<ProductionLineGroup>)F(page_, "groups_");
-            Assert.Equal(new[] { "Office", "Badges" }, groups.Select(g => g.GroupName));
+            Assert.Equal(new[] { "Office", "Badges", "Cards" }, groups.Select(g => g.GroupName));
             Assert.Equal(COLOR_PRINTER, Selector.SelectedDevice.HardwareType);
         }
 
@@ -92,6 +92,11 @@ namespace AdminCenter.Tests
             Assert.False(MenuButton("buttonRestore").Enabled);
             SelectLine("*");
             Assert.Equal("Restore Group", MenuButton("buttonRestore").Text);
+            SelectLine("Office Line 2");
+            // A group of one line selects that line: its own custom profile decides.
+            Selector.SelectGroup("Cards");
+            Assert.Equal("Restore Line", MenuButton("buttonRestore").Text);
+            Assert.False(MenuButton("buttonRestore").Enabled);
         }
 
         [Fact]
