@@ -229,6 +229,11 @@ namespace ProductionLineGroupingPlugin
                 {
                     _SaveLines();
                 }
+                else
+                {
+                    // The dialog edits the line's devices in place; a cancel reads them anew.
+                    _LoadGroups(SelectedGroup.GroupName);
+                }
             }
         }
 

@@ -12,8 +12,8 @@ using WelviVik.Logging;
 namespace ProductionLineGroupingPlugin
 {
     /// <summary>
-    /// Edits the ports, addresses and number of dynamic devices of one line. The edits are written
-    /// into the devices of the line given to the constructor, and only when OK passes validation.
+    /// Edits the ports, addresses and number of dynamic devices of one line. The devices of the
+    /// line given to the constructor are edited in place; OK is taken only when they pass validation.
     /// </summary>
     public class ProductionLineSetupDialog : Form, IProductionLineConfigCallbacks
     {
@@ -131,7 +131,6 @@ namespace ProductionLineGroupingPlugin
                     return;
                 }
             }
-            productionLine_.Devices = devices;
             DialogResult = DialogResult.OK;
         }
     }

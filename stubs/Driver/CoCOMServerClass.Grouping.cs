@@ -76,6 +76,15 @@ namespace WelviVik.Driver
             XmlElement other = FindGroup(groups, newName);
             if (other != null && other != group)
                 return Error(ERR_COMMAND_FAILED, "the name " + newName + " is already used by another group");
+            // The devices keep their settings and passwords under the new group name.
+            XmlDocument devices = LoadState(DEVICES_FILE);
+            if (devices != null)
+            {
+                foreach (XmlElement device in devices.SelectNodes("/devices/device"))
+                    if (device.GetAttribute("group") == group.GetAttribute("name"))
+                        device.SetAttribute("group", newName);
+                SaveState(DEVICES_FILE, devices);
+            }
             group.SetAttribute("name", newName);
             SaveState(GROUPS_FILE, groups);
             return Ok();

@@ -94,7 +94,9 @@ namespace WelviVik.Driver
         {
             XmlElement profile = doc.CreateElement("device_profile");
             XmlElement layout = ForHardwareType(LAYOUTS_FILE, hardwareType);
-            foreach (XmlElement settings in (layout != null) ? Parameter(layout).SelectNodes("*") : profile.SelectNodes("*"))
+            if (layout == null)
+                return profile;
+            foreach (XmlElement settings in Parameter(layout).SelectNodes("*"))
             {
                 XmlElement node = (XmlElement)profile.AppendChild(doc.CreateElement(settings.Name));
                 foreach (XmlAttribute attribute in settings.Attributes)

@@ -10,7 +10,6 @@ namespace WelviVik.Driver
 {
     public partial class CoCOMServerClass
     {
-        const string GROUP_PROFILE_LINE = "<Default>";
 
         string query_groups_with_hardware_types(XmlElement cmd)
         {
@@ -32,7 +31,7 @@ namespace WelviVik.Driver
         /// </summary>
         string get_data_from_group(XmlElement cmd)
         {
-            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd);
+            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd.GetAttribute("group"));
             if (group == null)
                 return Error(ERR_BAD_ARGUMENT, "unknown group " + cmd.GetAttribute("group"));
             XmlDocument reply = new XmlDocument();
@@ -72,13 +71,10 @@ namespace WelviVik.Driver
         string set_lines_to_group(XmlElement cmd)
         {
             XmlDocument groups = LoadState(GROUPS_FILE);
-            XmlElement group = FindGroup(groups, cmd);
+            XmlElement group = FindGroup(groups, cmd.GetAttribute("group"));
             XmlElement lines = Parameter(cmd);
             if (group == null || lines == null)
                 return Error(ERR_BAD_ARGUMENT, "unknown group or no lines");
-            int lastId = 0;
-            foreach (XmlAttribute id in groups.SelectNodes("//line/@line_id"))
-                lastId = Math.Max(lastId, Convert.ToInt32(id.Value));
             // Copied first: the node list is read lazily and would also hold the lines added below.
             List<XmlNode> oldLines = new List<XmlNode>();
             foreach (XmlNode oldLine in group.SelectNodes("line"))
@@ -90,7 +86,7 @@ namespace WelviVik.Driver
                 if (newLine.GetAttribute("remote_ip") == "local")
                     newLine.RemoveAttribute("remote_ip");
                 if (!newLine.HasAttribute("line_id"))
-                    newLine.SetAttribute("line_id", (++lastId).ToString());
+                    newLine.SetAttribute("line_id", NewLineId(groups));
                 XmlNode profiles = group.SelectSingleNode("line[@line_id='" + newLine.GetAttribute("line_id") + "']/profiles");
                 if (profiles != null)
                     newLine.AppendChild(profiles.CloneNode(true));
@@ -114,7 +110,7 @@ namespace WelviVik.Driver
         /// </summary>
         string query_device_profile_info(XmlElement cmd)
         {
-            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd);
+            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd.GetAttribute("group"));
             if (group == null)
                 return Error(ERR_BAD_ARGUMENT, "unknown group " + cmd.GetAttribute("group"));
             XmlDocument reply = new XmlDocument();
@@ -134,7 +130,7 @@ namespace WelviVik.Driver
         /// </summary>
         string get_device_profile(XmlElement cmd)
         {
-            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd);
+            XmlElement group = FindGroup(LoadState(GROUPS_FILE), cmd.GetAttribute("group"));
             if (group == null)
                 return Error(ERR_BAD_ARGUMENT, "unknown group " + cmd.GetAttribute("group"));
             string device = "profiles/profile[@device_id='" + cmd.GetAttribute("device_id") + "']/device_profile";
@@ -151,7 +147,7 @@ namespace WelviVik.Driver
         string set_device_profile(XmlElement cmd)
         {
             XmlDocument groups = LoadState(GROUPS_FILE);
-            XmlElement group = FindGroup(groups, cmd);
+            XmlElement group = FindGroup(groups, cmd.GetAttribute("group"));
             XmlElement owner = group == null ? null : FindProfileOwner(group, cmd.GetAttribute("line"));
             XmlElement deviceProfile = Parameter(cmd);
             if (owner == null || deviceProfile == null)
@@ -159,10 +155,7 @@ namespace WelviVik.Driver
             XmlNode profiles = owner.SelectSingleNode("profiles") ?? owner.AppendChild(groups.CreateElement("profiles"));
             XmlElement profile = (XmlElement)profiles.SelectSingleNode("profile[@device_id='" + cmd.GetAttribute("device_id") + "']");
             if (profile == null)
-            {
                 profile = (XmlElement)profiles.AppendChild(groups.CreateElement("profile"));
-                profile.SetAttribute("device_id", cmd.GetAttribute("device_id"));
-            }
             profile.RemoveAll();
             profile.SetAttribute("device_id", cmd.GetAttribute("device_id"));
             XmlElement stored = (XmlElement)profile.AppendChild(groups.ImportNode(deviceProfile, true));
@@ -184,13 +177,13 @@ namespace WelviVik.Driver
         /// </summary>
         string restore_group_profile(XmlElement cmd)
         {
-            return RemoveProfiles(cmd, GROUP_PROFILE_LINE);
+            return RemoveProfiles(cmd, PrinterDriver.DEFAULT_PROFILE_NAME);
         }
 
         string RemoveProfiles(XmlElement cmd, string line)
         {
             XmlDocument groups = LoadState(GROUPS_FILE);
-            XmlElement group = FindGroup(groups, cmd);
+            XmlElement group = FindGroup(groups, cmd.GetAttribute("group"));
             XmlElement owner = group == null ? null : FindProfileOwner(group, line);
             if (owner == null)
                 return Error(ERR_BAD_ARGUMENT, "unknown group or line");
@@ -200,20 +193,12 @@ namespace WelviVik.Driver
             return Ok();
         }
 
-        static XmlElement FindGroup(XmlDocument groups, XmlElement cmd)
-        {
-            foreach (XmlElement group in groups.SelectNodes("/groups/group"))
-                if (group.GetAttribute("name") == cmd.GetAttribute("group"))
-                    return group;
-            return null;
-        }
-
         /// <summary>
         /// The group for the group profile ("&lt;Default&gt;"), else the line of that display name.
         /// </summary>
         static XmlElement FindProfileOwner(XmlElement group, string line)
         {
-            if (line == GROUP_PROFILE_LINE)
+            if (line == PrinterDriver.DEFAULT_PROFILE_NAME)
                 return group;
             foreach (XmlElement node in group.SelectNodes("line"))
                 if (node.GetAttribute("display_name") == line)

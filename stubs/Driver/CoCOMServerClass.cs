@@ -35,8 +35,6 @@
 //                       line_type names a production_line of production_lines.xml; the group
 //                       profile is the "*" (<Default>) profile, a line's own <profiles> its custom one.
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;

@@ -55,13 +55,17 @@ namespace AdminCenter.Tests
             Form about = OptionsTests.Show<Form>("About");
             string file = Path.Combine(DriverFixture.DataDir, "license.xml");
             File.WriteAllText(file, "<licenses><license device_lines_count=\"5\" expiration=\"Unlimited\"/></licenses>");
+            // Mono's file dialog opens in the folder it keeps in its own settings; from a virtual
+            // one (Desktop) a typed path is not opened, so it starts in the file's folder.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue")
+                .Invoke(null, new object[] { "FileDialog", "LastFolder", DriverFixture.DataDir });
             // Mono's file dialog form: type the name and press Open.
             DriverFixture.OnForm<Form>(f =>
             {
-                const System.Reflection.BindingFlags np = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                object dialog = f.GetType().GetField("owner", np).GetValue(f);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", np).GetValue(dialog)).Text = file;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", np).GetValue(dialog)).PerformClick();
+                object dialog = DriverFixture.F(f, "owner");
+                ((ComboBox)DriverFixture.F(dialog, "fileNameComboBox")).Text = file;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { null, EventArgs.Empty });
             }, f => f.GetType().Name == "DialogForm");
             Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
             Invoke(about, "_OnButtonAddLicense_Click");

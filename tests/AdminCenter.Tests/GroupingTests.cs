@@ -44,6 +44,19 @@ namespace AdminCenter.Tests
 
         void SelectGroup(string name) => ((ListBox)F(page_, "listBoxGroups_")).SelectedIndex = Groups.ToList().FindIndex(g => g.StartsWith(name + "  "));
 
+        /// <summary>
+        /// Rename Group of the page's menu, answering its name prompt with the given name.
+        /// </summary>
+        void RenameSelectedGroup(string newName)
+        {
+            DriverFixture.OnForm<WelviVik.Controls.InputDialog>(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().Single().Text = newName;
+                dialog.AcceptButton.PerformClick();
+            });
+            Call(page_, "RenameGroup");
+        }
+
         static Device NewDevice(int id, string hardwareType, string port, string address) =>
             new Device { DeviceId = id, HardwareType = hardwareType, NativePort = port, PortNumber = address };
 
@@ -250,10 +263,12 @@ namespace AdminCenter.Tests
             try
             {
                 AddPrinter("Old Name", "10.9.8.2");
-                PrinterDriver.RenameGroup("Old Name", "New Name");
+                SelectGroup("Old Name");
+                RenameSelectedGroup("New Name");
+                Assert.Contains(Groups, g => g.StartsWith("New Name  "));
                 Assert.Equal(new[] { "Office", "Badges", "Cards", "New Name" }, PrinterDriver.QueryAllGroups().Select(g => g.GroupName));
                 Func<string> refused = DriverFixture.AnswerMessageBox(DialogResult.OK);
-                PrinterDriver.RenameGroup("New Name", "Office");
+                RenameSelectedGroup("Office");
                 Assert.Equal("Rename device line group failed", refused());
             }
             finally

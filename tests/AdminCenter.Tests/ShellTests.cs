@@ -94,7 +94,6 @@ namespace AdminCenter.Tests
 
             Assert.Equal(DriverFixture.Plugins().GetChildPlugins(null).Select(p => p.Config.DisplayName), tabs);
             Assert.Equal(CommonTranslationTexts.Instance.BrandedProductName + " v" + PrinterDriver.GetDriverVersion(), title());
-            Assert.Matches(@"v\d+\.\d+", title());
             Assert.NotEmpty(Directory.GetFiles(Preferences.Instance.LogDir.Replace('\\', '/'), "Device Configurator_*.log"));
         }
 

@@ -18,13 +18,7 @@ namespace WELVIVO.Common {
         /// Disposes every control not placed in row 0; the header row's controls stay alive.
         /// </summary>
         public void ClearAndDisposeTableExceptHeader() {
-            SuspendLayout();
-            foreach (Control control in new System.Collections.ArrayList(Controls)) {
-                if (GetRow(control) != 0) {
-                    control.Dispose();
-                }
-            }
-            ResumeLayout();
+            WelviVik.Controls.TableLayoutPanelHelper.ClearButKeepHeader(this);
         }
     }
 }

@@ -35,15 +35,16 @@ namespace WELVIVO.Common
         }
 
         /// <summary>
-        /// Returns 0 when the table is loaded, and also for an empty path or one without a file
-        /// name (nothing is loaded then). 2 = file not found, 13 = the file is no valid table.
+        /// Returns 0 when the table is loaded, and also for an empty path or a folder (an empty
+        /// file name joined to a folder; nothing is loaded then). 2 = file not found, 13 = the
+        /// file is no valid table.
         /// </summary>
         public int LoadLanguageTable(string path)
         {
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             log.svLogScope();
 
-            if (string.IsNullOrEmpty(path) || string.IsNullOrEmpty(Path.GetFileName(path)))
+            if (string.IsNullOrEmpty(path) || Directory.Exists(path))
             {
                 return 0;
             }

@@ -27,7 +27,7 @@ namespace WelviVik.Controls
 		private ACLabel labelGroups;
 		private FlowLayoutPanel panelGroups;
 		private ACLabel labelDevices;
-		private Panel panelDevices;
+		private DevicePanel panelDevices;
 		private DevicePanelHelper devicePanelHelper_;
 
 		private IList<ProductionLineGroup> groups_ = new List<ProductionLineGroup>();
@@ -38,6 +38,7 @@ namespace WelviVik.Controls
 		{
 			InitializeComponent();
 			devicePanelHelper_ = new DevicePanelHelper(panelDevices);
+			panelDevices.NotifyDeviceButtonClicked += SelectDevice;
 		}
 
 		public ProductionLineGroup SelectedGroup
@@ -117,11 +118,6 @@ namespace WelviVik.Controls
 
 			selectedDevice_ = null;
 			devicePanelHelper_.SetDevices(devices, displayMode);
-			if (panelDevices.Controls.Count > 0)
-			{
-				// The helper puts the buttons into one GroupBoxWithFrame, which reports their clicks.
-				((GroupBoxWithFrame)panelDevices.Controls[0]).NotifyDeviceButtonClicked += SelectDevice;
-			}
 		}
 
 		/// <summary>
@@ -151,7 +147,7 @@ namespace WelviVik.Controls
 			this.labelGroups = new ACLabel();
 			this.panelGroups = new FlowLayoutPanel();
 			this.labelDevices = new ACLabel();
-			this.panelDevices = new Panel();
+			this.panelDevices = new DevicePanel();
 			this.SuspendLayout();
 			// 
 			// labelGroups

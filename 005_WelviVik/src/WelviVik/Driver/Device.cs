@@ -51,7 +51,7 @@ namespace WelviVik.Driver
 
         public string HardwareTypeDisplayName
         {
-            get { return ProductionLineTypes.Instance.GetHardwareTypeDisplayName(HardwareType); }
+            get { return ProductionLineTypes.Instance.TranslateHardwareType(HardwareType, "hardware_type", "branded_hardware_type"); }
         }
 
         /// <summary>

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Resources;
 using System.Xml;
-
-using WelviVik.Logging;
 
 namespace WelviVik.Driver
 {
@@ -21,7 +18,6 @@ namespace WelviVik.Driver
         }
 
         private static DeviceInfos instance;
-        private XmlDocument docProductionLinesConfiguration_;
         private Dictionary<string, DeviceInfo> deviceInfos_ = new Dictionary<string, DeviceInfo>();
         private List<string> kindsOfDevices_ = new List<string>();
 
@@ -80,7 +76,7 @@ namespace WelviVik.Driver
         /// </summary>
         public string GetDisplayNameFromHardwareType(string hardwareType)
         {
-            return _Translate(hardwareType, "hardware_type", "branded_hardware_type");
+            return ProductionLineTypes.Instance.TranslateHardwareType(hardwareType, "hardware_type", "branded_hardware_type");
         }
 
         /// <summary>
@@ -88,33 +84,7 @@ namespace WelviVik.Driver
         /// </summary>
         public string GetHardwareTypeFromDisplayName(string displayName)
         {
-            return _Translate(displayName, "branded_hardware_type", "hardware_type");
-        }
-
-        private string _Translate(string value, string fromAttribute, string toAttribute)
-        {
-            SvLog log = new SvLog(MethodBase.GetCurrentMethod());
-            log.svLogScope();
-
-            if (string.IsNullOrEmpty(value))
-            {
-                return value;
-            }
-            if (docProductionLinesConfiguration_ == null)
-            {
-                docProductionLinesConfiguration_ = SdkHelper.Instance.CallDriver("get_production_lines_configuration", null, null).DocResult;
-            }
-            if (docProductionLinesConfiguration_ != null)
-            {
-                foreach (XmlElement device in docProductionLinesConfiguration_.SelectNodes("/production_lines/production_line/devices/device"))
-                {
-                    if (device.GetAttribute(fromAttribute) == value && device.GetAttribute(toAttribute).Length > 0)
-                    {
-                        return device.GetAttribute(toAttribute);
-                    }
-                }
-            }
-            return value;
+            return ProductionLineTypes.Instance.TranslateHardwareType(displayName, "branded_hardware_type", "hardware_type");
         }
     }
 }

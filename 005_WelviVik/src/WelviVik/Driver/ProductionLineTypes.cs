@@ -256,15 +256,15 @@ namespace WelviVik.Driver
             return retVal;
         }
         /// <summary>
-        /// The user visible name of a hardware type: the branded_hardware_type of its first device
-        /// node, or the type itself.
+        /// Maps a hardware type to its branded name or back: the toAttribute of the first device
+        /// node whose fromAttribute is value and whose toAttribute is set, or value itself.
         /// </summary>
-        internal string GetHardwareTypeDisplayName(string hardwareType)
+        internal string TranslateHardwareType(string value, string fromAttribute, string toAttribute)
         {
             RefreshProductionLineConfiguration();
-            XmlNode node = (docProductionLinesConfiguration_ == null || string.IsNullOrEmpty(hardwareType)) ? null : docProductionLinesConfiguration_.SelectSingleNode(
-                "/production_lines/production_line/devices/device[@hardware_type=\"" + hardwareType + "\"]/@branded_hardware_type");
-            return (node != null && node.Value.Length > 0) ? node.Value : hardwareType;
+            XmlNode node = (docProductionLinesConfiguration_ == null || string.IsNullOrEmpty(value)) ? null : docProductionLinesConfiguration_.SelectSingleNode(
+                "/production_lines/production_line/devices/device[@" + fromAttribute + "=\"" + value + "\" and @" + toAttribute + "!='']/@" + toAttribute);
+            return (node != null) ? node.Value : value;
         }
         /// <summary>
         /// This function returns the production line type identified by its user visible display name.

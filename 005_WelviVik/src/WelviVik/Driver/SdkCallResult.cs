@@ -85,6 +85,11 @@ namespace WelviVik.Driver
                     errorMessage_ = ex.Message;
                     return;
                 }
+                if (root.SelectSingleNode("*") == null)
+                {
+                    errorMessage_ = "Driver error " + errorCode_;
+                    return;
+                }
                 doc.AppendChild(root);
             }
             if (doc.FirstChild is XmlDeclaration)
