@@ -4,7 +4,8 @@
 #   ROOT/Printer Driver/DriverInst.exe (the device-driver installer, install/DriverInst.cs),
 #   the HKLM registry value PrinterDriver.GetInstallationDirectory reads (= ROOT; Mono's registry),
 #   the driver's data folder (ADMINCENTER_DRIVER_DATA, else Preferences.CommonDriverDir) with the
-#   seed global_options.xml and texts.xml when missing, and Preferences.LogDir.
+#   seed global_options.xml, Preferences.CommonDriverDir with the seed texts.xml (each when missing),
+#   and Preferences.LogDir.
 # Needs the built out/ (WelviVik.dll). Usage: stubs/install.sh [ROOT]   (default ROOT: out/installation)
 set -e
 stubs=$(cd "$(dirname "$0")" && pwd)

@@ -34,7 +34,7 @@ namespace AdminCenter.Tests
         public OptionsTests()
         {
             DriverFixture.Ensure();
-            Translator.Instance.LoadLanguageTable(Path.Combine(DriverFixture.DataDir, "texts.xml"));
+            Translator.Instance.LoadLanguageTable(Path.Combine(Preferences.Instance.CommonDriverDir, "texts.xml"));
         }
 
         /// <summary>

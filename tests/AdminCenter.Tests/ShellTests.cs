@@ -38,14 +38,21 @@ namespace AdminCenter.Tests
         }
 
         /// <summary>
-        /// Runs Program's start after the driver is found; the process-wide instance mutex is let
-        /// go afterwards, as the end of the process would, so that the next test starts anew.
+        /// Runs Program's start after the driver is found, or from Main, which first opens the log
+        /// file; the process-wide instance mutex is let go afterwards, as the end of the process would, so that the next test starts anew.
         /// </summary>
-        private static void RunAdminCenter()
+        private static void RunAdminCenter(bool fromMain = false)
         {
             DriverFixture.ResetPlugins();
             Type program = typeof(mainForm).Assembly.GetType("AdminCenter.Program");
-            program.GetMethod("RunAdminCenter", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            if (fromMain)
+            {
+                program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+            }
+            else
+            {
+                program.GetMethod("RunAdminCenter", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            }
             FieldInfo mutex = program.GetField("acSingleton", BindingFlags.NonPublic | BindingFlags.Static);
             ((Mutex)mutex.GetValue(null))?.Dispose();
             mutex.SetValue(null, null);
@@ -90,7 +97,7 @@ namespace AdminCenter.Tests
             Func<string> title = CloseMainFormWhenShown(form => tabs = form.Controls.OfType<RaisedPanel>().SelectMany(p => p.Controls.OfType<ActionTabBar>())
                 .SelectMany(bar => bar.Items.Cast<ToolStripItem>()).Select(tab => tab.Text).ToList());
 
-            RunAdminCenter();
+            RunAdminCenter(true);
 
             Assert.Equal(DriverFixture.Plugins().GetChildPlugins(null).Select(p => p.Config.DisplayName), tabs);
             Assert.Equal(CommonTranslationTexts.Instance.BrandedProductName + " v" + PrinterDriver.GetDriverVersion(), title());
