@@ -22,7 +22,6 @@ namespace HardwareSettingsPrinterPlugin
 		private bool isPredefinedHardwareSettingReceived_;
 		private string currentActiveHardwareType_;
 		private WelviVik.Driver.ProductionLineProfileCache profileCache_;
-		private bool isInitialized_;
 
 		/// <summary>
 		/// Required designer variable.
@@ -180,13 +179,9 @@ namespace HardwareSettingsPrinterPlugin
 		{
 			var docProfile = this.pluginData_.Get<System.Xml.XmlDocument>(CalbeTix.SharedDataStoreKey.Profile);
 
-			// Device info is loaded once on first show. Later profile changes reload it through
-			// OnDataChangedCallback.
-			if (!this.isInitialized_)
-			{
-				this._RefreshDeviceInfo();
-				this.isInitialized_ = true;
-			}
+			// Device info follows the selected device on every show: the device may have changed
+			// while this page was hidden, when OnDataChangedCallback does not reach it.
+			this._RefreshDeviceInfo();
 
 			this._RefreshUi(docProfile);
 		}

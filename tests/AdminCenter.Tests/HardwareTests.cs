@@ -72,6 +72,18 @@ namespace AdminCenter.Tests
         }
 
         [Fact]
+        public void PrinterTabShowsTheLayoutOfTheDeviceChosenWhileAnotherTabWasShown()
+        {
+            IPluginV2 page = Page(1, "HardwareSettingsPrinter");
+            Assert.NotNull(Box(page, "Overlay contrast"));
+            Selector.SelectGroup("Cards");
+            Assert.True(Globals.PluginManagerV2Instance.SelectPlugin("HardwareSettingsPrinter"));
+            Assert.Null(Box(page, "Overlay contrast"));
+            Assert.NotNull(Box(page, "Buzzer"));
+            Assert.True(((System.Collections.IDictionary)F(F(page, "selectionBoxMaterial"), "items_")).Contains("Polycarbonate card"));
+        }
+
+        [Fact]
         public void AnEditMarksTheProfileChangedAndApplyStoresIt()
         {
             IPluginV2 page = Page(1, "HardwareSettingsPrinter");

@@ -184,6 +184,18 @@ namespace AdminCenter.Tests
         }
 
         [Fact]
+        public void ComingBackToTheTabShowsThePageOfTheMarkedTabWithTheLinesValues()
+        {
+            SelectLine("Office Line 2");
+            DriverFixture.ShowTopLevelPage("Options");
+            Assert.False(((Control)ColorCorrection).Visible);
+            DriverFixture.ShowTopLevelPage("ProductionLineProfiles");
+            Application.DoEvents();
+            Assert.True(((Control)ColorCorrection).Visible);
+            Assert.Equal(10, Track("trackBrightness").Value);
+        }
+
+        [Fact]
         public void ColorPageListsItsChildrenAndShowsColorCorrection()
         {
             Control bar = (Control)F(Globals.PluginManagerV2Instance.GetPlugin("Color"), "pluginBar");

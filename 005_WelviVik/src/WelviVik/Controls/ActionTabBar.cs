@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -64,6 +65,23 @@ namespace WelviVik.Controls {
                 }
             }
             return selectablePlugins;
+        }
+
+        /// <summary>
+        /// A bar that comes back into view (its page is shown again) shows the page of its checked
+        /// tab again, as a click on that tab does. That runs after the current selection, so a page
+        /// that refills the bar while it is shown has its new tabs by then.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e) {
+            base.OnVisibleChanged(e);
+            if (Visible && IsHandleCreated) {
+                BeginInvoke((MethodInvoker)delegate {
+                    ToolStripButton checkedTab = Items.OfType<ToolStripButton>().FirstOrDefault(tab => tab.Checked);
+                    if (Visible && (checkedTab != null)) {
+                        _SelectTab(checkedTab);
+                    }
+                });
+            }
         }
 
         private void _OnTabClicked(object sender, EventArgs e) {
