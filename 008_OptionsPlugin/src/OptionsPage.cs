@@ -179,14 +179,15 @@ namespace OptionsPlugin
       SvLog svLog = new SvLog(MethodInfo.GetCurrentMethod());
       svLog.svLogScope();
 
+      // Nothing is saved before a successful load: Mono writes a control's value back while the
+      // binding is made, and saving then would replace the driver's options with only these items.
+      // No save leaves no result, so the password handler shows no message.
+      if (docGlobalOptions_ == null)
+        return;
+
       // If DataToXml or SetGlobalOptions throws, this value stays in place rather than the result
       // of an earlier save. The password handler then reports a failure instead of an old success.
       lastSaveResult_ = new SdkCallResult(100000); // Pessimistic.
-
-      // Nothing is saved before a successful load: Mono writes a control's value back while the
-      // binding is made, and saving then would replace the driver's options with only these items.
-      if (docGlobalOptions_ == null)
-        return;
       settingDataItems_.DataToXml(docGlobalOptions_);
       lastSaveResult_ = PrinterDriver.SetGlobalOptions(docGlobalOptions_);
     }

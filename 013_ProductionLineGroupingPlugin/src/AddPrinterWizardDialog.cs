@@ -415,8 +415,8 @@ namespace ProductionLineGroupingPlugin
             answer = summaryDialog.ShowDialog();
          }
 
-         // buttonOk has DialogResult OK, so the click would close the form. Setting None keeps the
-         // wizard open when the summary is declined.
+         // buttonOk has no DialogResult of its own, so only a confirmed summary closes the form;
+         // setting None keeps the wizard open when the summary is declined.
          if (answer == DialogResult.OK)
          {
             // Name and line type are stored only once the summary is confirmed. GetDesiredGroup
@@ -578,7 +578,6 @@ namespace ProductionLineGroupingPlugin
          // 
          // buttonOk
          // 
-         this.buttonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.buttonOk.Enabled = false;
          this.buttonOk.Location = new System.Drawing.Point(228, 398);
          this.buttonOk.Name = "buttonOk";

@@ -87,20 +87,24 @@ namespace ProductionLineGroupingPlugin
         }
 
         /// <summary>
-        /// Reads the groups from the driver and selects the named one, else the first.
+        /// Reads the groups from the driver and selects the first of the named ones that is listed,
+        /// else the first group.
         /// </summary>
-        private void _LoadGroups(string groupToSelect)
+        private void _LoadGroups(params string[] groupsToSelect)
         {
             groups_ = PrinterDriver.QueryAllGroups();
             listBoxGroups_.BeginUpdate();
             listBoxGroups_.Items.Clear();
             int selected = groups_.Count > 0 ? 0 : -1;
+            int selectedRank = groupsToSelect.Length;
             for (int i = 0; i < groups_.Count; ++i)
             {
                 listBoxGroups_.Items.Add(groups_[i].GroupName + "  (" + groups_[i].ProductionLineTypeDisplayName + ")");
-                if (groups_[i].GroupName == groupToSelect)
+                int rank = Array.IndexOf(groupsToSelect, groups_[i].GroupName);
+                if (rank >= 0 && rank < selectedRank)
                 {
                     selected = i;
+                    selectedRank = rank;
                 }
             }
             listBoxGroups_.EndUpdate();
@@ -278,7 +282,8 @@ namespace ProductionLineGroupingPlugin
             if (!string.IsNullOrEmpty(newName) && newName != oldName)
             {
                 PrinterDriver.RenameGroup(oldName, newName);
-                _LoadGroups(newName);
+                // A refused rename leaves the old name listed, which then stays selected.
+                _LoadGroups(oldName, newName);
             }
         }
 

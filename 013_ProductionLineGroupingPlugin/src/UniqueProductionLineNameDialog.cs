@@ -25,8 +25,8 @@ namespace ProductionLineGroupingPlugin
 
         private void _OnButtonOk_Click(object sender, System.EventArgs e)
         {
-            // buttonOk has DialogResult.OK, so this resets it to keep the dialog open unless the
-            // name passes.
+            // buttonOk has no DialogResult of its own; the dialog stays open unless the name
+            // passes.
             DialogResult = DialogResult.None;
             productionLineName = textProductionLineName.Text.Trim();
 

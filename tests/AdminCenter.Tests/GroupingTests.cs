@@ -127,6 +127,38 @@ namespace AdminCenter.Tests
         }
 
         [Fact]
+        public void NewPrinterTakesAUsbSerialNumberRightAfterTheTypeIsPicked()
+        {
+            using (Form dialog = (Form)Activator.CreateInstance(T("AddPrinterWizardDialog")))
+            {
+                dialog.Show();
+                ((ListBox)F(dialog, "listBoxSingleDeviceProductionLines")).SelectedItem = "MC660";
+                TextBox serial = (TextBox)F(dialog, "textPortNumber_");
+                Assert.Equal("USB", ((ComboBox)F(dialog, "comboBoxPort_")).Text);
+                Assert.True(serial.Enabled);
+                serial.Text = "MC6A02";
+                Assert.True(((Button)F(dialog, "buttonOk")).Enabled);
+            }
+        }
+
+        [Fact]
+        public void NewPrinterGoesBackToTheWizardWhenTheSummaryIsDeclined()
+        {
+            using (Form dialog = (Form)Activator.CreateInstance(T("AddPrinterWizardDialog")))
+            {
+                DriverFixture.OnForm<Form>(wizard =>
+                {
+                    ((ListBox)F(wizard, "listBoxSingleDeviceProductionLines")).SelectedItem = "MC660";
+                    ((TextBox)F(wizard, "textPortNumber_")).Text = "MC6A02";
+                    DriverFixture.OnForm<Form>(summary => summary.DialogResult = DialogResult.Cancel, f => f.GetType().Name == "AddPrinterSummaryDialog");
+                    ((Button)F(wizard, "buttonOk")).PerformClick();
+                    DriverFixture.OnForm<Form>(again => again.DialogResult = DialogResult.Abort, f => f == wizard);
+                }, f => f == dialog);
+                Assert.Equal(DialogResult.Abort, dialog.ShowDialog());
+            }
+        }
+
+        [Fact]
         public void NewPrinterAddsTheGroupWithItsLineAndInstallsItsDriver()
         {
             string installed = Path.Combine(DriverFixture.RepoDir, "out", "installation", "installed_drivers.txt");
@@ -244,8 +276,12 @@ namespace AdminCenter.Tests
                     ((TextBox)F(dialog, "textProductionLineName")).Text = "Office Line 1";
                     ((Button)F(dialog, "buttonOk")).PerformClick();
                     Assert.Contains("already exists", refused());
-                    ((TextBox)F(dialog, "textProductionLineName")).Text = "Front Line";
-                    ((Button)F(dialog, "buttonOk")).PerformClick();
+                    // The dialog stays open for another name.
+                    DriverFixture.OnForm<Form>(again =>
+                    {
+                        ((TextBox)F(again, "textProductionLineName")).Text = "Front Line";
+                        ((Button)F(again, "buttonOk")).PerformClick();
+                    }, f => f == dialog);
                 }, f => f.GetType().Name == "UniqueProductionLineNameDialog");
                 Call(page_, "RenameLine");
                 Assert.Equal(new[] { "Front Line:  MC660 LAN 10.9.8.1;" }, Lines);
@@ -270,6 +306,7 @@ namespace AdminCenter.Tests
                 Func<string> refused = DriverFixture.AnswerMessageBox(DialogResult.OK);
                 RenameSelectedGroup("Office");
                 Assert.Equal("Rename device line group failed", refused());
+                Assert.Equal("New Name", ((ProductionLineGroup)Call(page_, "get_SelectedGroup")).GroupName);
             }
             finally
             {

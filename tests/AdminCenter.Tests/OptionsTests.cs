@@ -158,6 +158,16 @@ namespace AdminCenter.Tests
             Assert.Equal(Preferences.Instance.GetPasswordHash(""), Stored(hash));
         }
 
+        [Fact]
+        public void ResetWithAnUnchangedPasswordBeforeAnySaveShowsNoMessage()
+        {
+            UserControl page = Show<UserControl>("Options");
+            Answer("", "", "");
+            Func<string> message = DriverFixture.AnswerMessageBox(DialogResult.OK);
+            Get<Button>(page, "buttonReset").PerformClick();
+            Assert.Null(message());
+        }
+
         [Theory]
         [InlineData("wrong", "new", "new", "Wrong password.")]
         [InlineData("", "new", "other", "The new passwords do not match.")]

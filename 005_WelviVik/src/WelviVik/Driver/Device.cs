@@ -64,13 +64,19 @@ namespace WelviVik.Driver
 
         /// <summary>
         /// Whether the port needs a port number (COM number, LAN address, USB serial number); the
-        /// printer port and no port need none. isInternalId is true when that number is the
-        /// device's own id (its USB serial number) rather than an address.
+        /// printer port needs none. While no port is chosen yet, a device of a chosen hardware type
+        /// needs one (its port is chosen among those that take one), a device without a type none.
+        /// isInternalId is true when that number is the device's own id (its USB serial number)
+        /// rather than an address.
         /// </summary>
         public static bool HasPortNumber(string hardwareType, string nativePort, out bool isInternalId)
         {
             isInternalId = StringTools.IsEqualNoCase(nativePort, NATIVE_PORT_USB);
-            return !string.IsNullOrEmpty(nativePort) && !StringTools.IsEqualNoCase(nativePort, NATIVE_PORT_PRINTER);
+            if (string.IsNullOrEmpty(nativePort))
+            {
+                return !string.IsNullOrEmpty(hardwareType);
+            }
+            return !StringTools.IsEqualNoCase(nativePort, NATIVE_PORT_PRINTER);
         }
 
         public Device Clone(CloneType cloneType)
