@@ -64,10 +64,10 @@ namespace WelviVik.Driver
 
         /// <summary>
         /// Whether the port needs a port number (COM number, LAN address, USB serial number); the
-        /// printer port needs none. While no port is chosen yet, a device of a chosen hardware type
-        /// needs one (its port is chosen among those that take one), a device without a type none.
-        /// isInternalId is true when that number is the device's own id (its USB serial number)
-        /// rather than an address.
+        /// printer port needs none. While no port is chosen yet, the hardware type decides: a device
+        /// of a chosen type is taken to need one, a device without a type none. isInternalId is
+        /// true when that number is the device's own id (its USB serial number) rather than an
+        /// address.
         /// </summary>
         public static bool HasPortNumber(string hardwareType, string nativePort, out bool isInternalId)
         {
