@@ -93,6 +93,18 @@ namespace EncodingSetupPlugin
 
         }
 
+        private void _OnButtonRescan_Click(object sender, EventArgs e)
+        {
+            myPluginFrame._OnButtonRescanPorts_Click(sender, e);
+
+        }
+
+        private void _OnButtonAssign_Click(object sender, EventArgs e)
+        {
+            myPluginFrame._OnButtonAssignPortToDevice_Click(sender, e);
+
+        }
+
         /// <summary>
         /// Forwards Clear to the page's clear-all-ports handler.
         /// </summary>
@@ -293,6 +305,7 @@ namespace EncodingSetupPlugin
             this.buttonRescan.Size = new System.Drawing.Size(153, 16);
             this.buttonRescan.Text = "Rescan";
             this.buttonRescan.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonRescan.Click += new System.EventHandler(this._OnButtonRescan_Click);
             // 
             // buttonAssign
             // 
@@ -304,6 +317,7 @@ namespace EncodingSetupPlugin
             this.buttonAssign.Size = new System.Drawing.Size(153, 16);
             this.buttonAssign.Text = "Assign";
             this.buttonAssign.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonAssign.Click += new System.EventHandler(this._OnButtonAssign_Click);
             // 
             // buttonClear
             // 

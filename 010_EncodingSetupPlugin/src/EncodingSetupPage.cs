@@ -590,7 +590,7 @@ namespace EncodingSetupPlugin
             }
         }
 
-        private void _OnButtonAssignPortToDevice_Click(object sender, EventArgs e)
+        public void _OnButtonAssignPortToDevice_Click(object sender, EventArgs e)
         {
             string productionLineDisplayName = GetProductionLineDisplayName(hoverTableProductionLines_.SelectedRow);
             string remoteIp = GetProductionLineRemoteIp(hoverTableProductionLines_.SelectedRow);
@@ -661,7 +661,7 @@ namespace EncodingSetupPlugin
             }
         }
 
-        private void _OnButtonRescanPorts_Click(object sender, EventArgs e)
+        public void _OnButtonRescanPorts_Click(object sender, EventArgs e)
         {
             ClearPortList();
             FillPortList();

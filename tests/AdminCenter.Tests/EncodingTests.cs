@@ -216,6 +216,16 @@ namespace AdminCenter.Tests
         }
 
         [Fact]
+        public void MenusAssignSetsTheSelectedPortOnTheSelectedDevice()
+        {
+            PluginPageBaseV2 page = Show();
+            SelectLine(page, "Badge Printer");
+            Get<ListBox>(page, "listBoxPorts").SelectedItem = "DEMO1";
+            Get<ToolStripItem>(page.GetPluginMenuCallback(), "buttonAssign").PerformClick();
+            Assert.NotNull(Find(Table(page), "Contact encoder port: DEMO1"));
+        }
+
+        [Fact]
         public void PrinterDriverSetsAndClearsTheEncodersOfALine()
         {
             Assert.True(PrinterDriver.SetEncoderToLine("Office Line 2", null, 1, EncoderType_t.Contactless, "COM9"));
