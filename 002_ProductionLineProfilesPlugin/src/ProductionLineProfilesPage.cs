@@ -50,15 +50,12 @@ namespace ProductionLineProfilesPlugin
 		}
 
 		/// <summary>
-		/// The page only flags a refresh while hidden; ShowPageCallback consumes the flag, so a
-		/// change seen while the page is visible does not reload the groups.
+		/// The page only flags a refresh, shown or hidden; ShowPageCallback consumes the flag on
+		/// the next show.
 		/// </summary>
 		void _OnGroupOrProductionLineChanged()
 		{
-			if (!Visible)
-			{
-				isGroupsRefreshRequired_ = true;
-			}
+			isGroupsRefreshRequired_ = true;
 		}
 
 		void _OnProfileTemplate_ValueChanged(DataItem dataItem)
@@ -722,7 +719,7 @@ namespace ProductionLineProfilesPlugin
 		private bool _SaveChangesIfNecessary()
 		{
 			// The dialog offers only Yes or No. Yes applies the edits and No reloads the cached
-			// profile, so the user cannot keep the dirty state and stay.
+			// profile. An apply that fails keeps the dirty state, and the user stays.
 			bool ret = true;
 			if (_IsProfileDirty())
 			{
@@ -730,6 +727,7 @@ namespace ProductionLineProfilesPlugin
 				if (res == DialogResult.Yes)
 				{
 					ApplyProfile();
+					ret = !_IsProfileDirty();
 				}
 				else if (res == DialogResult.No)
 				{

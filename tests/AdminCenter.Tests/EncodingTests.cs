@@ -234,6 +234,22 @@ namespace AdminCenter.Tests
             Assert.Equal("COM9", lines.SelectSingleNode("/lines/line[@display_name='Office Line 2']/printers/printer[@device_id='1']/encoders/encoder[@type='contactless']/@port").Value);
             Assert.True(PrinterDriver.ClearEncodersInLine("Office Line 2", null));
             Assert.Null(PrinterDriver.GetAllLines(null).SelectSingleNode("/lines/line[@display_name='Office Line 2']//encoder"));
+
+            // A line name with an apostrophe.
+            ProductionLineGroup group = ProductionLineGroupFactory.CreateGroup("Quotes", "", false, "MC660", "", null);
+            group.DeviceTypes.Add(new Device { DeviceId = 1, HardwareType = "MC660", NativePort = "LAN", PortNumber = "192.168.7.7" });
+            ProductionLine line = ProductionLineFactory.GetNewProductionLine(group);
+            line.DisplayName = "Bob's Line";
+            PrinterDriver.AddGroup(new ProductionLineProfileCache(), group, line);
+            try
+            {
+                Assert.True(PrinterDriver.SetEncoderToLine("Bob's Line", null, 1, EncoderType_t.Contact, "COM9"));
+                Assert.True(PrinterDriver.ClearEncodersInLine("Bob's Line", null));
+            }
+            finally
+            {
+                PrinterDriver.DeleteGroup("Quotes");
+            }
         }
 
         [Fact]

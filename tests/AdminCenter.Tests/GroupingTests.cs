@@ -364,6 +364,10 @@ namespace AdminCenter.Tests
                 dialog.ShowDialog();
                 Assert.Equal((668190 + 1) & 0xFF, (int)F(Call(dialog, "GetInstallationResult"), "exitCode"));
             }
+            // The page's message words the installer's code: 668190 + n for the n-th driver, up to
+            // the tenth.
+            Assert.Equal(WELVIVO.Common.ge_driver_inst.sInstallationFailedOnDriverArg_begin, WELVIVO.Common.ge_driver_inst.GetDescription(668190));
+            Assert.True(WELVIVO.Common.ge_driver_inst.IsInRange(668190 + 9));
         }
     }
 }

@@ -169,6 +169,23 @@ namespace AdminCenter.Tests
             SelectLine("Office Line 1");
             Assert.Equal(25, Track("trackBlue").Value);
             Call(page_, "_OnRestoreClicked");
+
+            // Yes with an apply that the driver refuses (the group was renamed elsewhere) keeps
+            // the line and its edits.
+            Track("trackBlue").Value = 35;
+            PrinterDriver.RenameGroup("Office", "Office Away");
+            try
+            {
+                DriverFixture.AnswerMessageBox(DialogResult.Yes);
+                SelectLine("Office Line 2");
+                Assert.Equal("Office Line 1", Line.DisplayName);
+                Assert.Equal(35, Track("trackBlue").Value);
+            }
+            finally
+            {
+                PrinterDriver.RenameGroup("Office Away", "Office");
+            }
+            Call(page_, "_OnUndoClicked");
         }
 
         [Fact]
@@ -181,6 +198,33 @@ namespace AdminCenter.Tests
             Assert.NotSame(before, F(page_, "groups_"));
             page_.ShowPage();
             Assert.False((bool)F(page_, "isGroupsRefreshRequired_"));
+            // A change while the page is shown is reloaded on its next show as well.
+            object shown = F(page_, "groups_");
+            Globals.Events.TriggerGroupRenamed();
+            page_.HidePage();
+            page_.ShowPage();
+            Assert.NotSame(shown, F(page_, "groups_"));
+        }
+
+        [Fact]
+        public void AGroupOfEncoderModulesOnlySelectsItsFirstModule()
+        {
+            ProductionLineGroup group = ProductionLineGroupFactory.CreateGroup("Modules", "", false, "FEM8000", "", null);
+            group.DeviceTypes.Add(new Device { DeviceId = 1, HardwareType = "FEM8000", NativePort = "USB", PortNumber = "FEM4711" });
+            PrinterDriver.AddGroup(new ProductionLineProfileCache(), group, ProductionLineFactory.GetNewProductionLine(group));
+            try
+            {
+                page_.HidePage();
+                page_.ShowPage();
+                Selector.SelectGroup("Modules");
+                Assert.Equal("FEM8000", Selector.SelectedDevice.HardwareType);
+            }
+            finally
+            {
+                PrinterDriver.DeleteGroup("Modules");
+                page_.HidePage();
+                page_.ShowPage();
+            }
         }
 
         [Fact]

@@ -405,6 +405,11 @@ namespace AdminCenter.Tests
             Assert.True(manager.SelectPlugin("B"));
             Assert.Equal(new[] { "show", "hide" }, a.Calls);
             Assert.Equal(new[] { "show" }, b.Calls);
+
+            // A selection that throws (of a name that no manifest gave) leaves the next one working.
+            Assert.ThrowsAny<Exception>(() => manager.SelectPlugin("Missing"));
+            Assert.True(manager.SelectPlugin("A"));
+            Assert.Equal(new[] { "show", "hide", "show" }, a.Calls);
         }
     }
 

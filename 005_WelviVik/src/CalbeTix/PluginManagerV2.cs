@@ -116,7 +116,8 @@ namespace CalbeTix
 
 		/// <summary>
 		/// Every plugin on the selection path except the sender is told. A notice raised by a
-		/// handler during this loop is dropped, not queued.
+		/// handler during this loop is dropped, not queued. A handler that throws ends the loop,
+		/// and later notices are sent again.
 		/// </summary>
 		public void NotifyVisiblePluginsAboutDataChanged(IPluginV2 sender, object what)
 		{
@@ -128,16 +129,21 @@ namespace CalbeTix
 
 			isNotifyingDataChange_ = true;
 
-			foreach (PluginData pluginData in selectionPath_)
+			try
 			{
-				if (pluginData.plugin == sender)
+				foreach (PluginData pluginData in selectionPath_)
 				{
-					continue;
+					if (pluginData.plugin == sender)
+					{
+						continue;
+					}
+					pluginData.plugin.OnDataChanged(sender, what);
 				}
-				pluginData.plugin.OnDataChanged(sender, what);
 			}
-
-			isNotifyingDataChange_ = false;
+			finally
+			{
+				isNotifyingDataChange_ = false;
+			}
 		}
 
 		public bool InvalidateVisiblePlugins()
@@ -170,7 +176,8 @@ namespace CalbeTix
 		public bool SelectPlugin(string pluginName)
 		{
 			// A call made while a selection is running, e.g. from ShowPage, is queued behind it
-			// and returns true at once. Processing stops at the first selection that is refused.
+			// and returns true at once. Processing stops at the first selection that is refused or
+			// throws, and the selections still queued are dropped.
 			pluginSelectOrder_.Add(pluginName);
 			if (pluginSelectOrder_.Count > 1)
 			{
@@ -180,16 +187,23 @@ namespace CalbeTix
 
 			bool selectionMade = false;
 
-			while (pluginSelectOrder_.Count > 0)
+			try
 			{
-				string nextPluginToBeSelected = pluginSelectOrder_[0];
-				selectionMade = _SelectPlugin_NonReentrant(nextPluginToBeSelected);
-				pluginSelectOrder_.RemoveAt(0);
-
-				if (!selectionMade)
+				while (pluginSelectOrder_.Count > 0)
 				{
-					break;
+					string nextPluginToBeSelected = pluginSelectOrder_[0];
+					selectionMade = _SelectPlugin_NonReentrant(nextPluginToBeSelected);
+					pluginSelectOrder_.RemoveAt(0);
+
+					if (!selectionMade)
+					{
+						break;
+					}
 				}
+			}
+			finally
+			{
+				pluginSelectOrder_.Clear();
 			}
 
 			return selectionMade;

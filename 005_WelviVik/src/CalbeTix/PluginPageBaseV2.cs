@@ -119,7 +119,7 @@ namespace CalbeTix
 				Control plugin = GetPluginMenuCallback();
 				if (plugin != null)
 				{
-					pluginMenuHost_.Controls.Add(GetPluginMenuCallback());
+					pluginMenuHost_.Controls.Add(plugin);
 					plugin.Dock = DockStyle.Fill;
 				}
 			}

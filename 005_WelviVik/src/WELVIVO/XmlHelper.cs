@@ -47,5 +47,22 @@ namespace WELVIVO
             XmlAttribute attribute = child == null || child.Attributes == null ? null : child.Attributes[attributeName];
             return attribute == null ? defaultValue : attribute.Value;
         }
+
+        /// <summary>
+        /// The value as an XPath string literal: in single quotes, in double quotes when it holds
+        /// an apostrophe, or as a concat() of single-quoted parts and "'" when it holds both.
+        /// </summary>
+        public static string XPathLiteral(string value)
+        {
+            if (!value.Contains("'"))
+            {
+                return "'" + value + "'";
+            }
+            if (!value.Contains("\""))
+            {
+                return "\"" + value + "\"";
+            }
+            return "concat('" + value.Replace("'", "', \"'\", '") + "')";
+        }
     }
 }

@@ -163,7 +163,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
             string productionLineType = null;
             if (!string.IsNullOrEmpty(productionLineTypeDisplayName))
             {
-                var productionLine = docProductionLinesConfiguration_.SelectSingleNode("/production_lines/production_line[@display_name='" + productionLineTypeDisplayName + "']");
+                var productionLine = docProductionLinesConfiguration_.SelectSingleNode("/production_lines/production_line[@display_name=" + XmlHelper.XPathLiteral(productionLineTypeDisplayName) + "]");
                 if (productionLine != null)
                 {
                     productionLineType = productionLine.Attributes["name"].Value;

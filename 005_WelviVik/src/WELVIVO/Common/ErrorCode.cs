@@ -67,7 +67,7 @@ namespace WELVIVO.Common
 
         public static bool IsInRange( int error )
         {
-            return error >= ePROG_ERR_INVPARAM && error < ePROG_ERR_DC;
+            return error >= ePROG_ERR_INVPARAM && error <= ePROG_ERR_DC;
         }
 
         /// <summary>

@@ -87,18 +87,16 @@ namespace WELVIVO.Common
     }
 
     /// <summary>
-    /// Looks up the text by the position error - 851968 in errors_. For example, 851968 gives index
-    /// 0, which is "No additional sense information available".
+    /// Looks up the text by the entry whose code equals error. For example, 851968 gives "No
+    /// additional sense information available".
     /// </summary>
     public static String GetDescription(Int32 error)
     {
-      // Any exception during the lookup is caught, including an index below zero or past the end
-      // of errors_. The caller then always gets a string and never an exception.
+      // Any exception during the lookup is caught, including the index -1 of a code without an
+      // entry. The caller then always gets a string and never an exception.
       try
       {
-        // Subtracting the group's base code gives the array index, so only a code whose offset
-        // falls inside 0..29 can return an entry.
-        return errors_[error - 851968].description;
+        return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
       }
       catch
       {
@@ -107,8 +105,7 @@ namespace WELVIVO.Common
     }
 
     /// <summary>
-    /// The order of entries sets the index that GetDescription reads, so inserting or reordering
-    /// entries changes which text a code returns.
+    /// GetDescription searches these entries by code, so their order does not matter.
     /// </summary>
     private static ErrorData[] errors_ = 
     {
@@ -197,16 +194,16 @@ namespace WELVIVO.Common
     }
 
     /// <summary>
-    /// Looks up the text by the position error + 16384, because subtracting a negative base is the
-    /// same as adding 16384. For example, -16384 maps to index 0.
+    /// Looks up the text by the entry whose code equals error. For example, -16257 gives "Unhandled
+    /// exception".
     /// </summary>
     public static String GetDescription(Int32 error)
     {
-      // A position outside errors_ throws, and the catch turns that into "unknown error number"
-      // instead of letting the exception reach the caller.
+      // A code without an entry gives the index -1, which throws, and the catch turns that into
+      // "unknown error number" instead of letting the exception reach the caller.
       try
       {
-        return errors_[error - -16384].description;
+        return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
       }
       catch
       {
@@ -216,7 +213,7 @@ namespace WELVIVO.Common
 
     /// <summary>
     /// Entries are listed from -16257 downwards. The Index column gives each entry's position in
-    /// the array.
+    /// the array, which GetDescription finds by code.
     /// </summary>
     private static ErrorData[] errors_ = 
     {
@@ -270,7 +267,8 @@ namespace WELVIVO.Common
     }
 
     /// <summary>
-    /// Looks up the text by the position error + 16256. An index outside 0..4 ends in the catch.
+    /// Looks up the text by the entry whose code equals error. A code without an entry ends in the
+    /// catch.
     /// </summary>
     public static String GetDescription(Int32 error)
     {
@@ -278,7 +276,7 @@ namespace WELVIVO.Common
       // exception.
       try
       {
-        return errors_[error - -16256].description;
+        return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
       }
       catch
       {
@@ -287,7 +285,7 @@ namespace WELVIVO.Common
     }
 
     /// <summary>
-    /// The position in this array is what GetDescription uses as the index.
+    /// GetDescription finds the position in this array by code.
     /// </summary>
     private static ErrorData[] errors_ = 
     {
@@ -444,15 +442,16 @@ namespace WELVIVO.Common
     }
 
     /// <summary>
-    /// Looks up the text by error - 710500. For example, 710501 gives index 1, which is "An element
-    /// is missing in 1".
+    /// Looks up the text by the entry whose code equals error. For example, 710504 gives "An
+    /// attribute is missing in 1".
     /// </summary>
     public static String GetDescription(Int32 error)
     {
-      // A position outside errors_ ends in the catch and returns the fallback text.
+      // A code without an entry gives the index -1, which ends in the catch and returns the
+      // fallback text.
       try
       {
-        return errors_[error - 710500].description;
+        return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
       }
       catch
       {
@@ -461,8 +460,8 @@ namespace WELVIVO.Common
     }
 
     /// <summary>
-    /// The Index column is the array position that GetDescription reads. It is not the offset from
-    /// 710500 except for the first three entries.
+    /// The Index column is the array position that GetDescription finds by code. It is not the
+    /// offset from 710500 except for the first three entries.
     /// </summary>
     private static ErrorData[] errors_ = 
     {

@@ -6,8 +6,7 @@ namespace WELVIVO.Common {
    /// </summary>
    public static class ge_device_MCL {
       /// <summary>
-      /// Base of the laminator range. IsInRange and GetDescription both measure codes from this
-      /// value.
+      /// Base of the laminator range. IsInRange measures codes from this value.
       /// </summary>
       public const int eLAM_OK                         = 0xDE0200;   // No error
       public const string sLAM_OK                      = "No error";
@@ -75,23 +74,20 @@ namespace WELVIVO.Common {
       /// </summary>
       public static bool IsInRange(int error) => error >= eLAM_OK && error < 0xDE02FF;
       /// <summary>
-      /// Picks the entry by its position in errors_, taken as the offset from eLAM_OK; the code
-      /// stored in the entry is not compared. Example: 0xDE020A - 0xDE0200 = 10 gives entry 10,
-      /// "Invalid parameter in the current command". GetDescription does not call IsInRange.
+      /// Picks the entry of errors_ whose stored code equals error. Example: 0xDE020D gives "No
+      /// card in Card input hopper". GetDescription does not call IsInRange.
       /// </summary>
       public static string GetDescription(int error) {
          try {
-            // A negative offset, or one at or past the array length, throws, and the bare catch
-            // turns that into the fallback text. The subtraction is unchecked, so a very small
-            // error wraps, but the wrapped value never lands inside the table.
-            return errors_[(error - eLAM_OK)].description;
+            // A code without an entry gives the index -1, which throws, and the bare catch turns
+            // that into the fallback text.
+            return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
          } catch {
             return "unknown error number";
          }
       }
       /// <summary>
-      /// Array order alone decides which text a code gets, so inserting or removing an entry
-      /// changes the text returned for every later position.
+      /// GetDescription searches these entries by code, so their order does not matter.
       /// </summary>
       static private ErrorData[] errors_ = new ErrorData[]
       {

@@ -6,8 +6,7 @@ namespace WELVIVO.Common {
    /// </summary>
    public static class ge_device_espresso {
       /// <summary>
-      /// Base of the printer range. Every offset is counted from this code, and GetDescription
-      /// returns sUnknownError for offset 0.
+      /// Base of the printer range, and GetDescription returns sUnknownError for it.
       /// </summary>
       public const int eUnknownError                          = 730000;   // USB file operation error
       public const string sUnknownError                       = "USB file operation error";
@@ -172,7 +171,7 @@ namespace WELVIVO.Common {
       public const string sOutputHopperOpen                   = "Output hopper open";
       /// <summary>
       /// Sits far from the rest of the codes: its offset from eUnknownError is 1000, while it is
-      /// still below the IsInRange limit.
+      /// still below the IsInRange limit. GetDescription finds it by its code all the same.
       /// </summary>
       public const int eInvalidFirmwareVersion                = 731000; // Invalid firmware version
       public const string sInvalidFirmwareVersion             = "Invalid firmware version";
@@ -186,24 +185,21 @@ namespace WELVIVO.Common {
       /// </summary>
       public static bool IsInRange(int error) => error >= eUnknownError && error < 739999;
       /// <summary>
-      /// Same lookup as the laminator table: the position in errors_ is error - eUnknownError, and
-      /// the code stored in the entry is not compared. Example: 730013 - 730000 = 13 gives entry
-      /// 13, "Out of ribbon error". IsInRange is not consulted here.
+      /// Same lookup as the laminator table: the entry of errors_ whose stored code equals error.
+      /// Example: 731000 gives "Invalid firmware version". IsInRange is not consulted here.
       /// </summary>
       public static string GetDescription( int error ) {
          try {
-            // Negative offsets and offsets at or past the array length throw, and the bare catch
-            // returns the fallback. Any other exception raised here is swallowed the same way. A
-            // wrapped subtraction from a very small error cannot land inside the table.
-            return errors_[(error - eUnknownError)].description;
+            // A code without an entry gives the index -1, which throws, and the bare catch
+            // returns the fallback. Any other exception raised here is swallowed the same way.
+            return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
          } catch {
             return "unknown error number";
          }
       }
       /// <summary>
-      /// Built once when the class is first used. Entry order alone maps offsets to texts, so
-      /// adding or removing an entry in the middle changes the text returned for every later
-      /// offset.
+      /// Built once when the class is first used. GetDescription searches it by code, so the order
+      /// of the entries does not matter.
       /// </summary>
       private static ErrorData[] errors_ = new ErrorData[] {
          new ErrorData(eUnknownError                            , sUnknownError   ),

@@ -86,14 +86,14 @@ namespace WELVIVO.Common
             return error >= 0x00DE0000 && error < 0x00DE00FF;
         }
         /// <summary>
-        /// The index is the error minus 0x00DE0000. For example, 14549072 gives offset 80. Any
-        /// offset outside the array throws, and the catch returns the fallback text.
+        /// The index is that of the entry whose code equals error. A code without an entry gives
+        /// the index -1, which throws, and the catch returns the fallback text.
         /// </summary>
         public static string GetDescription(int error)
         {
             try
             {
-                return errors_[error - 0x00DE0000].description;
+                return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
             }
             catch
             {

@@ -466,26 +466,19 @@ namespace WELVIVO.Common
 		/// <returns>The description corresponding to the error.</returns>
 		public static string GetDescription(int error)
 		{
-			// The catch takes the place of a bounds check, so an offset outside the array costs an
+			// The catch takes the place of a found check, so a code without an entry costs an
 			// exception rather than a comparison.
 			try
 			{
-				// The lookup uses the offset of the code from eLeuError as an index into errors_,
-				// so the position of each entry in the array decides which description comes back.
-				// For example, 750000 gives offset 0 and returns "Leu error.", the first entry.
-				// Inserting, removing or reordering entries in errors_ changes which text a given
-				// offset returns, so any change to the array's order changes the output for
-				// existing callers. The offset is computed with plain int subtraction, which is
-				// unchecked by default. A code far below eLeuError, such as int.MinValue, wraps to
-				// a large positive offset instead of going negative, and then lands outside the
-				// array like any other out-of-bounds offset.
-				return errors_[error - eLeuError].description;
+				// The lookup takes the entry of errors_ whose code equals error, so the order of
+				// the entries does not matter. For example, 750000 returns "Leu error.", the first
+				// entry. A code without an entry gives the index -1, which lands outside the array.
+				return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
 			}
 			catch
 			{
 				// Any exception from the lookup ends here, so this method never throws and always
-				// returns a string. A code below eLeuError gives a negative offset, and an offset
-				// at or beyond errors_.Length is outside the array; both raise
+				// returns a string. A code without an entry gives the index -1, which raises
 				// IndexOutOfRangeException, which is caught. Callers cannot tell from the return
 				// value whether the code was found, except by comparing against this fixed text.
 				// It does not depend on IsInRange, so codes that IsInRange accepts can still end

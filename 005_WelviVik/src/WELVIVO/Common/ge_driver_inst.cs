@@ -34,19 +34,17 @@ namespace WELVIVO.Common
 
 		// Check whether the number is included in errors this class handles.
 		public static bool IsInRange(int error) {
-			// The lower bound is inclusive and the comparison with edummy9 is strict, so this is
-			// true for 668100 through 668198.
+			// Both bounds are inclusive, so this is true for 668100 through 668199.
 			return (eCommandLineParameterError <= error
-				 && error < edummy9);
+				 && error <= edummy9);
 		}
 
 		// Get the description of the specified error number
 		public static string GetDescription(int error) {
 			try {
-				// The array position is the error minus eCommandLineParameterError, so 668102
-				// reads index 2 and gets sSetupCopyOemInfFailed. Entries must stay in the same
-				// order as their codes for this to hold.
-				return errors_[error - eCommandLineParameterError].description;
+				// The entry is the one whose code equals error, so 668102 gets
+				// sSetupCopyOemInfFailed and 668190 sInstallationFailedOnDriverArg_begin.
+				return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
 			}
 			catch {
 				return "unknown error number";

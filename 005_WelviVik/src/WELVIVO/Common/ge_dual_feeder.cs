@@ -50,14 +50,15 @@ namespace WELVIVO.Common
         }
 
         /// <summary>
-        /// The index is the error minus 770000. For example, 770005 gives index 5. Any offset
-        /// outside the array throws, and the catch returns the fallback text.
+        /// The index is that of the entry whose code equals error, so 770014 gives
+        /// sCardPresentAtPrinterInput. A code without an entry gives the index -1, which throws,
+        /// and the catch returns the fallback text.
         /// </summary>
         public static string GetDescription(int error)
         {
             try
             {
-                return errors_[error - eUnknownError].description;
+                return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
             }
             catch
             {

@@ -38,14 +38,14 @@ namespace WELVIVO.Common
         }
 
         /// <summary>
-        /// Uses the offset from 0x02000000 as the array index. Any offset outside the array throws,
-        /// and the catch returns the fallback text.
+        /// Uses the index of the entry whose code equals error. A code without an entry gives the
+        /// index -1, which throws, and the catch returns the fallback text.
         /// </summary>
         public static string GetDescription(int error)
         {
             try
             {
-                return errors_[error - 0x02000000].description;
+                return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
             }
             catch
             {

@@ -36,12 +36,13 @@ namespace WelviVik.Controls {
         protected override void OnPaint(PaintEventArgs e) {
             Graphics g = e.Graphics;
             // Border on top half of textframe
-            Pen LightPen = new Pen(frameColor);
+            using Pen LightPen = new Pen(frameColor);
             // Border on bottom half of textframe
-            Pen DarkPen = new Pen(frameColor);
+            using Pen DarkPen = new Pen(frameColor);
             Rectangle rect = ClientRectangle;
+            using StringFormat format = new StringFormat();
             SizeF size = g.MeasureString(Text, Font, rect.Width,
-                                         new StringFormat());
+                                         format);
             // Rounds up so the gap never cuts into the caption's last pixel column, e.g. a width
             // of 47.3 becomes 48.
             size = Size.Ceiling(size);
@@ -64,6 +65,10 @@ namespace WelviVik.Controls {
                                        Width - 1, Height - 2);
 
             // This for Text above line
+            using (Brush textBrush = new SolidBrush(ForeColor))
+            {
+                g.DrawString(Text, Font, textBrush, xOffset, 0);
+            }
             g.DrawLine(DarkPen, 0, yOffset - 1,
                                 xOffset, yOffset - 1);
             g.DrawLine(LightPen, 1, yOffset,

@@ -45,15 +45,25 @@ namespace WelviVik.Driver
 						// A missing is_ipm_allowed attribute throws here; an unknown value maps to
 						// NotAllowed.
 						ipmCheckResult.additionalDeviceIpmCapability = GetIpmCapabilityFromString(resultNode.Attributes["is_ipm_allowed"].Value);
-						// Results are matched to the input list by position, yet devices skipped
-						// by the command builder get no command, so the index assumes every device
-						// had a complete port, port number and hardware type.
+						// Results are matched to the input list by position. Devices skipped by the
+						// command builder got no command, so they are skipped here as well.
+						while (!_IsCheckable(uniquePrinterNames[index]))
+						{
+							index++;
+						}
 						ipmCheckResult.uniquePrinterName = uniquePrinterNames[index++];
 						ipmcheckresults.Add(ipmCheckResult);
 					}
 				}
 			}
 			return ipmcheckresults;
+		}
+
+		private static bool _IsCheckable(Upn_t up)
+		{
+			return String.IsNullOrEmpty(up.nativePort) == false &&
+				String.IsNullOrEmpty(up.portNumber) == false &&
+					String.IsNullOrEmpty(up.hardwareType) == false;
 		}
 
 		/// <summary>
@@ -69,9 +79,7 @@ namespace WelviVik.Driver
 			foreach (Upn_t up in uniquePrinterNames)
 			{
 				// Devices lacking any of the three fields are left out of the command.
-				if (String.IsNullOrEmpty(up.nativePort) == false &&
-					String.IsNullOrEmpty(up.portNumber) == false &&
-						String.IsNullOrEmpty(up.hardwareType) == false)
+				if (_IsCheckable(up))
 				{
 					sb.Append("<command name=\"is_new_device_with_hardware_type_allowed\">");
 					sb.Append("<printer ");

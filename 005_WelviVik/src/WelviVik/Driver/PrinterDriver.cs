@@ -190,15 +190,19 @@ namespace WelviVik.Driver
             IList<ProductionLineGroup> ret = new List<ProductionLineGroup>();
             foreach( XmlNode node in nodeGroups.ChildNodes )
             {
-                // Only <group> elements that carry a name attribute become groups. Text, comments
-                // and unnamed elements are skipped, so the result can be shorter than the child
-                // list.
+                // Only <group> elements that carry a name attribute become groups. Text, comments,
+                // unnamed elements and groups whose data cannot be read are skipped, so the result
+                // can be shorter than the child list.
                 if (node.NodeType == XmlNodeType.Element && StringTools.IsEqualNoCase(node.Name, "group") && node.Attributes != null)
                  {
                     XmlNode nodeGroupName = node.Attributes.GetNamedItem("name");
                     if (nodeGroupName != null)
                     {
                         ProductionLineGroup group = GetGroupInfo(nodeGroupName.Value);
+                        if (group == null)
+                        {
+                            continue;
+                        }
                         // This is only interesting when importing a group, so it needs to cleared, its value is read next time the import dialog opens.
                         XmlNode nodeRemoteGroupName = node.Attributes.GetNamedItem("remote_name");
                         group.RemoteGroupName = (nodeRemoteGroupName != null) ? nodeRemoteGroupName.Value : "";
@@ -413,13 +417,11 @@ namespace WelviVik.Driver
 
             try
             {
-                // The display name is put into the XPath between double quotes. A name containing
-                // a double quote makes the expression invalid, and the result then becomes false.
                 retHasCustomProfile = Convert.ToBoolean(
                     docDeviceProfileInfo.SelectSingleNode(
-                        "/lines/line[@display_name=\"" +
-                        productionLineDisplayName +
-                        "\"]/@has_custom_profile").Value);
+                        "/lines/line[@display_name=" +
+                        XmlHelper.XPathLiteral(productionLineDisplayName) +
+                        "]/@has_custom_profile").Value);
             }
             catch (Exception)
             {
@@ -787,7 +789,7 @@ namespace WelviVik.Driver
             if (!string.IsNullOrEmpty(productionLineDisplayName))
             {
                 XmlDocument docLines = GetAllLines();
-                XmlNode nodeLine = docLines.SelectSingleNode("/lines/line[@display_name='" + productionLineDisplayName + "']");
+                XmlNode nodeLine = docLines.SelectSingleNode("/lines/line[@display_name=" + XmlHelper.XPathLiteral(productionLineDisplayName) + "]");
                 if (nodeLine != null)
                 {
                     lineId = nodeLine.Attributes["line_id"].Value;
@@ -838,7 +840,7 @@ namespace WelviVik.Driver
                     // non-empty.
                     if ( productionLineRemoteIp == null )
                     {
-                        nodeLine = docLines.SelectSingleNode("/lines/line[@display_name='" + productionLineDisplayName + "']");
+                        nodeLine = docLines.SelectSingleNode("/lines/line[@display_name=" + XmlHelper.XPathLiteral(productionLineDisplayName) + "]");
                     }
                     else
                     {
@@ -892,7 +894,7 @@ namespace WelviVik.Driver
                     XmlNode nodeLine = null;
                     if (productionLineRemoteIp == null)
                     {
-                        nodeLine = docLines.SelectSingleNode("/lines/line[@display_name='" + productionLineDisplayName + "']");
+                        nodeLine = docLines.SelectSingleNode("/lines/line[@display_name=" + XmlHelper.XPathLiteral(productionLineDisplayName) + "]");
                     }
                     else
                     {

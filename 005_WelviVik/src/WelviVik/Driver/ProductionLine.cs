@@ -94,6 +94,7 @@ namespace WelviVik.Driver
         {
             lineId_ = src.lineId_;
             productionLineType_ = src.productionLineType_;
+            remoteIp_ = src.remoteIp_;
             DisplayName = src.DisplayName;
             HasCustomProfile = src.HasCustomProfile;
 

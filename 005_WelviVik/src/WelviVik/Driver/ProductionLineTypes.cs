@@ -280,7 +280,7 @@ namespace WelviVik.Driver
                 // The match on display_name is exact and case-sensitive. Returns null when nothing
                 // matches.
                 XmlNode node = docProductionLinesConfiguration_.SelectSingleNode(
-                    "/production_lines/production_line[@display_name='" + productionLineTypeDisplayName + "']");
+                    "/production_lines/production_line[@display_name=" + XmlHelper.XPathLiteral(productionLineTypeDisplayName) + "]");
                 if (node != null)
                 {
                     retVal = node.Attributes["name"].Value;

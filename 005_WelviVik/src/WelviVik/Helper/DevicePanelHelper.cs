@@ -34,7 +34,7 @@ namespace WelviVik.Helper
           targetDeviceButton = _GetDeviceButtonAtPosition(1);
         }
         _SelectDeviceButton(targetDeviceButton);
-        targetDevice = _GetDeviceAtPosition(position);
+        targetDevice = _GetDeviceAtPosition((int)targetDeviceButton.Tag);
       }
       return targetDevice;
     }

@@ -316,11 +316,12 @@ namespace WelviVik.Helper
                 , (int)((int)rect.right - (int)rect.left)
                 , (int)((int)rect.bottom - (int)rect.top));
 
-            Graphics g = trackbar.CreateGraphics();
-
+            using (Graphics g = trackbar.CreateGraphics())
             // An angle of 0 runs the gradient horizontally across r.
-            Brush myBrush = new LinearGradientBrush(r, left, right, 0f);
-            g.FillRectangle(myBrush, r);
+            using (Brush myBrush = new LinearGradientBrush(r, left, right, 0f))
+            {
+                g.FillRectangle(myBrush, r);
+            }
         }
 
         #endregion
