@@ -306,6 +306,11 @@ namespace ColorCorrectionPlugin
       float contrast = this.trackContrast.Value / 100.0f;
       // Slider -100..100 maps to a factor of 0..2, with 1 at slider 0.
       float saturation = (this.trackSaturation.Value + 100F) / 100F;
+      // Saturation mixes each channel with the luminance (weights 0.3086, 0.6094 and 0.0820):
+      // factor 0 gives grey, 1 the colours as they are. Contrast then scales the mix.
+      float lumR = (1.0f - saturation) * 0.3086f;
+      float lumG = (1.0f - saturation) * 0.6094f;
+      float lumB = (1.0f - saturation) * 0.0820f;
       // With brightness 0 this offset keeps mid-grey fixed while contrast scales around it. For
       // contrast 50 the scale is 1.5 and the offset is -0.25, so 0.5 * 1.5 - 0.25 = 0.5.
       float thresh = brightness / 2.0f - contrast / 2.0f;
@@ -318,10 +323,10 @@ namespace ColorCorrectionPlugin
 
       System.Drawing.Imaging.ColorMatrix cm = new System.Drawing.Imaging.ColorMatrix(new float[][]
           { 
-              new float[] {1.0f + contrast,0,0,0,0},
-              new float[] {0,1.0f + contrast,0,0,0},
-              new float[] {0,0,1.0f + contrast,0,0},
-              new float[] {0,0,0,saturation,0},
+              new float[] {(lumR + saturation) * (1.0f + contrast),lumR * (1.0f + contrast),lumR * (1.0f + contrast),0,0},
+              new float[] {lumG * (1.0f + contrast),(lumG + saturation) * (1.0f + contrast),lumG * (1.0f + contrast),0,0},
+              new float[] {lumB * (1.0f + contrast),lumB * (1.0f + contrast),(lumB + saturation) * (1.0f + contrast),0,0},
+              new float[] {0,0,0,1,0},
               new float[] {redShift + brightness + thresh, greenShift + brightness + thresh, blueShift + brightness + thresh, 0, 1}
           });
 
@@ -337,7 +342,14 @@ namespace ColorCorrectionPlugin
           g.DrawImage(pictureOriginal.Image, new Rectangle(0, 0, pictureOriginal.Width, pictureOriginal.Height), 0, 0, pictureOriginal.Width, pictureOriginal.Height, GraphicsUnit.Pixel, ia);
         }
       }
+      // The previous preview is freed, unless it is the sample picture that both boxes share
+      // after the first show.
+      Image oldPreview = picturePreview.Image;
       picturePreview.Image = newBitMap;
+      if (oldPreview != pictureOriginal.Image)
+      {
+        oldPreview?.Dispose();
+      }
     }
 
     /// <summary>
@@ -352,6 +364,7 @@ namespace ColorCorrectionPlugin
       // writes "0" into the data item and redraws.
       trackBrightness.Value = 0;
       trackContrast.Value = 0;
+      trackSaturation.Value = 0;
       trackSharpness.Value = 0;
       trackRed.Value = 0;
       trackGreen.Value = 0;

@@ -322,8 +322,9 @@ namespace HardwareSettingsPrinterPlugin
 
 			const string HARDWARE_SETTING_NODE = "/device_profile/printer_settings";
 			var nodeSettings = docSettings.SelectSingleNode(HARDWARE_SETTING_NODE);
-			// Any value except "false" (case ignored) means enabled.
-			var value = nodeSettings.Attributes.GetNamedItem(ATTRIBUTE_ENABLED).Value;
+			// Any value except "false" (case ignored) means enabled, and so does a missing node or
+			// attribute.
+			var value = nodeSettings?.Attributes.GetNamedItem(ATTRIBUTE_ENABLED)?.Value;
 			var enabled = true;
 			if (WELVIVO.StringTools.IsEqualNoCase(value, "false"))
 			{

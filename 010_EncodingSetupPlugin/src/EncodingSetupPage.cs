@@ -446,7 +446,7 @@ namespace EncodingSetupPlugin
                             if (nativeEncodingPlugin_.InitializePlugin(out pluginInfoOut_)) {
                                 hasSettingsDialog = nativeEncodingPlugin_.HasSettingsDialog();
                                 hasTestDialog = nativeEncodingPlugin_.HasTestDialog();
-                                isInfoButtonEnabled = String.IsNullOrEmpty(pluginInfoOut_.pszDescription);
+                                isInfoButtonEnabled = !String.IsNullOrEmpty(pluginInfoOut_.pszDescription);
 
                                 // Remember the name of the plugin directory.
                                 currentPluginDir_ = EncodingPluginHelper.GetPluginDir(selectedPluginName);

@@ -13,9 +13,10 @@ namespace EncodingSetupPlugin
         public string  pszFullEncodingString;
         public int     iFieldCount;
         /// <summary>
-        /// Field entries as raw pointers; iFieldCount should match the number of entries.
+        /// Points to the field entries, an array of raw pointers; iFieldCount should match the
+        /// number of entries.
         /// </summary>
-        public IntPtr[]  pFields;
+        public IntPtr  pFields;
     };
 
     /// <summary>

@@ -79,7 +79,7 @@ namespace EncodingSetupPlugin
         public void Dispose()
         {
             // Dispose objects
-            unmanagedLibrary_.Dispose();
+            unmanagedLibrary_?.Dispose();
             pinnedPluginInfoIn_.Dispose();
         }
 
@@ -285,9 +285,9 @@ namespace EncodingSetupPlugin
                         {
                             byte[] nameByteArray = new byte[length];
                             Marshal.Copy(result_ptr, nameByteArray, 0, nameByteArray.Length);
-                            // Port names are decoded as UTF-8, while strings sent to the plug-in
-                            // use the system ANSI code page.
-                            string names = Encoding.UTF8.GetString(nameByteArray, 0, nameByteArray.Length);
+                            // Port names are decoded with the system ANSI code page, as the
+                            // strings sent to the plug-in are encoded.
+                            string names = Encoding.Default.GetString(nameByteArray, 0, nameByteArray.Length);
                             // Dropping empty entries removes the terminating empty strings from
                             // the split.
                             result = names.Split(new char[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);

@@ -231,6 +231,12 @@ namespace HardwareSettingsILUPlugin
             }
         }
 
+        private void _OnCheckBoxSendWithJob_CheckedChanged(object sender, EventArgs e)
+        {
+            _CheckSendWithPrintJob();
+            _UpdateDeviceButtons();
+        }
+
         private void _OnPluginStatusChanged()
         {
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
@@ -443,7 +449,8 @@ namespace HardwareSettingsILUPlugin
         #region Handlers
 
         /// <summary>
-        /// This method only ever enables From Device; To Device is enabled elsewhere.
+        /// This method enables From Device only while the settings do not travel with the print
+        /// job; To Device is enabled elsewhere.
         /// </summary>
         private void _UpdateDeviceButtons()
         {
@@ -458,7 +465,7 @@ namespace HardwareSettingsILUPlugin
                 }
                 else
                 {
-                    buttonFromDevice.Enabled = true;
+                    buttonFromDevice.Enabled = checkBoxSendWithJob.CheckState != CheckState.Checked;
                 }
             }
         }
@@ -702,6 +709,7 @@ namespace HardwareSettingsILUPlugin
             this.checkBoxSendWithJob.TabIndex = 2;
             this.checkBoxSendWithJob.Text = "Send with Print Job";
             this.checkBoxSendWithJob.UseVisualStyleBackColor = true;
+            this.checkBoxSendWithJob.CheckedChanged += new System.EventHandler(this._OnCheckBoxSendWithJob_CheckedChanged);
             // 
             // panelToFromDevice
             // 

@@ -160,7 +160,7 @@ namespace ProductionLineGroupingPlugin
          SvLog svLog = new SvLog(System.Reflection.MethodBase.GetCurrentMethod());
          svLog.svLogScope();
 
-         WelviVik.ToolTip.ACToolTip toolTipInformation = new WelviVik.ToolTip.ACToolTip();
+         WelviVik.ToolTip.ACToolTip toolTipInformation = new WelviVik.ToolTip.ACToolTip(this.components);
          toolTipInformation.SetToolTip(pictureBoxInfo, WelviVik.Localization.CommonTranslationTexts.Instance.ToolTipEnterNewPortAddress.Text);
       }
 
@@ -501,7 +501,7 @@ namespace ProductionLineGroupingPlugin
       private void UpdateIpmConflictWarning()
       {
          Upn_t newUpn = new Upn_t();
-         newUpn.nativePort = comboBoxPort_.Text;
+         newUpn.nativePort = PortHelper.ToNativePort(comboBoxPort_.Text);
          newUpn.portNumber = textPortNumber_.Text;
          newUpn.hardwareType = DeviceInfos.Instance.GetHardwareTypeFromDisplayName(newDeviceHardwareTypeDisplayName_);
 

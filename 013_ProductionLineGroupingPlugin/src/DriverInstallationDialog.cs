@@ -66,7 +66,7 @@ namespace ProductionLineGroupingPlugin
                 process_info.Arguments = cmd_line.commandLineArguments;
                 process_info.WindowStyle = ProcessWindowStyle.Hidden;
 
-                var process = Process.Start(process_info);
+                using var process = Process.Start(process_info);
                 // Blocks only the worker thread, so the dialog stays responsive while the
                 // installer runs.
                 process.WaitForExit();

@@ -70,16 +70,10 @@ namespace ProductionLineGroupingPlugin
             foreach (Device device in devices)
             {
                 firstGroupCount = false;
-                if (device.BeginGroupOf > 0)  // dynamic device
-                {
-                    firstGroupCount = true;
-                    beginGroupOf = device.BeginGroupOf;
-                    drawingDynamicGroup = true;
-                    activeDevicesInCurrentGroup = 0;
-                }
                 // beginGroupOf reached 0 on the previous device, so the group ended there. A
-                // half-height spacer follows it only if it showed at least one row. A group ending
-                // on the last device gets no spacer.
+                // half-height spacer follows it only if it showed at least one row, also when
+                // another dynamic group begins here. A group ending on the last device gets no
+                // spacer.
                 if (drawingDynamicGroup && beginGroupOf == 0)  // end of dynamic group
                 {
                     if (activeDevicesInCurrentGroup > 0)
@@ -91,6 +85,13 @@ namespace ProductionLineGroupingPlugin
                         ++rowIndex;
                     }
                     drawingDynamicGroup = false;
+                }
+                if (device.BeginGroupOf > 0)  // dynamic device
+                {
+                    firstGroupCount = true;
+                    beginGroupOf = device.BeginGroupOf;
+                    drawingDynamicGroup = true;
+                    activeDevicesInCurrentGroup = 0;
                 }
 
 

@@ -267,6 +267,8 @@ namespace AdminCenter.Tests
             MethodInfo get = library.GetType().GetMethod("GetUnmanagedFunction").MakeGenericMethod(typeof(Action));
             Assert.Null(get.Invoke(library, new object[] { "_PI_missing@0" }));
             Assert.NotNull(get.Invoke(library, new object[] { "_PI_unload@0" }));
+            // One that never loaded a plug-in is disposed as well.
+            type.GetMethod("Dispose").Invoke(Activator.CreateInstance(type, true), null);
         }
 
         [Fact]

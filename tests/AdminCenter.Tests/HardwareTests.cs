@@ -108,6 +108,12 @@ namespace AdminCenter.Tests
             Assert.Equal("-4", ProfileValue("/device_profile/printer_settings/ink_settings/@ymc_contrast"));
             Assert.Equal("Thin card", ProfileValue("/device_profile/printer_settings/@material_template"));
             Assert.Equal("manual", Box(page, "Card input").SelectedValue);
+
+            // Printer settings without the enabled attribute take a material as well.
+            ((XmlElement)Profile.SelectSingleNode("/device_profile/printer_settings")).RemoveAttribute("enabled");
+            materials.SelectedValue = "Composite card";
+            Call(page, "_AssignMaterialTemplate", null, "Composite card");
+            Assert.Equal("Composite card", ProfileValue("/device_profile/printer_settings/@material_template"));
             Call(profiles_, "_OnUndoClicked");
         }
 
@@ -159,11 +165,17 @@ namespace AdminCenter.Tests
             Assert.Equal("clear", Box(page, "Patch type").SelectedValue);
             Box(page, "Patch type").SelectedValue = "hologram";
             Assert.True(((ToolStripItem)F(F(profiles_, "pluginActionMenu_"), "buttonApply")).Enabled);
+            // The settings travel with the print job: no direct transfer until that is unticked.
+            Assert.False(((Button)F(page, "buttonFromDevice")).Enabled);
+            ((CheckBox)F(page, "checkBoxSendWithJob")).Checked = false;
+            Assert.True(((Button)F(page, "buttonFromDevice")).Enabled);
             Click(page, "buttonFromDevice");
             Assert.Equal("clear", Box(page, "Patch type").SelectedValue);
             Box(page, "Speed").SelectedValue = "9";
             Click(page, "buttonToDevice");
             Box(page, "Speed").SelectedValue = "2";
+            // The settings read from the device tick it again.
+            ((CheckBox)F(page, "checkBoxSendWithJob")).Checked = false;
             Click(page, "buttonFromDevice");
             Assert.Equal("9", Box(page, "Speed").SelectedValue);
             Call(profiles_, "_OnUndoClicked");

@@ -255,7 +255,15 @@ namespace AdminCenter.Tests
             Track("trackBrightness").Value = -30;
             Assert.Equal("-30", ((Label)F(ColorCorrection, "labelBrightnessValue")).Text);
             Assert.NotSame(((PictureBox)F(ColorCorrection, "pictureOriginal")).Image, ((PictureBox)F(ColorCorrection, "picturePreview")).Image);
+            // Saturation leaves the grey sample grey, and Reset takes it back as well.
+            Track("trackBrightness").Value = 0;
+            Track("trackSaturation").Value = -100;
+            System.Drawing.Bitmap original = (System.Drawing.Bitmap)((PictureBox)F(ColorCorrection, "pictureOriginal")).Image;
+            System.Drawing.Bitmap preview = (System.Drawing.Bitmap)((PictureBox)F(ColorCorrection, "picturePreview")).Image;
+            Assert.Equal(original.GetPixel(10, 10).R, preview.GetPixel(10, 10).R, 2.0);
+            Track("trackBrightness").Value = -30;
             Call(ColorCorrection, "OnButtonReset_Click", null, null);
+            Assert.Equal(0, Track("trackSaturation").Value);
             Assert.Equal(0, Track("trackBrightness").Value);
             Track("trackContrast").Value = 15;
             Globals.PluginManagerV2Instance.InvalidateVisiblePlugins();

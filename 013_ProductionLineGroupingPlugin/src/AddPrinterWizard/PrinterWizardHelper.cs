@@ -85,7 +85,8 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
             if (productionLineSettings.addSmartLine)
             {
                 string localizedText = Localizer.Instance.GetTranslation(_GetCleanedRtfForFormat(Properties.Resources.TemplateSummaryRemoteSmartLine));
-                return string.Format(localizedText, productionLineSettings.remoteIp, productionLineSettings.groupName);
+                return string.Format(localizedText, productionLineSettings.remoteIp,
+                    StringTools.GetRtfUnicodeEscapedString(productionLineSettings.groupName, StringTools.NO_TEXT_SIZE_CHANGE));
             }
             else
             {

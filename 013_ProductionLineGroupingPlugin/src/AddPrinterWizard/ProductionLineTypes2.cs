@@ -230,7 +230,8 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
 
         /// <summary>
         /// Returns the hardware type of the slot's device flagged default='true'
-        /// (case-insensitive), otherwise the first device listed. Reloads the configuration first.
+        /// (case-insensitive), otherwise the first device listed, or "" when the slot lists none.
+        /// Reloads the configuration first.
         /// </summary>
         public string GetDefaultHardwareType(string productionLineType, int deviceId)
         {
@@ -247,7 +248,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                     break;
                 }
             }
-            if (string.IsNullOrEmpty(defaultHardwareType))
+            if (string.IsNullOrEmpty(defaultHardwareType) && hardwareTypeNodes.Count > 0)
             {
                 defaultHardwareType = hardwareTypeNodes[0].Attributes["hardware_type"].Value;
             }

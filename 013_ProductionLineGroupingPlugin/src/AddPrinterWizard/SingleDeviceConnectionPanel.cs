@@ -117,10 +117,14 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
             var newTranslatedPort = PortHelper.TranslatedPort(device);
             _SelectTranslatedPort(newTranslatedPort);
 
-            // A disabled address box shows no text.
+            // A disabled address box shows no text, an enabled one the stored address if any.
             if (!comboBoxAddress.Enabled)
             {
                 comboBoxAddress.Text = "";
+            }
+            else if (!string.IsNullOrEmpty(device.PortNumber))
+            {
+                comboBoxAddress.Text = device.PortNumber;
             }
         }
 
@@ -211,7 +215,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 comboBoxAddress.MaxLength = 32;
 
                 // On USB the box offers the registered serial numbers and preselects the first.
-                if (portNumberRadioButton.Text == "USB")
+                if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
                 {
                     var newListOfRegistersedSerialNumbers = PortHelper.GetAllSerialNumbers(currentSelectedHardwareType_);
                     comboBoxAddress.DataSource = newListOfRegistersedSerialNumbers;
