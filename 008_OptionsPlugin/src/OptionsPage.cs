@@ -146,9 +146,12 @@ namespace OptionsPlugin
       else
       {
         displayedName = currentLanguage;
-        // An unknown language code is shown as its own entry. With DropDownList style, Text only
-        // selects an item that already exists, so the entry must be added first.
-        comboBoxLanguages.Items.Add(currentLanguage);
+        // An unknown language code is shown as its own entry, added once. With DropDownList
+        // style, Text only selects an item that already exists, so the entry must be added first.
+        if (!comboBoxLanguages.Items.Contains(currentLanguage))
+        {
+          comboBoxLanguages.Items.Add(currentLanguage);
+        }
       }
       comboBoxLanguages.Text = displayedName;
       oldLanguageName_ = displayedName;

@@ -373,8 +373,8 @@ namespace AdminCenter
             log.svLogScope();
 
             String query = "Select * From Win32_Process Where ProcessID = " + processID;
-            System.Management.ManagementObjectSearcher processList = new System.Management.ManagementObjectSearcher(query);
-            System.Management.ManagementObjectCollection processes = processList.Get();
+            using System.Management.ManagementObjectSearcher processList = new System.Management.ManagementObjectSearcher(query);
+            using System.Management.ManagementObjectCollection processes = processList.Get();
             String processOwner = String.Empty;
 
             foreach (System.Management.ManagementObject p in processes)

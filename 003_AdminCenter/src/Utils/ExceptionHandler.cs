@@ -139,7 +139,7 @@ namespace Utils
             {
                 try
                 {
-                    MessageBox.Show("Fatal Non-UI Error", string.Format("Fatal Non-UI Error. Could not write the error to the event log. Reason: {0}", exc.Message),
+                    MessageBox.Show(string.Format("Fatal Non-UI Error. Could not write the error to the event log. Reason: {0}", exc.Message), "Fatal Non-UI Error",
                         MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 finally

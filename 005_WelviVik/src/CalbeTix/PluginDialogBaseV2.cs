@@ -38,12 +38,11 @@ namespace CalbeTix
 		}
 
 		/// <summary>
-		/// The name comes from Config, so Config must be set first; the value given to SetName is
-		/// not read by it.
+		/// The name given to SetName, else the one from Config, which must then be set first.
 		/// </summary>
 		public string GetName()
 		{
-			return Config.PluginName;
+			return pluginName_ ?? Config.PluginName;
 		}
 
 		public void SetName(string pluginName)
@@ -62,7 +61,7 @@ namespace CalbeTix
 
 		public bool InvalidateData()
 		{
-			return true;
+			return test_InvalidateResult_;
 		}
 		
 		/// <summary>

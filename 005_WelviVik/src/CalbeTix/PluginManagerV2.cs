@@ -473,6 +473,7 @@ namespace CalbeTix
 			}
 			catch(Exception ex)
 			{
+				oSvLog.svLogError(ex.GetType() + ": " + ex.Message);
 				if (assembly != null)
 				{
 					foreach (Type type in assembly.GetTypes())

@@ -86,7 +86,7 @@ namespace CalbeTix
 
 		public string GetName()
 		{
-			return Config.PluginName;
+			return pluginName_ ?? Config.PluginName;
 		}
 
 		public void SetName(string pluginName)

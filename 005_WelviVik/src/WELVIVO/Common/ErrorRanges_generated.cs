@@ -186,11 +186,11 @@ namespace WELVIVO.Common
     public const String sInvalidDataType = "argument 'data_type' in XML response has illegal value";
 
     /// <summary>
-    /// The lower bound -16384 is inclusive and the upper bound -16257 is exclusive.
+    /// Both bounds, -16384 and -16257, are inclusive.
     /// </summary>
     public static bool IsInRange(Int32 error)
     {
-      return error >= -16384 && error < -16257;
+      return error >= -16384 && error <= -16257;
     }
 
     /// <summary>
@@ -257,13 +257,12 @@ namespace WELVIVO.Common
     public const String sUnhandledException = "Unhandled exception";
 
     /// <summary>
-    /// The lower bound -16256 is inclusive and the upper bound -16129 is exclusive. The range
-    /// starts at -16256, one above the top of ge_psc_cs's range at -16257, so the two ranges do not
-    /// overlap.
+    /// Both bounds, -16256 and -16129, are inclusive. The range starts at -16256, one above the
+    /// top of ge_psc_cs's range at -16257, so the two ranges do not overlap.
     /// </summary>
     public static bool IsInRange(Int32 error)
     {
-      return error >= -16256 && error < -16129;
+      return error >= -16256 && error <= -16129;
     }
 
     /// <summary>

@@ -451,12 +451,12 @@ namespace WELVIVO.Common
 		/// <returns><c>true</c> if within this module, <c>false</c> if out of this module.</returns>
 		public static bool IsInRange(int error)
 		{
-			// The lower bound is inclusive and the upper bound exclusive. 750000 (eLeuError) and
-			// 759998 give true, while 749999 and 759999 (eBusy itself) give false. Any constant
-			// added to this class needs a value in 750000 to 759998 for this check to accept it.
-			// The check only compares against the two bounds and does not consult errors_, so a
-			// code can pass here without having an entry of its own.
-			return error >= eLeuError && error < eBusy;
+			// Both bounds are inclusive. 750000 (eLeuError) and 759999 (eBusy) give true, while
+			// 749999 gives false. Any constant added to this class needs a value in 750000 to
+			// 759999 for this check to accept it. The check only compares against the two bounds
+			// and does not consult errors_, so a code can pass here without having an entry of its
+			// own.
+			return error >= eLeuError && error <= eBusy;
 		}
 
 		/// <summary>

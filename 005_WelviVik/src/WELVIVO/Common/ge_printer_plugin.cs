@@ -38,10 +38,9 @@ namespace WELVIVO.Common
 		// Get the description of the specified error number
 		public static string GetDescription(int error) {
 			try {
-				// The position is the error minus ePrinterError (99001), not minus 99000. For
-				// example, 99003 reads index 2 and gets sDisconnected, and 99000 gives index -1,
-				// which is caught below.
-				return errors_[error - ePrinterError].description;
+				// The entry is the one whose code equals error. For example, 99101 gets sBusy, and
+				// 99000 has no entry and gives index -1, which is caught below.
+				return errors_[System.Array.FindIndex(errors_, data => data.value == error)].description;
 			}
 			catch {
 				return "unknown error number";
@@ -49,8 +48,7 @@ namespace WELVIVO.Common
 		}
 
 		/// <summary>
-		/// The order must follow the constants because lookup is by position. A new code needs its
-		/// entry placed where its offset from ePrinterError points.
+		/// Lookup is by code, so the order of the entries does not matter.
 		/// </summary>
 		private static ErrorData[] errors_ = new ErrorData[] {
 			new ErrorData(ePrinterError, sPrinterError),

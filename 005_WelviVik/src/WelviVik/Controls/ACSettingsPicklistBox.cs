@@ -127,6 +127,7 @@ namespace WelviVik.Controls {
         void _OnContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e) {
             // Rebuilt on each opening, so it reflects the current items and the current selection.
             contextMenu.Items.ClearAndDispose();
+            currentToolStripItem_ = null;
             foreach (KeyValuePair<string, string> keyValuePair in items_) {
                 ToolStripButton newListItem = new ToolStripButton();
                 newListItem.Text = keyValuePair.Key;

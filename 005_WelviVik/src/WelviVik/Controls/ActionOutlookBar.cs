@@ -54,11 +54,10 @@ namespace WelviVik.Controls {
                 if (File.Exists(fullPath)) {
                     try {
                         button.Image = Image.FromFile(fullPath);
-                        // The LookupTable check runs only after the image has loaded.
-                        if (button.Plugin.GetName() == "LookupTable") {
-                            button.Enabled = false;
-                        }
                     } catch { /* ignore */ }
+                }
+                if (button.Plugin.GetName() == "LookupTable") {
+                    button.Enabled = false;
                 }
 
                 if (string.IsNullOrEmpty(firstPluginName)) {

@@ -64,7 +64,7 @@ namespace WelviVik.Controls
             Graphics g = e.Graphics;
 
             // Custom Gradient.
-            LinearGradientBrush brush = new LinearGradientBrush(
+            using LinearGradientBrush brush = new LinearGradientBrush(
                 r,
                 SystemColors.ActiveCaption,
                 SystemColors.Control, 90F, false);

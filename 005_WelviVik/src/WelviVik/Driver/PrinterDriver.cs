@@ -695,7 +695,7 @@ namespace WelviVik.Driver
         public static string GetInstallationDirectory()
         {
             try {
-                RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REGISTRY_64_INSTALLATION_KEY);
+                using RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REGISTRY_64_INSTALLATION_KEY);
                 String installationDirectory = key.GetValue(REGISTRY_INSTALLATION_VALUE).ToString();
                 return installationDirectory;
             }
@@ -703,7 +703,7 @@ namespace WelviVik.Driver
 
             try
             {
-                RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REGISTRY_32_INSTALLATION_KEY);
+                using RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(REGISTRY_32_INSTALLATION_KEY);
                 String installationDirectory = key.GetValue(REGISTRY_INSTALLATION_VALUE).ToString();
                 return installationDirectory;
             }
@@ -876,8 +876,10 @@ namespace WelviVik.Driver
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
+                    sLog.svLogError(e.Message);
                 }
             }
             return ret;
@@ -943,8 +945,10 @@ namespace WelviVik.Driver
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
+                    sLog.svLogError(e.Message);
                 }
             }
             return ret;

@@ -60,6 +60,10 @@ namespace WelviVik.Helper
         //The displayed group box is expanded to the optimal width that all the elements can be fit in.
         groupBox.RecalculateGroupBoxWidth();
       }
+      else
+      {
+        groupBox.Dispose();
+      }
       //This forces the control to immediately resume the layout, thus resulting in the control to be repainted.
       devicePanel_.ResumeLayout();
       devices_ = devices;

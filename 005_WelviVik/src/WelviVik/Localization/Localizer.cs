@@ -54,8 +54,9 @@ namespace WelviVik.Localization
         internal LocalizationCacheItem GetLocalizationCacheItem(string text, int id)
         {
             LocalizationCacheItem item;
-            // The id is appended to the text, e.g. "Open" with id 0 gives "Open0".
-            string key = text + id.ToString();
+            // The id comes first and ends at the colon, e.g. "Open" with id 0 gives "0:Open", so
+            // no two text and id pairs share a key.
+            string key = id.ToString() + ":" + text;
 
             // Entries are never removed, so every distinct text and id pair stays cached.
             if (!localizationCache_.TryGetValue(key, out item))

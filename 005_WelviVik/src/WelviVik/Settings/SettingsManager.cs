@@ -35,10 +35,8 @@ namespace WelviVik.Settings
                     {
                         if (node.NodeType == XmlNodeType.Element)
                         {
-                            // GetElementsByTagName searches all descendants, not only direct
-                            // children, so a deeper element with the same name can be the merge
-                            // target.
-                            XmlNodeList currentNodeList = current.GetElementsByTagName(node.Name);
+                            // Only direct children with the same name can be the merge target.
+                            XmlNodeList currentNodeList = current.SelectNodes(node.Name);
                             XmlElement currentElement = null;
                             // When several matches exist, only the first in document order
                             // receives the change.

@@ -23,10 +23,10 @@ namespace WelviVik.Vendor
 			{
 				if (readVendorData_)
 				{
-					// The flag is cleared before the call, so a throwing driver call is not
-					// retried until Invalidate runs again.
-					readVendorData_ = false;
+					// The flag is cleared after the call, so a throwing driver call is retried on
+					// the next read.
 					docVendorData_ = SdkHelper.Instance.CallDriver("get_vendor_data", null, null).DocResult;
+					readVendorData_ = false;
 				}
 				return docVendorData_;
 			}
