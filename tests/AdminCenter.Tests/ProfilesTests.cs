@@ -33,6 +33,11 @@ namespace AdminCenter.Tests
             {
                 Call(page_, "UndoProfileChanges");
             }
+            if ((bool)F(page_, "isGroupsRefreshRequired_"))
+            {
+                // Another test changed the groups while the page was shown: the next show reloads them.
+                ShowAgain();
+            }
             if (Selector.SelectedGroup.GroupName != "Office")
             {
                 Selector.SelectGroup("Office");
@@ -51,6 +56,16 @@ namespace AdminCenter.Tests
         string Brightness => ((XmlElement)Profile.SelectSingleNode("/device_profile/color/color_correction"))?.GetAttribute("brightness") ?? "";
 
         void SelectLine(string name) => Call(page_, "_OnProductionLineButtonClicked", name);
+
+        /// <summary>
+        /// Hides and shows the page, and lets its tab bar show its checked tab's page again.
+        /// </summary>
+        void ShowAgain()
+        {
+            page_.HidePage();
+            page_.ShowPage();
+            Application.DoEvents();
+        }
 
         [Fact]
         public void OpeningTheTabListsTheGroupsAndSelectsTheFirstGroupAndDevice()
@@ -186,6 +201,7 @@ namespace AdminCenter.Tests
                 PrinterDriver.RenameGroup("Office Away", "Office");
             }
             Call(page_, "_OnUndoClicked");
+            ShowAgain();
         }
 
         [Fact]
@@ -201,8 +217,7 @@ namespace AdminCenter.Tests
             // A change while the page is shown is reloaded on its next show as well.
             object shown = F(page_, "groups_");
             Globals.Events.TriggerGroupRenamed();
-            page_.HidePage();
-            page_.ShowPage();
+            ShowAgain();
             Assert.NotSame(shown, F(page_, "groups_"));
         }
 
@@ -214,16 +229,14 @@ namespace AdminCenter.Tests
             PrinterDriver.AddGroup(new ProductionLineProfileCache(), group, ProductionLineFactory.GetNewProductionLine(group));
             try
             {
-                page_.HidePage();
-                page_.ShowPage();
+                ShowAgain();
                 Selector.SelectGroup("Modules");
                 Assert.Equal("FEM8000", Selector.SelectedDevice.HardwareType);
             }
             finally
             {
                 PrinterDriver.DeleteGroup("Modules");
-                page_.HidePage();
-                page_.ShowPage();
+                ShowAgain();
             }
         }
 
