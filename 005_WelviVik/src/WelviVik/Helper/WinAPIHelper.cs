@@ -316,8 +316,8 @@ namespace WelviVik.Helper
                 , (int)((int)rect.right - (int)rect.left)
                 , (int)((int)rect.bottom - (int)rect.top));
 
-            using (Graphics g = trackbar.CreateGraphics())
             // An angle of 0 runs the gradient horizontally across r.
+            using (Graphics g = trackbar.CreateGraphics())
             using (Brush myBrush = new LinearGradientBrush(r, left, right, 0f))
             {
                 g.FillRectangle(myBrush, r);
