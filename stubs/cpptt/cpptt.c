@@ -3,7 +3,7 @@
  * Under Mono, Graphics.GetHdc() hands out libgdiplus' graphics pointer as the HDC, so this
  * measures and draws the plain text (lines split at '\n') with libgdiplus. The text arrives as
  * UTF-16 (CharSet.Unicode), which is what libgdiplus takes.
- * Built by 005_WelviVik/WelviVik.csproj into out/libcpptt.so; mapped in WelviVik.dll.config. */
+ * Built by WelviVik/WelviVik.csproj into out/libcpptt.so; mapped in WelviVik.dll.config. */
 typedef unsigned short WCHAR;
 typedef struct { float X, Y, Width, Height; } RectF;
 
