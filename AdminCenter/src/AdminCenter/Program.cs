@@ -37,7 +37,7 @@ namespace AdminCenter
         /// Its text is read only when the global options cannot be loaded.
         /// </summary>
         private static LocalizationBinding msgMissingGlobalOption = Localizer.Instance.CreateStaticTextBinding("global_options.xml is missing!");
-        #region pi_invoke
+        #region P/Invoke
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern bool SetForegroundWindow(IntPtr hWnd);
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
