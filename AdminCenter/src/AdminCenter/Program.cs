@@ -191,8 +191,7 @@ namespace AdminCenter
             {
                 log.svLogWarning(String.Format("There are {0} processes with the name {1} ",
                     runningInstances.Length, MUTEX_NAME));
-                System.Diagnostics.Process p = System.Diagnostics.Process.GetCurrentProcess();
-                Int32 currentProcessID = p.Id;
+                Int32 currentProcessID = System.Diagnostics.Process.GetCurrentProcess().Id;
                 // identify the current user
                 String currentProcessOwner = GetProcessOwner(currentProcessID);
                 log.svLogWarning(String.Format("current user : {0}; process id : {1}\n",
