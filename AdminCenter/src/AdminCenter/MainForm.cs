@@ -58,7 +58,7 @@ namespace AdminCenter
 
     private string[] cmdArgs;
 
-    readonly Point raisedPanelMainOriginalLocation;
+    readonly Point panelPluginClientAreaOriginalLocation;
 
     #endregion
 
@@ -98,7 +98,7 @@ namespace AdminCenter
                           PrinterDriver.GetDriverVersion();
          // This has to follow InitializeComponent, because the designer sets this panel's
          // Location.
-         this.raisedPanelMainOriginalLocation = this.panelPluginClientArea.Location;
+         this.panelPluginClientAreaOriginalLocation = this.panelPluginClientArea.Location;
 
         #endregion
 
