@@ -269,7 +269,7 @@ namespace AdminCenter
         // The whole wParam is compared, so this matches only when the high word is zero.
         if( m.WParam.ToInt32() == WM_LBUTTONDOWN )
         {
-          if( Form.ActiveForm != (Form)this )
+          if( Form.ActiveForm != this )
           {
             // if the mouse was clicked in a pseudo-editable field
             // then it should be handled as if the parent form got activated first
