@@ -186,7 +186,7 @@ namespace AdminCenter
           EventResetMode.ManualReset,
           "CloseSplashScreenEventAdminCenterStarter"))
         {
-          log.svLogInfo( $"Signal to close the splash screen..." );
+          log.svLogInfo( "Signal to close the splash screen..." );
           closeSplashScreenEvent.Set(); // will signal the splashscreen thread to close it!
           closeSplashScreenEvent.Close();
         }
