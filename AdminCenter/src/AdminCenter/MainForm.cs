@@ -62,7 +62,7 @@ namespace AdminCenter
 
     #endregion
 
-    #region Windows Form Designer generated code
+    #region Implementation
     /// <summary>
     ///  Required designer variable.
     /// </summary>
