@@ -80,7 +80,7 @@ namespace DevicePasswordControlPlugin
 
     private void _UpdateControlsState()
     {
-      ProductionLine productionLine = pluginData_.Get<ProductionLine>(SharedDataStoreKey.PROTUCTION_LINE_FIELD);
+      ProductionLine productionLine = pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
 
       // Input is disabled while the "all production lines" entry is selected, since a password
       // belongs to one line. The name is compared ignoring case.
@@ -160,7 +160,7 @@ namespace DevicePasswordControlPlugin
     {
       // The line is read again here instead of being cached, so a profile switched since the page
       // was shown is still caught.
-      ProductionLine productionLine = pluginData_.Get<ProductionLine>(SharedDataStoreKey.PROTUCTION_LINE_FIELD);
+      ProductionLine productionLine = pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
 
       // Check for remote hardware profile
       if(productionLine.RemoteIp != null && productionLine.RemoteIp.Length > 0)

@@ -104,7 +104,7 @@ namespace HardwareSettingsILUPlugin
 
                     XmlNode n = docTemplate.SelectSingleNode(SETTINGS_NODE);
 
-                    ProductionLine sdsLine = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.CurrentPrinter);
+                    ProductionLine sdsLine = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
                     Device sdsDevice = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
 
                     XmlNode p = docProfile.SelectSingleNode(SETTINGS_NODE);
@@ -163,7 +163,7 @@ namespace HardwareSettingsILUPlugin
 
         void _OnSettings_ValueChanged(DataItem dataItem)
         {
-            _NotifyDataChanged(SharedDataStoreKey.CurrentPrintTemplate);
+            _NotifyDataChanged(SharedDataStoreKey.DeviceProfile);
             selectionBoxMaterial.Enabled = false;
         }
 
@@ -179,7 +179,7 @@ namespace HardwareSettingsILUPlugin
         {            
             WorkflowTracker.Instance.Log(NAME + ": InvalidateDataCallback");
             
-            XmlDocument docProfile = this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.CurrentPrintTemplate);
+            XmlDocument docProfile = this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.DeviceProfile);
 
             settingDataItems_.DataToXml(docProfile);
 
@@ -194,7 +194,7 @@ namespace HardwareSettingsILUPlugin
         /// </summary>
         public override void ShowPageCallback()
         {
-            XmlDocument docProfile = this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.CurrentPrintTemplate);
+            XmlDocument docProfile = this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.DeviceProfile);
 
             if (!isInitialized_)
             {
@@ -259,7 +259,7 @@ namespace HardwareSettingsILUPlugin
             {
                 try
                 {
-                    ProductionLine printer = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.CurrentPrinter);
+                    ProductionLine printer = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
 
                     if (StringTools.IsEqualNoCase(printer.DisplayName, PrinterDriver.ALL_PRODUCTION_LINES_DISPLAY_NAME))
                     {
@@ -301,9 +301,9 @@ namespace HardwareSettingsILUPlugin
             using (log.svLogScope())
             {
                 // get the LabelWorks Folder
-                string installFolder = this.pluginData_.Get<string>(SharedDataStoreKey.LabelWorksInstallFolder);
+                string installFolder = this.pluginData_.Get<string>(SharedDataStoreKey.SelectedGroupName);
                 // get the current stream
-                ProductionLine stream = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.CurrentPrinter);
+                ProductionLine stream = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
                 // get the current Printer
                 Device printer = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
 
@@ -328,7 +328,7 @@ namespace HardwareSettingsILUPlugin
         /// </summary>
         private void _OnButtonToDevice_Click(object sender, EventArgs e)
         {
-            XmlDocument docProfile = (XmlDocument)this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.CurrentPrintTemplate).Clone();
+            XmlDocument docProfile = (XmlDocument)this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.DeviceProfile).Clone();
             settingDataItems_.DataToXml(docProfile);
             _SetHardwareSettingsToDevice(docProfile);
         }
@@ -337,9 +337,9 @@ namespace HardwareSettingsILUPlugin
 
         private void _SetHardwareSettingsToDevice(XmlDocument docProfile)
         {
-            string installFolder = this.pluginData_.Get<string>(SharedDataStoreKey.LabelWorksInstallFolder);
+            string installFolder = this.pluginData_.Get<string>(SharedDataStoreKey.SelectedGroupName);
             // get the current stream
-            ProductionLine stream = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.CurrentPrinter);
+            ProductionLine stream = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
             Device printer = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
             bool retValue = PrinterDriver.SetHardwareSettingsToDevice(installFolder, stream, printer, docProfile);
 
@@ -363,7 +363,7 @@ namespace HardwareSettingsILUPlugin
             {
                 _RefreshUi(docHardwareSettings);
                 buttonToDevice.Enabled = true;
-                _NotifyDataChanged(SharedDataStoreKey.CurrentPrintTemplate);
+                _NotifyDataChanged(SharedDataStoreKey.DeviceProfile);
             }
         }
 
@@ -411,7 +411,7 @@ namespace HardwareSettingsILUPlugin
         }
 
         /// <summary>
-        /// Only CurrentPrintTemplate changes are handled. A hardware type change rebuilds the
+        /// Only DeviceProfile changes are handled. A hardware type change rebuilds the
         /// layout before the values are reloaded.
         /// </summary>
         public override void OnDataChangedCallback(IPluginV2 sender, object what)
@@ -420,9 +420,9 @@ namespace HardwareSettingsILUPlugin
             {
                 SharedDataStoreKey key = (SharedDataStoreKey)what;
 
-                if (key == SharedDataStoreKey.CurrentPrintTemplate)
+                if (key == SharedDataStoreKey.DeviceProfile)
                 {
-                    XmlDocument docProfile = this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.CurrentPrintTemplate);
+                    XmlDocument docProfile = this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.DeviceProfile);
                     _RefreshProfileInfo();
                     _RefreshUi(docProfile);
                 }
@@ -457,7 +457,7 @@ namespace HardwareSettingsILUPlugin
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             using (log.svLogScope())
             {
-                ProductionLine printer = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.CurrentPrinter);
+                ProductionLine printer = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
                 if (StringTools.IsEqualNoCase(printer.DisplayName, PrinterDriver.ALL_PRODUCTION_LINES_DISPLAY_NAME))
                 {
                     buttonToDevice.Enabled = false;
@@ -477,7 +477,7 @@ namespace HardwareSettingsILUPlugin
         private void _RefreshProfileInfo()
         {   
             Device sdsDevice = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
-            XmlDocument docSettings = this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.CurrentPrintTemplate);
+            XmlDocument docSettings = this.pluginData_.Get<XmlDocument>(SharedDataStoreKey.DeviceProfile);
 
             if (currentActiveHardwareType_ != sdsDevice.HardwareType)
             {
@@ -493,7 +493,7 @@ namespace HardwareSettingsILUPlugin
                 Device device = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
                 // The layout template comes from the production-line profile cache, keyed by the
                 // device's hardware type. The current print template supplies the profile values.
-                _InitSettingsControls(PrinterDriver.LoadLayout(profileCache_, pluginData_.Get<string>(SharedDataStoreKey.LabelWorksInstallFolder), device.HardwareType), docSettings, panelFlowLayout);
+                _InitSettingsControls(PrinterDriver.LoadLayout(profileCache_, pluginData_.Get<string>(SharedDataStoreKey.SelectedGroupName), device.HardwareType), docSettings, panelFlowLayout);
 
                 
 

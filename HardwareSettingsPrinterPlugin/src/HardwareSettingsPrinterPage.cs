@@ -388,7 +388,7 @@ namespace HardwareSettingsPrinterPlugin
 			var log = new WelviVik.Logging.SvLog(System.Reflection.MethodBase.GetCurrentMethod());
 			log.svLogScope();
 
-			var application = this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.PintenHome);
+			var application = this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
 
 			var productionLine = this.pluginData_.Get<WelviVik.Driver.ProductionLine>(CalbeTix.SharedDataStoreKey.ProductionLine);
 			var device = this.pluginData_.Get<WelviVik.Driver.Device>(CalbeTix.SharedDataStoreKey.Device);
@@ -453,7 +453,7 @@ namespace HardwareSettingsPrinterPlugin
 
 		private void _SetHardwareSettingsToDevice(System.Xml.XmlDocument docProfile)
 		{
-			var application = this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.PintenHome);
+			var application = this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
 
 			var productionLine = this.pluginData_.Get<WelviVik.Driver.ProductionLine>(CalbeTix.SharedDataStoreKey.ProductionLine);
 			var device = this.pluginData_.Get<WelviVik.Driver.Device>(CalbeTix.SharedDataStoreKey.Device);
@@ -661,7 +661,7 @@ namespace HardwareSettingsPrinterPlugin
 			{
 				this.currentActiveHardwareType_ = device.HardwareType;
 
-				this.profileCache_ = this.pluginData_.Get<WelviVik.Driver.ProductionLineProfileCache>(CalbeTix.SharedDataStoreKey.ApiProfile);
+				this.profileCache_ = this.pluginData_.Get<WelviVik.Driver.ProductionLineProfileCache>(CalbeTix.SharedDataStoreKey.ProfileCache);
 
 				// The list is emptied first so entries from the previous hardware type do not
 				// remain.
@@ -669,7 +669,7 @@ namespace HardwareSettingsPrinterPlugin
 				// "none" is always the first entry, ahead of the material names.
 				this.selectionBoxMaterial.AddItem(MATERIAL_NAME_NONE);
 
-				this.materials_ = WelviVik.Driver.PrinterDriver.LoadMaterials(this.profileCache_, this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.PintenHome), device.HardwareType);
+				this.materials_ = WelviVik.Driver.PrinterDriver.LoadMaterials(this.profileCache_, this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName), device.HardwareType);
 				if (this.materials_ != null)
 				{
 					// fill the selection box with the material names.
@@ -680,9 +680,9 @@ namespace HardwareSettingsPrinterPlugin
 				}
 
 				{
-					string hardwareType = pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.PintenHome);
+					string hardwareType = pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
 					profileCache_.AssertCachedGroup(hardwareType); // make sure that the psp set is load.
-					_InitSettingsControls(WelviVik.Driver.PrinterDriver.LoadLayout(profileCache_, pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.PintenHome), device.HardwareType), docProfile, this.panelFlowLayout);
+					_InitSettingsControls(WelviVik.Driver.PrinterDriver.LoadLayout(profileCache_, pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName), device.HardwareType), docProfile, this.panelFlowLayout);
 					this._UpdateRestoreButtons();
 				}
 			}

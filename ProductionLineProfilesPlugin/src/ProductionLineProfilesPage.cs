@@ -136,7 +136,7 @@ namespace ProductionLineProfilesPlugin
 
 		#region PluginPageBase Overrides
 		/// <summary>
-		/// An edit reported through PLUGIN_TO_FETCH marks the group AllCustomized, which enables
+		/// An edit reported through DeviceProfile marks the group AllCustomized, which enables
 		/// Apply and Undo. An already dirty group is not touched again.
 		/// </summary>
 		override public void OnDataChangedCallback(IPluginV2 sender, object what)
@@ -144,7 +144,7 @@ namespace ProductionLineProfilesPlugin
 			if (what is SharedDataStoreKey)
 			{
 				SharedDataStoreKey key = (SharedDataStoreKey)what;
-				if (key == SharedDataStoreKey.PLUGIN_TO_FETCH)
+				if (key == SharedDataStoreKey.DeviceProfile)
 				{
 					if (!_IsProfileDirty())
 					{
@@ -244,7 +244,7 @@ namespace ProductionLineProfilesPlugin
 				// try to save current profile
 				if (Globals.PluginManagerV2Instance.InvalidateVisiblePlugins())
 				{
-					XmlDocument xmlDoc = pluginData_.Get<XmlDocument>(SharedDataStoreKey.PLUGIN_TO_FETCH);
+					XmlDocument xmlDoc = pluginData_.Get<XmlDocument>(SharedDataStoreKey.DeviceProfile);
 					if (PrinterDriver.SetDeviceProfile(
 						profileCache_,
 						groupAndDeviceSelector.SelectedGroup,
@@ -645,22 +645,22 @@ namespace ProductionLineProfilesPlugin
 			}
 			pluginBar.SetPlugins(filteredPlugs, panelPluginClientArea, null);
 
-			_NotifyDataChanged(SharedDataStoreKey.PLUGIN_TO_FETCH);
+			_NotifyDataChanged(SharedDataStoreKey.DeviceProfile);
 		}
 
 		private void _SelectDeviceProfile(ProductionLine productionLine, int deviceId, bool notifyDataChanged)
 		{
 			string deviceProfileXmlString = profileCache_.GetDeviceProfile(groupAndDeviceSelector.SelectedGroup.GroupName, productionLine, deviceId);
-			// A null or empty profile leaves the previous XML in PLUGIN_TO_FETCH and sends no
+			// A null or empty profile leaves the previous XML in DeviceProfile and sends no
 			// notification. Malformed XML makes LoadXml throw.
 			if (!string.IsNullOrEmpty(deviceProfileXmlString))
 			{
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.LoadXml(deviceProfileXmlString);
-				pluginData_.Set(SharedDataStoreKey.PLUGIN_TO_FETCH, xmlDoc);
+				pluginData_.Set(SharedDataStoreKey.DeviceProfile, xmlDoc);
 				if(notifyDataChanged)
 				{
-					_NotifyDataChanged(SharedDataStoreKey.PLUGIN_TO_FETCH);
+					_NotifyDataChanged(SharedDataStoreKey.DeviceProfile);
 				}
 			}
 		}
@@ -740,7 +740,7 @@ namespace ProductionLineProfilesPlugin
 		#endregion
 
 #region Members
-		readonly string DEVICE_PROFILE_KEY = SharedDataStoreKey.PLUGIN_TO_FETCH.ToString();
+		readonly string DEVICE_PROFILE_KEY = SharedDataStoreKey.DeviceProfile.ToString();
 		const string ROOT_NODE = "/device_profile";
 
 		private ProductionLine selectedProductionLine_ = null;

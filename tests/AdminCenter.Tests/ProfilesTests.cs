@@ -52,7 +52,7 @@ namespace AdminCenter.Tests
         IList<string> Tabs => ((ToolStrip)F(page_, "pluginBar")).Items.Cast<ToolStripItem>().Select(i => (string)i.Tag).ToList();
         static object ColorCorrection => Globals.PluginManagerV2Instance.GetPlugin("ColorCorrection");
         static TrackBar Track(string name) => (TrackBar)F(ColorCorrection, name);
-        XmlDocument Profile => ((SharedDataStore)F(page_, "pluginData_")).Get<XmlDocument>(SharedDataStoreKey.PLUGIN_TO_FETCH);
+        XmlDocument Profile => ((SharedDataStore)F(page_, "pluginData_")).Get<XmlDocument>(SharedDataStoreKey.DeviceProfile);
         string Brightness => ((XmlElement)Profile.SelectSingleNode("/device_profile/color/color_correction"))?.GetAttribute("brightness") ?? "";
 
         void SelectLine(string name) => Call(page_, "_OnProductionLineButtonClicked", name);
