@@ -1,6 +1,5 @@
 namespace EncodingSetupPlugin
 {
-	using WelviVik.Logger;
 	using WelviVik.Settings;
 
 	using System.IO;

@@ -12,10 +12,8 @@ using WelviVik;
 using WelviVik.Controls;
 using WelviVik.Driver;
 using WelviVik.Helper;
-using WelviVik.IO;
 using WelviVik.Localization;
 using WelviVik.Logging;
-using WelviVik.Operator;
 using WelviVik.Settings;
 using CalbeTix;
 

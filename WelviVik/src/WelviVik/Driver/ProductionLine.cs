@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 
 using WELVIVO;
-using WELVIVO.Settings;
 
 using WelviVik.Logging;
 namespace WelviVik.Driver
