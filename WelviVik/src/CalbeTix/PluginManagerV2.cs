@@ -220,7 +220,7 @@ namespace CalbeTix
 			PluginData pluginData = _GetPluginData(pluginName);
 			IList<PluginData> pluginSelectionPath = _CreateSelectionPath(pluginData);
 			int differingPositionIndex;
-			bool isPluginSelected = _DelesectDifferingPlugins(selectionPath_, pluginSelectionPath, out differingPositionIndex);
+			bool isPluginSelected = _DeselectDifferingPlugins(selectionPath_, pluginSelectionPath, out differingPositionIndex);
 			// With no differing position nothing was hidden or shown, so the path of the shown
 			// plugins stays as it is (selecting a shown parent keeps its shown children on it).
 			if (isPluginSelected && differingPositionIndex != -1)
@@ -244,7 +244,7 @@ namespace CalbeTix
 		/// [A] and new [A,B] give 1, so only B is shown. With no mismatch and a new path no longer
 		/// than the old one it stays -1, and nothing is hidden or shown.
 		/// </summary>
-		private bool _DelesectDifferingPlugins(IList<PluginData> oldPath, IList<PluginData> newPath, out int differingPosition)
+		private bool _DeselectDifferingPlugins(IList<PluginData> oldPath, IList<PluginData> newPath, out int differingPosition)
 		{
 			int minPathNodes = Math.Min(oldPath.Count, newPath.Count);
 			differingPosition = minPathNodes == 0 ? 0 : -1;
@@ -430,9 +430,9 @@ namespace CalbeTix
 		private string _MakeGetPluginInfosCommand(string[] potentialPluginDirectories)
 		{
 			SvLog oSvLog = new SvLog(MethodBase.GetCurrentMethod());
-			System.Text.StringBuilder sComnand = new System.Text.StringBuilder(0x1000);
+			System.Text.StringBuilder sCommand = new System.Text.StringBuilder(0x1000);
 
-			sComnand.Append("<commands>");
+			sCommand.Append("<commands>");
 
 			oSvLog.svLogInfo("Discovering plugins ...");
 			foreach(string pluginPath in potentialPluginDirectories)
@@ -441,12 +441,12 @@ namespace CalbeTix
 				if (_IsPluginDirectory(pluginPath))
 				{
 					string pluginConfigPath = _GetPluginConfigurationPath(pluginPath);
-					sComnand.Append(PrinterDriver.MakeLoadProfileCommandString(pluginConfigPath));
+					sCommand.Append(PrinterDriver.MakeLoadProfileCommandString(pluginConfigPath));
 				}
 			}
 
-			sComnand.Append("</commands>");
-			return sComnand.ToString();
+			sCommand.Append("</commands>");
+			return sCommand.ToString();
 		}
 		
 		/// <summary>

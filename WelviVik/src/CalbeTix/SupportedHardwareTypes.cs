@@ -30,10 +30,10 @@ namespace CalbeTix
                     SupportedHardwareType supportedHardware = new SupportedHardwareType();
 
                     // lower case name used as key
-                    var consistentvisibleName = visibleName.ToLower();
+                    var consistentVisibleName = visibleName.ToLower();
 
                     // add a SupportedHardwareType to the dictionary, not enabled yet
-                    supportedHardwareTypesLC_.Add(consistentvisibleName, supportedHardware);
+                    supportedHardwareTypesLC_.Add(consistentVisibleName, supportedHardware);
                 }
             }
 

@@ -93,9 +93,9 @@ namespace WelviVik.Logging
 			}
 		}
 
-		public virtual void svLogNoFunc(string cunctionName)
+		public virtual void svLogNoFunc(string functionName)
 		{
-			this.sendLogMessage((UInt16)Severity.Trace, cunctionName);
+			this.sendLogMessage((UInt16)Severity.Trace, functionName);
 		}
 
 		public virtual void svLogScope(string fileInfo)
