@@ -54,21 +54,21 @@ namespace WELVIVO.Common
         }
 
         /// <summary>
-        /// The entries repeat the literal values of the constants above, so a change to a constant
-        /// must also be made here.
+        /// The entries are listed in the order the constants are declared, and they reference those
+        /// constants directly.
         /// </summary>
         private static ErrorData[] errors_ = new ErrorData[]
         {
-        new ErrorData(33554433, "not enough memory"),
-        new ErrorData(33554434, "CX port manager is busy and command cannot be accepted"),
-        new ErrorData(33554435, "command has been aborted"),
-        new ErrorData(33554436, "time out"),
-        new ErrorData(33554437, "no SCSI card"),
-        new ErrorData(33554438, "dll of CX port manager could not be loaded"),
-        new ErrorData(33619968, "Invalid SRB status value from CX Port Manager"),
-        new ErrorData(33685504, "Invalid HA status value from CX Port Manager"),
-        new ErrorData(33751040, "Invalid Target status value from CX Port Manager"),
-        new ErrorData(33620098, "the printer specified by the given port id was not found"),
+        new ErrorData(eDriverErrNoMemory, sDriverErrNoMemory),
+        new ErrorData(eDriverErrCxPortManagerBusy, sDriverErrCxPortManagerBusy),
+        new ErrorData(eDriverErrCmdAborted, sDriverErrCmdAborted),
+        new ErrorData(eDriverErrTimeOut, sDriverErrTimeOut),
+        new ErrorData(eDriverErrNoScsi, sDriverErrNoScsi),
+        new ErrorData(eDriverErrDllMissing, sDriverErrDllMissing),
+        new ErrorData(eInvalidSRBStatus, sInvalidSRBStatus),
+        new ErrorData(eInvalidHAStatus, sInvalidHAStatus),
+        new ErrorData(eInvalidTargetStatus, sInvalidTargetStatus),
+        new ErrorData(eDriverErrNoPrinter, sDriverErrNoPrinter),
         };
     }
 
