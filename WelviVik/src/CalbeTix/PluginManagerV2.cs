@@ -515,7 +515,7 @@ namespace CalbeTix
 				++driverDirectoryIndex;
 
 				XmlAttribute resultAttribute = item.Attributes["accepted"];
-				if (resultAttribute != null && WELVIVO.StringTools.IsEqualNoCase(resultAttribute.Value.ToString(), "true"))
+				if (resultAttribute != null && WELVIVO.StringTools.IsEqualNoCase(resultAttribute.Value, "true"))
 				{
 					// result attribute is set to "true" so read all informations from profile
 					try

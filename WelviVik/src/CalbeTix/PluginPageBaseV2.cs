@@ -27,8 +27,6 @@ namespace CalbeTix
 
 			if (plugin.Config.NeedsSelectedHardwareType)
 			{
-				isSelectable = false;
-
 				isSelectable = plugin.Config.IsHardwareTypeVisible(hardwareType);
 			}
 

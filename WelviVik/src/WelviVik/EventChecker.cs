@@ -15,7 +15,6 @@ namespace WelviVik
 		{
 			if (eventDelegate == null || eventDelegate.GetInvocationList().Length == 0)
 				return;
-			Delegate[] delegateArray = eventDelegate.GetInvocationList();
 			int subscriberCount = 0;
 			StringBuilder sb = new StringBuilder();
 			foreach (Delegate subscriber in eventDelegate.GetInvocationList())

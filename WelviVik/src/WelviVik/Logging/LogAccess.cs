@@ -171,8 +171,7 @@ namespace WelviVik.Logging
 
 		private string getExtendedFilename(string logFileBaseName)
 		{
-			String tmp = logFileBaseName + "_" + m_date + ".log";
-			return tmp;
+			return logFileBaseName + "_" + m_date + ".log";
 		}
 
 		private string LogMessageHeader()

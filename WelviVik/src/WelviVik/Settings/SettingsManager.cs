@@ -23,7 +23,7 @@ namespace WelviVik.Settings
                         {
                             // Attributes are created by qualified name only, so a prefixed change
                             // attribute gets no namespace URI.
-                            currentAttribute = (XmlAttribute)current.OwnerDocument.CreateAttribute(attribute.Name);
+                            currentAttribute = current.OwnerDocument.CreateAttribute(attribute.Name);
                             current.Attributes.Append(currentAttribute);
                         }
                         currentAttribute.Value = attribute.Value;
@@ -42,7 +42,7 @@ namespace WelviVik.Settings
                             // receives the change.
                             if (currentNodeList == null || currentNodeList.Count == 0)
                             {
-                                currentElement = (XmlElement)current.OwnerDocument.CreateElement(node.Name);
+                                currentElement = current.OwnerDocument.CreateElement(node.Name);
                                 current.AppendChild(currentElement);
                             }
                             else
