@@ -63,7 +63,7 @@ namespace ColorCorrectionPlugin
 
         // This is subscribed after all items exist, so any value change is reported as a change of
         // the shared device profile.
-        settingDataItems_.NotifyValueChanged2 += _OnSettings_ValueChanged;
+        settingDataItems_.NotifyValueChanged += _OnSettings_ValueChanged;
     }
 
     private void _OnSettings_ValueChanged(DataItem dataItem)

@@ -96,7 +96,7 @@ namespace HardwareSettingsILUPlugin
                 settingDataItems_ = new DataItems();
                 // Every value change marks the print template as changed and locks material
                 // selection. InvalidateDataCallback or _RefreshUi unlocks it again.
-                settingDataItems_.NotifyValueChanged2 += _OnSettings_ValueChanged;
+                settingDataItems_.NotifyValueChanged += _OnSettings_ValueChanged;
 
                 try
                 {

@@ -91,7 +91,7 @@ namespace HardwareSettingsPrinterPlugin
 
 			this.settingDataItems_ = new WelviVik.Settings.DataItems();
 			// Every value change marks the profile as changed and locks the material selection.
-			this.settingDataItems_.NotifyValueChanged2 += this._OnSettings_ValueChanged;
+			this.settingDataItems_.NotifyValueChanged += this._OnSettings_ValueChanged;
 
 			try
 			{
@@ -120,7 +120,7 @@ namespace HardwareSettingsPrinterPlugin
 					this.checkBoxSendWithPrintJob.Tag = diSendWithPrintJob; // so that the control can find it.
 					this.checkBoxSendWithPrintJob.DataBindings.Clear();
 					// OnPropertyChanged writes every click to the DataItem at once, which in turn
-					// raises NotifyValueChanged2 and marks the profile changed.
+					// raises NotifyValueChanged and marks the profile changed.
 					this.checkBoxSendWithPrintJob.DataBindings.Add("CheckedString", diSendWithPrintJob, "Value3").DataSourceUpdateMode = System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged; // When the check box is changed, the DataItem is updated.
 				}
 
@@ -287,7 +287,7 @@ namespace HardwareSettingsPrinterPlugin
 				{
 					if (dataItem.IsMemberOfTemplate(template))
 					{
-						dataItem.NotifyValueChanged_ += this._OnMaterialOptionChanged;
+						dataItem.NotifyValueChanged += this._OnMaterialOptionChanged;
 					}
 				}
 			}
@@ -302,7 +302,7 @@ namespace HardwareSettingsPrinterPlugin
 			{
 				foreach (WelviVik.Settings.DataItem dataItem in this.settingDataItems_)
 				{
-					dataItem.NotifyValueChanged_ -= this._OnMaterialOptionChanged;
+					dataItem.NotifyValueChanged -= this._OnMaterialOptionChanged;
 				}
 			}
 		}

@@ -111,7 +111,7 @@ namespace OptionsPlugin
       //
       // Auto save needs to be aware of these data item changes
       //
-      settingDataItems_.NotifyValueChanged2 += new DataItems.ValueChangedCallback(_OnSettings_ValueChanged);
+      settingDataItems_.NotifyValueChanged += new DataItems.ValueChangedCallback(_OnSettings_ValueChanged);
 
       pluginActionMenu_ = new OptionsActionMenu(this);
       languages_ = Translator.Instance.QueryLanguages();

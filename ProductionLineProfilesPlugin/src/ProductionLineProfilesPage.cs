@@ -36,7 +36,7 @@ namespace ProductionLineProfilesPlugin
 				pluginActionMenu_.NotifyButtonRestoreClicked += new ProductionLineProfilesActionMenu.ButtonRestoreClickedCallback(_OnRestoreClicked);
 				pluginActionMenu_.NotifyButtonCopyClicked += new ProductionLineProfilesActionMenu.ButtonCopyClickedCallback(_OnCopyClicked);
 
-				profileTemplate.NotifyValueChanged_ += new DataItem.ValueChangedCallback(_OnProfileTemplate_ValueChanged);
+				profileTemplate.NotifyValueChanged += new DataItem.ValueChangedCallback(_OnProfileTemplate_ValueChanged);
 
 				groupAndDeviceSelector.NotifyGroupButtonClickedBefore += new GroupAndDeviceSelector.GroupButtonClickedCallback(_OnGroupButtonClickedBefore);
 				groupAndDeviceSelector.NotifyGroupButtonClicked += new GroupAndDeviceSelector.GroupButtonClickedCallback(_OnGroupButtonClicked);

@@ -20,7 +20,7 @@ namespace WelviVik.Settings
 
         public delegate void ValueChangedCallback(DataItem dataItem);
 
-        public event ValueChangedCallback NotifyValueChanged_ = delegate { };
+        public event ValueChangedCallback NotifyValueChanged = delegate { };
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -147,7 +147,7 @@ namespace WelviVik.Settings
                     value_ = value;
                     NotifyPropertyChanged("Value3");
                     Value3Changed(this, EventArgs.Empty);
-                    NotifyValueChanged_(this);
+                    NotifyValueChanged(this);
                 }
             }
         }

@@ -15,7 +15,7 @@ namespace WelviVik.Settings
     {
         public delegate void ValueChangedCallback(DataItem dataItem);
 
-        public event ValueChangedCallback NotifyValueChanged2 = delegate { };
+        public event ValueChangedCallback NotifyValueChanged = delegate { };
         
         private bool isLoading_;
 
@@ -24,7 +24,7 @@ namespace WelviVik.Settings
             SvLog l_ = new SvLog(MethodBase.GetCurrentMethod());
             l_.svLogScope();
 
-            dataItem.NotifyValueChanged_ += _OnValueChanged;
+            dataItem.NotifyValueChanged += _OnValueChanged;
             base.Add(dataItem);
         }
 
@@ -35,7 +35,7 @@ namespace WelviVik.Settings
 
             if (!isLoading_)
             {
-                NotifyValueChanged2(dataItem);
+                NotifyValueChanged(dataItem);
             }
         }
 
