@@ -81,11 +81,11 @@ namespace WelviVik.Logging
 				// Frame 1 is the caller of svLogScope. Without debug symbols GetFileName returns
 				// null, Split then throws, and the catch drops the record.
 				StackFrame sf = st.GetFrame(1);
-				String tmp = sf.GetFileName();
+				String fileName = sf.GetFileName();
 				// Splitting on path separators and '.' leaves the bare file name second from last:
 				// "C:\src\Foo.cs" gives "Foo".
-				String[] tmpA = tmp.Split(new char[] { '/', '\\', '.' });
-				this.svLogNoFunc("#F [" + tmpA[tmpA.Length - 2] + "::" + sf.GetMethod().Name, sf.GetFileLineNumber());
+				String[] fileNameParts = fileName.Split(new char[] { '/', '\\', '.' });
+				this.svLogNoFunc("#F [" + fileNameParts[fileNameParts.Length - 2] + "::" + sf.GetMethod().Name, sf.GetFileLineNumber());
 			}
 			catch (Exception ex)
 			{
@@ -181,9 +181,9 @@ namespace WelviVik.Logging
 				StackTrace st = new StackTrace(true);
 				// Frame 2 is two calls above this method.
 				StackFrame sf = st.GetFrame(2);
-				String tmp = sf.GetFileName();
-				String[] tmpA = tmp.Split(new char[] { '/', '\\', '.' });
-				return "[" + tmpA[tmpA.Length - 2] + "::" + sf.GetMethod().Name + "," + sf.GetFileLineNumber() + "] ";
+				String fileName = sf.GetFileName();
+				String[] fileNameParts = fileName.Split(new char[] { '/', '\\', '.' });
+				return "[" + fileNameParts[fileNameParts.Length - 2] + "::" + sf.GetMethod().Name + "," + sf.GetFileLineNumber() + "] ";
 			}
 			catch (Exception ex)
 			{
