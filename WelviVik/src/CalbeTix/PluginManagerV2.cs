@@ -382,16 +382,16 @@ namespace CalbeTix
 			foreach (string loadPluginPath in pluginDirectories)
 			{
 				string pluginConfigPath = _GetPluginConfigurationPath(loadPluginPath);
-				string driverConfiguration = "";
+				string pluginConfiguration = "";
 				using (StreamReader readConfigFile = new StreamReader(pluginConfigPath, System.Text.Encoding.UTF8))
 				{
-					driverConfiguration = readConfigFile.ReadToEnd();
+					pluginConfiguration = readConfigFile.ReadToEnd();
 				}
 
-				if (driverConfiguration.Length > 0)
+				if (pluginConfiguration.Length > 0)
 				{
 					stringAccu += "<result accepted=\"true\">";
-					stringAccu += driverConfiguration;
+					stringAccu += pluginConfiguration;
 					stringAccu += "</result>";
 				}
 				else
@@ -403,11 +403,11 @@ namespace CalbeTix
 
 			stringAccu += "</results>";
 
-			XmlDocument docDriverConfigurations = new XmlDocument();
-			docDriverConfigurations.InnerXml = stringAccu;
+			XmlDocument docPluginConfigurations = new XmlDocument();
+			docPluginConfigurations.InnerXml = stringAccu;
 
 				// Load plugins...
-				_SetPluginInfoToAndLoadPlugins(docDriverConfigurations, pluginDirectories);
+				_SetPluginInfoToAndLoadPlugins(docPluginConfigurations, pluginDirectories);
 			}
 			catch (Exception ex)
 			{
@@ -504,15 +504,15 @@ namespace CalbeTix
 
 			System.Xml.XmlNodeList listNodes = docPluginConfigurations.SelectNodes("/results/result");
 			Dictionary<string, bool> loadedPlugins = new Dictionary<string, bool>();
-			int driverDirectoryIndex = 0;
+			int pluginDirectoryIndex = 0;
 
 			foreach (XmlNode item in listNodes)
 			{
 				// This runs outside the try, so a manifest that fails to deserialize ends the
 				// whole loop and lands in DiscoverPlugins' catch. The index advances once per
 				// result to stay paired with its folder.
-				PluginConfig config = PluginConfig.CreateFromXml(item.FirstChild, pluginDirectories[driverDirectoryIndex]);
-				++driverDirectoryIndex;
+				PluginConfig config = PluginConfig.CreateFromXml(item.FirstChild, pluginDirectories[pluginDirectoryIndex]);
+				++pluginDirectoryIndex;
 
 				XmlAttribute resultAttribute = item.Attributes["accepted"];
 				if (resultAttribute != null && WELVIVO.StringTools.IsEqualNoCase(resultAttribute.Value, "true"))
