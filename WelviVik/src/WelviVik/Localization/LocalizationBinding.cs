@@ -8,11 +8,11 @@ namespace WelviVik.Localization
     /// </summary>
     public class LocalizationBinding : IDisposable
     {
-        private LocalizationCacheItem Translation;
+        private LocalizationCacheItem translation_;
 
         public string Text
         {
-            get { return Translation.TranslatedText; }
+            get { return translation_.TranslatedText; }
         }
         
         internal string OriginalText
@@ -21,12 +21,12 @@ namespace WelviVik.Localization
             {
                 // Bindings always use id 0, so they share the cache item with GetTranslation(text)
                 // for the same text.
-                Translation = Localizer.Instance.GetLocalizationCacheItem(value, 0);
+                translation_ = Localizer.Instance.GetLocalizationCacheItem(value, 0);
                 Translate();
             }
             get
             {
-                return Translation.OriginalText;
+                return translation_.OriginalText;
             }
         }
 
@@ -50,7 +50,7 @@ namespace WelviVik.Localization
         {
             Localizer.Instance.localizationBindings_.Remove(this);
             // Text cannot be read after disposal.
-            Translation = null;
+            translation_ = null;
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace WelviVik.Localization
 
         public virtual void Translate()
         {
-            string text = Translation.TranslatedText;
+            string text = translation_.TranslatedText;
         }
     }
 }
