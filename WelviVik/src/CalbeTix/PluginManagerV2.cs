@@ -521,13 +521,13 @@ namespace CalbeTix
 					try
 					{
 						PluginData currentPluginData = new PluginData();
-						IPluginV2 pluginAssembly = _LoadPluginAssembly(Path.Combine(config.PluginDirectory, config.DllName), config.ClassName);
-						if (pluginAssembly != null)
+						IPluginV2 plugin = _LoadPluginAssembly(Path.Combine(config.PluginDirectory, config.DllName), config.ClassName);
+						if (plugin != null)
 						{
 							// attach plugin configurations to an instance representing a plugin
-							pluginAssembly.Config = config;
+							plugin.Config = config;
 
-							currentPluginData.plugin = pluginAssembly;
+							currentPluginData.plugin = plugin;
 							sortedPluginDatas_.Add(currentPluginData);
 							string pluginName = currentPluginData.plugin.GetName();
 							pluginDatas_[pluginName] = currentPluginData;

@@ -114,11 +114,11 @@ namespace CalbeTix
 			ShowPageCallback();
 			if (null != pluginMenuHost_)
 			{
-				Control plugin = GetPluginMenuCallback();
-				if (plugin != null)
+				Control pluginMenu = GetPluginMenuCallback();
+				if (pluginMenu != null)
 				{
-					pluginMenuHost_.Controls.Add(plugin);
-					plugin.Dock = DockStyle.Fill;
+					pluginMenuHost_.Controls.Add(pluginMenu);
+					pluginMenu.Dock = DockStyle.Fill;
 				}
 			}
 		}
