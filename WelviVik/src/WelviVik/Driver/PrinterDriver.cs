@@ -228,7 +228,7 @@ namespace WelviVik.Driver
         /// Returns desiredGroup when the driver accepts it, and null when it is rejected or there
         /// is no reply. An empty group name returns the input unchanged without calling the driver.
         /// </summary>
-        public static ProductionLineGroup AddGroup(ProductionLineProfileCache _profileCache, ProductionLineGroup desiredGroup, ProductionLine newProductionLine)
+        public static ProductionLineGroup AddGroup(ProductionLineProfileCache profileCache, ProductionLineGroup desiredGroup, ProductionLine newProductionLine)
         {
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();
@@ -252,7 +252,7 @@ namespace WelviVik.Driver
                     {
                         // The new group is selected in the cache before the added event fires, so
                         // listeners that read the cache see the new group.
-                        _profileCache.SelectGroup(desiredGroup.GroupName);
+                        profileCache.SelectGroup(desiredGroup.GroupName);
                         Globals.Events.TriggerGroupAdded();
                     }
                     else
@@ -405,7 +405,7 @@ namespace WelviVik.Driver
         /// unmatched line or a value that cannot be parsed as bool all yield false, through the
         /// catch below.
         /// </summary>
-        public static bool HasCustomProfile2(ProductionLineProfileCache _profileCache, string _groupName, string productionLineDisplayName)
+        public static bool HasCustomProfile2(ProductionLineProfileCache profileCache, string groupName, string productionLineDisplayName)
         {
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();
@@ -413,7 +413,7 @@ namespace WelviVik.Driver
             bool retHasCustomProfile = false;
 
             //first we will try to see if the device profile info is cached in memory
-            XmlDocument docDeviceProfileInfo = _profileCache.GetDeviceProfileInfo(_groupName);
+            XmlDocument docDeviceProfileInfo = profileCache.GetDeviceProfileInfo(groupName);
 
             try
             {
@@ -436,7 +436,7 @@ namespace WelviVik.Driver
         /// &lt;lines&gt;. Otherwise it returns the group's lines with HasCustomProfile set from the
         /// info.
         /// </summary>
-        public static IList<ProductionLine> GetProductionLinesCustomProfileInfo(ProductionLineProfileCache _profileCache, ProductionLineGroup group)
+        public static IList<ProductionLine> GetProductionLinesCustomProfileInfo(ProductionLineProfileCache profileCache, ProductionLineGroup group)
         {
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();
@@ -444,14 +444,14 @@ namespace WelviVik.Driver
             IList<ProductionLine> retLinesVM = null;
 
             // The group is selected first so that the following cache reads refer to it.
-            _profileCache.SelectGroup(group.GroupName);
-            XmlDocument docDeviceProfileInfo = _profileCache.GetDeviceProfileInfo(group.GroupName);
+            profileCache.SelectGroup(group.GroupName);
+            XmlDocument docDeviceProfileInfo = profileCache.GetDeviceProfileInfo(group.GroupName);
             if (docDeviceProfileInfo != null)
             {
                 XmlNode node = docDeviceProfileInfo.DocumentElement;
                 if (node != null && StringTools.IsEqualNoCase(node.Name, "lines"))
                 {
-                    retLinesVM = _profileCache.GetProductionLinesFromGroup(group.GroupName);
+                    retLinesVM = profileCache.GetProductionLinesFromGroup(group.GroupName);
                     //now that we have an empty list of lines to override, we can set the custom profile flag
                     foreach (XmlNode lineNode in node.ChildNodes)
                     {
@@ -567,10 +567,10 @@ namespace WelviVik.Driver
         }
 
         //returns false if profile could not be stored
-        public static bool SetDeviceProfile(ProductionLineProfileCache _profileCache, ProductionLineGroup group, ProductionLine productionLine, XmlDocument docDeviceProfile, UpdateMode updateMode)
+        public static bool SetDeviceProfile(ProductionLineProfileCache profileCache, ProductionLineGroup group, ProductionLine productionLine, XmlDocument docDeviceProfile, UpdateMode updateMode)
         {
           // Pass-through to the cache. A false return means the profile could not be stored.
-          return _profileCache.SetDeviceProfile(group, productionLine, docDeviceProfile, updateMode);
+          return profileCache.SetDeviceProfile(group, productionLine, docDeviceProfile, updateMode);
         }
 
         public static string MakeLoadProfileCommandString(String filename)
@@ -609,7 +609,7 @@ namespace WelviVik.Driver
         /// empty or no profile was loaded, and an empty map when no usable &lt;material&gt; entries
         /// exist.
         /// </summary>
-        public static Dictionary<string /* BarcodeMaterialName */, XmlDocument /* MaterialProfileDoc */> LoadMaterials(ProductionLineProfileCache _profileCache, String _groupName, String hardwareType)
+        public static Dictionary<string /* BarcodeMaterialName */, XmlDocument /* MaterialProfileDoc */> LoadMaterials(ProductionLineProfileCache profileCache, String groupName, String hardwareType)
         {
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();
@@ -617,7 +617,7 @@ namespace WelviVik.Driver
             Dictionary<string, XmlDocument> materials = null;
             if (!string.IsNullOrEmpty(hardwareType))
             {
-                XmlDocument docMaterials = _profileCache.LoadProfile(_groupName, "%Material", hardwareType);
+                XmlDocument docMaterials = profileCache.LoadProfile(groupName, "%Material", hardwareType);
                 if (docMaterials != null && docMaterials.DocumentElement != null)
                 {
                     materials = new Dictionary<string, XmlDocument>();
@@ -643,7 +643,7 @@ namespace WelviVik.Driver
             return materials;
         }
 
-        public static XmlDocument LoadLayout(ProductionLineProfileCache _profileCache, String _groupName, String hardwareType)
+        public static XmlDocument LoadLayout(ProductionLineProfileCache profileCache, String groupName, String hardwareType)
         {
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();
@@ -652,7 +652,7 @@ namespace WelviVik.Driver
             // We need to translate this as it is written with prefix "MC-L " and not with "MCL-" in use.
             hardwareType = hardwareType.Replace("MC-L ", "MCL-");
 
-            ret = _profileCache.LoadProfile(_groupName, "%Layout", hardwareType.Replace('/', '-'));
+            ret = profileCache.LoadProfile(groupName, "%Layout", hardwareType.Replace('/', '-'));
             // An error or multi-root reply from the driver is turned into null, so callers only
             // have to check for null.
             if (ret == null || ret.DocumentElement == null || ret.DocumentElement.Name == ERROR_OUTPUT_TAG || ret.DocumentElement.Name == MULTI_ROOT_OUTPUT_TAG)
@@ -997,12 +997,12 @@ namespace WelviVik.Driver
             {
                 pLine.GroupName = groupName;
 
-                ProductionLineProfileCache _profileCache = new ProductionLineProfileCache();
-                _profileCache.SelectGroup(pLine.GroupName);
-                pLine.ProductionLineType = _profileCache.GetProductionLineTypeFromGroup(pLine.GroupName);
-                pLine.ProductionLines = _profileCache.GetProductionLinesFromGroup(pLine.GroupName);
-                pLine.DeviceTypes = _profileCache.GetDevicesFromGroup(pLine.GroupName);
-                pLine.RemoteIp = _profileCache.GetRemoteIpFromGroup(pLine.GroupName);
+                ProductionLineProfileCache profileCache = new ProductionLineProfileCache();
+                profileCache.SelectGroup(pLine.GroupName);
+                pLine.ProductionLineType = profileCache.GetProductionLineTypeFromGroup(pLine.GroupName);
+                pLine.ProductionLines = profileCache.GetProductionLinesFromGroup(pLine.GroupName);
+                pLine.DeviceTypes = profileCache.GetDevicesFromGroup(pLine.GroupName);
+                pLine.RemoteIp = profileCache.GetRemoteIpFromGroup(pLine.GroupName);
 
             }
             catch (Exception e)

@@ -49,24 +49,24 @@ namespace WelviVik.Driver
             }
         }
 
-        public IList<Device> GetDevicesFromGroup(string _groupName)
+        public IList<Device> GetDevicesFromGroup(string groupName)
         {
             return DeviceProfileHelper.GetDevicesFromProductionLineDisplayName(_GetGroupData(), null);
         }
 
-        public IList<Device> GetDevicesFromProductionLine(string _groupName,
+        public IList<Device> GetDevicesFromProductionLine(string groupName,
             ProductionLine productionLine)
         {
             return DeviceProfileHelper.GetDevicesFromProductionLineDisplayName(_GetGroupData(),
                 productionLine.DisplayName);
         }
 
-        public IList<ProductionLine> GetProductionLinesFromGroup(string _groupName)
+        public IList<ProductionLine> GetProductionLinesFromGroup(string groupName)
         {
             return DeviceProfileHelper.GetProductionLinesFromXml(_GetGroupData());
         }
 
-        public ProductionLine GetProductionLine(string _groupName, string productionLineDisplayName)
+        public ProductionLine GetProductionLine(string groupName, string productionLineDisplayName)
         {
             ProductionLine productionLine = null;
 
@@ -76,7 +76,7 @@ namespace WelviVik.Driver
             }
             else
             {
-                IList<ProductionLine> productionLines = GetProductionLinesFromGroup(_groupName);
+                IList<ProductionLine> productionLines = GetProductionLinesFromGroup(groupName);
 
                 foreach (ProductionLine pline in productionLines)
                 {
@@ -91,7 +91,7 @@ namespace WelviVik.Driver
             return productionLine;
         }
 
-        public bool SetProductionLinesToGroup(string _groupName,
+        public bool SetProductionLinesToGroup(string groupName,
             string remoteGroupName,
             bool isGroupNameSealed,
             IList<ProductionLine> productionLines)
@@ -108,23 +108,23 @@ namespace WelviVik.Driver
         }
 
 
-        public string GetProductionLineTypeFromGroup(string _groupName)
+        public string GetProductionLineTypeFromGroup(string groupName)
         {
             return DeviceProfileHelper.GetProductionLineTypeFromGroup_int(_GetGroupData());
         }
 
-        public string GetRemoteIpFromGroup(string _groupName)
+        public string GetRemoteIpFromGroup(string groupName)
         {
             return DeviceProfileHelper.GetRemoteIpFromGroup_int(_GetGroupData());
         }
 
-        public XmlDocument LoadProfile(string _groupName, string profileName, string hardwareType)
+        public XmlDocument LoadProfile(string groupName, string profileName, string hardwareType)
         {
             return _GetProfileInfo(profileName, hardwareType);
         }
 
 
-        public bool RestoreGroupProfile(string _groupName)
+        public bool RestoreGroupProfile(string groupName)
         {
             SvLog l_ = new SvLog(MethodBase.GetCurrentMethod());
             l_.svLogScope();
@@ -138,7 +138,7 @@ namespace WelviVik.Driver
             return ret;
         }
 
-        public bool DeleteCustomProductionLineProfile(string _groupName, ProductionLine productionLine)
+        public bool DeleteCustomProductionLineProfile(string groupName, ProductionLine productionLine)
         {
             bool ret = DeviceProfileHelper.DeleteCustomProductionLineProfile(cachedInfo_.groupName, productionLine);
             string tmpGroupName = cachedInfo_.groupName;
@@ -265,7 +265,7 @@ namespace WelviVik.Driver
         }
 
     
-        public XmlDocument GetDeviceProfileInfo(string _groupName)
+        public XmlDocument GetDeviceProfileInfo(string groupName)
         {
             XmlDocument ret = null;
 
@@ -287,7 +287,7 @@ namespace WelviVik.Driver
 
         // groupName is a redundant information. The Parameter is there so the classes can be used without
         // instances in the future
-        public string GetDeviceProfile(string _groupName, ProductionLine productionLine, int deviceId)
+        public string GetDeviceProfile(string groupName, ProductionLine productionLine, int deviceId)
         {
             string ret = "";
 
@@ -311,7 +311,7 @@ namespace WelviVik.Driver
             return ret;
         }
 
-        public void UpdateDeviceProfile(string _groupName, ProductionLine productionLine, int deviceId)
+        public void UpdateDeviceProfile(string groupName, ProductionLine productionLine, int deviceId)
         {
             string key = _MakeDeviceInfoKey(productionLine, deviceId);
 
@@ -346,12 +346,12 @@ namespace WelviVik.Driver
             return retDoc;
         }
 
-        public bool IsLineInGroup(string _groupName, string productionLineName)
+        public bool IsLineInGroup(string groupName, string productionLineName)
         {
             return DeviceProfileHelper.IsLineInGroup(_GetGroupData(), productionLineName);
         }
 
-        public bool IsLineIdInGroup(string _groupName, string lineId)
+        public bool IsLineIdInGroup(string groupName, string lineId)
         {
             return DeviceProfileHelper.IsLineIdInGroup(_GetGroupData(), lineId);
         }
