@@ -56,8 +56,8 @@ namespace WelviVik.Driver
             // zero count, a failed query or a non-Retry answer.
             while (true)
             {
-                int clearJobsResult = _GetPrintJobCountForGroup(group);
-                if (clearJobsResult == 0)
+                int jobCount = _GetPrintJobCountForGroup(group);
+                if (jobCount == 0)
                 {
                     ret = true;
                     return ret;
@@ -66,18 +66,18 @@ namespace WelviVik.Driver
                 // -1 is the failure marker from _GetPrintJobCountForGroup. Checking it before the
                 // dialog keeps the user from being asked to wait on a group whose state is
                 // unknown.
-                if (clearJobsResult == -1)
+                if (jobCount == -1)
                 {
                     sLog.svLogError("isGroupIdle failed");
                     ret = false;
                     return ret;
                 }
 
-                string strQuestion = string.Format(CommonTranslationTexts.Instance.MsgClearPrintJobsForGroup.Text, group, clearJobsResult);
+                string strQuestion = string.Format(CommonTranslationTexts.Instance.MsgClearPrintJobsForGroup.Text, group, jobCount);
                 string strCaption = CommonTranslationTexts.Instance.MsgCaptionGroupNotification.Text;
 
-                DialogResult dial = MessageBox.Show(strQuestion, strCaption, MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand);
-                if (dial != DialogResult.Retry)
+                DialogResult answer = MessageBox.Show(strQuestion, strCaption, MessageBoxButtons.RetryCancel, MessageBoxIcon.Hand);
+                if (answer != DialogResult.Retry)
                 {
                     break;
                 }
@@ -103,13 +103,13 @@ namespace WelviVik.Driver
 
             Dictionary<string, string> args = new Dictionary<string, string>();
             args.Add("group", group);
-            XmlDocument docLinesAndDevices = SdkHelper.Instance.CallDriver("get_job_count_for_group", args, null).DocResult;
-            if (docLinesAndDevices != null && docLinesAndDevices.DocumentElement != null)
+            XmlDocument docJobCount = SdkHelper.Instance.CallDriver("get_job_count_for_group", args, null).DocResult;
+            if (docJobCount != null && docJobCount.DocumentElement != null)
             {
                 // A reply with a root element but no job attributes counts as zero jobs, which
                 // makes the group idle.
                 ret = 0;
-                XmlNode rootNode = docLinesAndDevices.DocumentElement;
+                XmlNode rootNode = docJobCount.DocumentElement;
                 if ( rootNode.Attributes != null)
                 {
                     XmlNode waitingNode = rootNode.Attributes.GetNamedItem("waiting");
@@ -330,10 +330,10 @@ namespace WelviVik.Driver
                 {
                     Dictionary<string, string> args = new Dictionary<string, string>();
                     args.Add("group", groupName);
-                    XmlDocument docLinesAndDevices = SdkHelper.Instance.CallDriver("delete_group", args, null).DocResult;
+                    XmlDocument docResult = SdkHelper.Instance.CallDriver("delete_group", args, null).DocResult;
                     // Success is judged only by a non-null reply document. The content of the
                     // reply is not inspected.
-                    if (docLinesAndDevices != null)
+                    if (docResult != null)
                     {
                         Globals.Events.TriggerGroupDeleted();
                     }
@@ -369,8 +369,8 @@ namespace WelviVik.Driver
                     Dictionary<string, string> args = new Dictionary<string, string>();
                     args.Add("group", groupName);
                     args.Add("new_group", newName);
-                    XmlDocument docLinesAndDevices = SdkHelper.Instance.CallDriver("rename_group", args, null).DocResult;
-                    if (docLinesAndDevices != null)
+                    XmlDocument docResult = SdkHelper.Instance.CallDriver("rename_group", args, null).DocResult;
+                    if (docResult != null)
                     {
                         Globals.Events.TriggerGroupRenamed();
                     }
@@ -441,7 +441,7 @@ namespace WelviVik.Driver
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();
 
-            IList<ProductionLine> retLinesVM = null;
+            IList<ProductionLine> retLines = null;
 
             // The group is selected first so that the following cache reads refer to it.
             profileCache.SelectGroup(group.GroupName);
@@ -451,7 +451,7 @@ namespace WelviVik.Driver
                 XmlNode node = docDeviceProfileInfo.DocumentElement;
                 if (node != null && StringTools.IsEqualNoCase(node.Name, "lines"))
                 {
-                    retLinesVM = profileCache.GetProductionLinesFromGroup(group.GroupName);
+                    retLines = profileCache.GetProductionLinesFromGroup(group.GroupName);
                     //now that we have an empty list of lines to override, we can set the custom profile flag
                     foreach (XmlNode lineNode in node.ChildNodes)
                     {
@@ -468,13 +468,13 @@ namespace WelviVik.Driver
                                 bool hasCustomProfile = Convert.ToBoolean(stringHasCustomProfile);
 
                                 //find the line in the list
-                                foreach (ProductionLine tmpLine in retLinesVM)
+                                foreach (ProductionLine line in retLines)
                                 {
                                     // Matching ignores case, and every line with that display name
                                     // gets the flag, not just the first one.
-                                    if (StringTools.IsEqualNoCase(tmpLine.DisplayName, lineDisplayName))
+                                    if (StringTools.IsEqualNoCase(line.DisplayName, lineDisplayName))
                                     {
-                                        tmpLine.HasCustomProfile = hasCustomProfile;
+                                        line.HasCustomProfile = hasCustomProfile;
                                     }
                                 }
                             }
@@ -482,7 +482,7 @@ namespace WelviVik.Driver
                     }
                 }
             }
-            return retLinesVM;
+            return retLines;
         }
 
         // Get low-level parameters from device.  groupName and deviceID must be valid.
@@ -731,13 +731,13 @@ namespace WelviVik.Driver
 
         public static string GetRemoteDriverVersion()
         {
-            string version_str;
+            string version;
 
             XmlDocument docReply = SdkHelper.Instance.CallDriver("get_driver_version", null, null).DocResult;
 			// The version is taken as the first attribute of the reply's first node. The attribute
 			// name is not checked, so its position in the reply matters.
-			version_str = docReply.FirstChild.Attributes[0].Value;
-            return version_str;
+			version = docReply.FirstChild.Attributes[0].Value;
+            return version;
         }
 
         public static XmlDocument GetAllLines(string ipRemoteAddress = null)
@@ -992,26 +992,26 @@ namespace WelviVik.Driver
         /// </summary>
         public static ProductionLineGroup GetGroupInfo(string groupName)
         {
-            ProductionLineGroup pLine = new ProductionLineGroup();
+            ProductionLineGroup group = new ProductionLineGroup();
             try
             {
-                pLine.GroupName = groupName;
+                group.GroupName = groupName;
 
                 ProductionLineProfileCache profileCache = new ProductionLineProfileCache();
-                profileCache.SelectGroup(pLine.GroupName);
-                pLine.ProductionLineType = profileCache.GetProductionLineTypeFromGroup(pLine.GroupName);
-                pLine.ProductionLines = profileCache.GetProductionLinesFromGroup(pLine.GroupName);
-                pLine.DeviceTypes = profileCache.GetDevicesFromGroup(pLine.GroupName);
-                pLine.RemoteIp = profileCache.GetRemoteIpFromGroup(pLine.GroupName);
+                profileCache.SelectGroup(group.GroupName);
+                group.ProductionLineType = profileCache.GetProductionLineTypeFromGroup(group.GroupName);
+                group.ProductionLines = profileCache.GetProductionLinesFromGroup(group.GroupName);
+                group.DeviceTypes = profileCache.GetDevicesFromGroup(group.GroupName);
+                group.RemoteIp = profileCache.GetRemoteIpFromGroup(group.GroupName);
 
             }
             catch (Exception e)
             {
-                pLine = null;
+                group = null;
                 SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
                 sLog.svLogError(e.Message);
             }
-            return pLine;
+            return group;
         }
 
         public static bool UpdateDevicePassword(ProductionLine productionLine, Device device, XmlDocument docPassword)
@@ -1019,7 +1019,7 @@ namespace WelviVik.Driver
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();
 
-            bool sucess = false;
+            bool success = false;
 
             // productionLine is read here before the null check below.
             String lineDisplayName = productionLine.DisplayName;
@@ -1042,11 +1042,11 @@ namespace WelviVik.Driver
                 // Only an error code of 0 counts as success.
                 if (sdkResult.ErrorCode == 0)
                 {
-                    sucess = true;
+                    success = true;
                 }
             }
 
-            return sucess;
+            return success;
         }
 
         //card feeding using exit hopper
