@@ -78,11 +78,11 @@ namespace WelviVik.Driver
             {
                 IList<ProductionLine> productionLines = GetProductionLinesFromGroup(groupName);
 
-                foreach (ProductionLine pline in productionLines)
+                foreach (ProductionLine line in productionLines)
                 {
-                    if (pline.DisplayName == productionLineDisplayName)
+                    if (line.DisplayName == productionLineDisplayName)
                     {
-                        productionLine = pline;
+                        productionLine = line;
                         break;
                     }
                 }
@@ -126,8 +126,8 @@ namespace WelviVik.Driver
 
         public bool RestoreGroupProfile(string groupName)
         {
-            SvLog l_ = new SvLog(MethodBase.GetCurrentMethod());
-            l_.svLogScope();
+            SvLog log = new SvLog(MethodBase.GetCurrentMethod());
+            log.svLogScope();
 
             bool ret = DeviceProfileHelper.RestoreGroupProfile(cachedInfo_.groupName);
             string tmpGroupName = cachedInfo_.groupName;
@@ -237,8 +237,8 @@ namespace WelviVik.Driver
 
         private string _GetGroupDataAsString()
         {
-            SvLog l_ = new SvLog(MethodBase.GetCurrentMethod());
-            l_.svLogScope();
+            SvLog log = new SvLog(MethodBase.GetCurrentMethod());
+            log.svLogScope();
             string sRet = null;
             
             try
@@ -257,9 +257,9 @@ namespace WelviVik.Driver
                     }
                 }
             }
-            catch (Exception ex_)
+            catch (Exception ex)
             {
-                l_.svLogError(ex_.Message);
+                log.svLogError(ex.Message);
             }
             return sRet;
         }
