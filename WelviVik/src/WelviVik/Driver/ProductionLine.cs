@@ -15,16 +15,16 @@ namespace WelviVik.Driver
     {
         public static ProductionLine GetNewProductionLine(ProductionLineGroup group)
         {
-            ProductionLine pl = new ProductionLine();
-            pl.ProductionLineType = group.ProductionLineType;
+            ProductionLine productionLine = new ProductionLine();
+            productionLine.ProductionLineType = group.ProductionLineType;
             foreach (Device dev in group.DeviceTypes)
             {
-                pl.Devices.Add(dev.Clone(Device.CloneType.DeviceTypeOnly));    // copy hardware type and native port, but not active states.
+                productionLine.Devices.Add(dev.Clone(Device.CloneType.DeviceTypeOnly));    // copy hardware type and native port, but not active states.
             }
             // assign a new name
-            pl.DisplayName = group.GetSuggestedNewProductionLineDisplayName();
+            productionLine.DisplayName = group.GetSuggestedNewProductionLineDisplayName();
 
-            return pl;
+            return productionLine;
         }
     }
 
@@ -181,36 +181,36 @@ namespace WelviVik.Driver
         /// </summary>
         public XmlNode GetLineWithSameConfiguration()
         {
-            XmlNode linesWithSameConfiguration = null;
+            XmlNode lineWithSameConfiguration = null;
             XmlDocument xmlLines = PrinterDriver.GetAllLines(null);
             int activeDeviceCount = _GetActiveDeviceCount(devices_);
             try
             {
                 // Find all lines which have the same printers' configuration:
                 XmlNodeList lines = xmlLines.SelectNodes("/lines/line");
-                foreach (XmlNode pltmp in lines)
+                foreach (XmlNode nodeLine in lines)
                 {
-                    XmlNodeList line_devices = pltmp.SelectNodes("printers/printer");
+                    XmlNodeList nodePrinters = nodeLine.SelectNodes("printers/printer");
                     // A candidate needs exactly one printer node per active device, so lines with
                     // extra or missing printers are skipped early.
-                    if (line_devices.Count != activeDeviceCount)
+                    if (nodePrinters.Count != activeDeviceCount)
                         continue;
                     // Found a candidate line. Now check every active device to see if ports and type match:
-                    bool isSameAsTmp = false;
-                    // With no active devices isSameAsTmp stays false, so no line matches, not even
-                    // one without printers.
+                    bool isSameConfiguration = false;
+                    // With no active devices isSameConfiguration stays false, so no line matches, not
+                    // even one without printers.
                     for (int i = 0; i < devices_.Count; i++)
                     {
                         Device device = devices_[i];
                         if (!device.IsActive)
                             continue;
 
-                        isSameAsTmp = false;
+                        isSameConfiguration = false;
                         // The device id is not quoted, so the XPath compares it as a number.
-                        XmlNode node = pltmp.SelectSingleNode("printers/printer[@device_id=" + device.DeviceId + "]");
+                        XmlNode node = nodeLine.SelectSingleNode("printers/printer[@device_id=" + device.DeviceId + "]");
                         if (node != null)
                         {
-                            XmlAttribute _remoteIp = node.Attributes["remote_ip"];
+                            XmlAttribute attrRemoteIp = node.Attributes["remote_ip"];
                             // These comparisons are case-sensitive, unlike hasEqualDevicePorts.
                             // The port number is ignored for a device that uses another device's
                             // port.
@@ -220,20 +220,20 @@ namespace WelviVik.Driver
                             {
                                 // RemoteIp is compared only when the driver's node carries
                                 // remote_ip. Without it the node matches for any RemoteIp.
-                                if (_remoteIp != null) { 
-                                    if(_remoteIp.Value == RemoteIp)
-                                        isSameAsTmp = true;
+                                if (attrRemoteIp != null) { 
+                                    if(attrRemoteIp.Value == RemoteIp)
+                                        isSameConfiguration = true;
                                 } else {
-                                    isSameAsTmp = true;
+                                    isSameConfiguration = true;
                                 }
                             }
                         }
-                        if (isSameAsTmp == false)
+                        if (isSameConfiguration == false)
                             break;
                     }
-                    if (isSameAsTmp == true)
+                    if (isSameConfiguration == true)
                     {
-                        linesWithSameConfiguration = pltmp;
+                        lineWithSameConfiguration = nodeLine;
                         break;
                     }
                 }
@@ -241,7 +241,7 @@ namespace WelviVik.Driver
             catch (Exception)
             {
             }
-            return linesWithSameConfiguration;
+            return lineWithSameConfiguration;
         }
 
         private static int _GetActiveDeviceCount(IList<Device> devices)
