@@ -87,7 +87,7 @@ namespace ProductionLineProfilesPlugin
 						// selectedProductionLine_ and SelectedGroup must be set here.
 						if (StringTools.IsEqualNoCase(displayName, selectedProductionLine_.DisplayName))
 						{
-							bool hasCustomHasProfile = selectedProductionLine_.HasCustomProfile2(profileCache_, groupAndDeviceSelector.SelectedGroup.GroupName);
+							bool hasCustomHasProfile = selectedProductionLine_.QueryHasCustomProfile(profileCache_, groupAndDeviceSelector.SelectedGroup.GroupName);
 							switch (groupAndDeviceSelector.SelectedGroup.State)
 							{
 							case ProductionLineGroup.ProfileState.NotCustomized:
@@ -419,7 +419,7 @@ namespace ProductionLineProfilesPlugin
 					{
 						pluginActionMenu_.ChangeRestoreButtonText(CommonTranslationTexts.Instance.RestoreButtonTextLine.Text);
 					}
-					pluginActionMenu_.EnableRestoreButton(selectedProductionLine_.HasCustomProfile2(profileCache_, group.GroupName));
+					pluginActionMenu_.EnableRestoreButton(selectedProductionLine_.QueryHasCustomProfile(profileCache_, group.GroupName));
 				}
 				else
 				{
@@ -456,7 +456,7 @@ namespace ProductionLineProfilesPlugin
 					{
 						pluginActionMenu_.ChangeRestoreButtonText(CommonTranslationTexts.Instance.RestoreButtonTextLine.Text);
 					}
-					pluginActionMenu_.EnableRestoreButton(selectedProductionLine_.HasCustomProfile2(profileCache_, groupAndDeviceSelector.SelectedGroup.GroupName));
+					pluginActionMenu_.EnableRestoreButton(selectedProductionLine_.QueryHasCustomProfile(profileCache_, groupAndDeviceSelector.SelectedGroup.GroupName));
 				}
 			}
 		}
@@ -693,7 +693,7 @@ namespace ProductionLineProfilesPlugin
 			// Apply and Undo are enabled only while the profile is dirty. Restore is enabled only
 			// when the selected line has a custom profile in this group.
 			pluginActionMenu_.EnableApplyUndoButtons(_IsProfileDirty());
-			pluginActionMenu_.EnableRestoreButton(selectedProductionLine_.HasCustomProfile2(profileCache_, groupAndDeviceSelector.SelectedGroup.GroupName));
+			pluginActionMenu_.EnableRestoreButton(selectedProductionLine_.QueryHasCustomProfile(profileCache_, groupAndDeviceSelector.SelectedGroup.GroupName));
 		}
 		#endregion
 

@@ -297,9 +297,9 @@ namespace AdminCenter.Tests
             ProductionLineGroup office = PrinterDriver.GetGroupInfo("Office");
             Assert.True(DeviceProfileHelper.SetDeviceProfile(office, lineA, edited, PrinterDriver.UpdateMode.Write));
             Assert.Equal(before, cache.GetDeviceProfile("Office", lineA, 1));
-            Assert.True(PrinterDriver.HasCustomProfile2(cache, "Office", "Office Line 1"));
+            Assert.True(PrinterDriver.QueryHasCustomProfile(cache, "Office", "Office Line 1"));
             Assert.True(cache.DeleteCustomProductionLineProfile("Office", lineA));
-            Assert.False(PrinterDriver.HasCustomProfile2(cache, "Office", "Office Line 1"));
+            Assert.False(PrinterDriver.QueryHasCustomProfile(cache, "Office", "Office Line 1"));
         }
 
         [Fact]

@@ -405,7 +405,7 @@ namespace WelviVik.Driver
         /// unmatched line or a value that cannot be parsed as bool all yield false, through the
         /// catch below.
         /// </summary>
-        public static bool HasCustomProfile2(ProductionLineProfileCache profileCache, string groupName, string productionLineDisplayName)
+        public static bool QueryHasCustomProfile(ProductionLineProfileCache profileCache, string groupName, string productionLineDisplayName)
         {
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();

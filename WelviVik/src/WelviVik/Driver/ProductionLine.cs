@@ -276,10 +276,10 @@ namespace WelviVik.Driver
         /// Determines the hasCustomProfile Flag (this estimates existance of a non native profile).
         /// </summary>
         /// <returns>true if it has a custom profile.</returns>
-        public bool HasCustomProfile2(ProductionLineProfileCache profileCache, string groupName)
+        public bool QueryHasCustomProfile(ProductionLineProfileCache profileCache, string groupName)
         {
             // The lookup is keyed by this line's display name.
-            return PrinterDriver.HasCustomProfile2(profileCache, groupName, displayName_);
+            return PrinterDriver.QueryHasCustomProfile(profileCache, groupName, displayName_);
         }
 
     } // ProductionLine
