@@ -84,36 +84,36 @@ namespace WelviVik.Driver
 
             RefreshProductionLineConfiguration(); // Only does reloads if _isReloadRequired==true or docProductionLinesConfiguration_ not loaded.
 
-            XmlNodeList standAlone_nodes = docProductionLinesConfiguration_.SelectNodes(
+            XmlNodeList standaloneNodes = docProductionLinesConfiguration_.SelectNodes(
                 "/production_lines/production_line[@standalone='true']");
 
-            foreach (XmlNode node in standAlone_nodes)
+            foreach (XmlNode node in standaloneNodes)
             {
-                XmlAttribute nameNode = node.Attributes["name"];
-                if (nameNode != null)
+                XmlAttribute attrName = node.Attributes["name"];
+                if (attrName != null)
                 {
 
                     // Collect hardwareType from devices[@device_id=1]/device(@hardware_type)
-                    XmlNodeList hardware_type_nodes = node.SelectNodes(
+                    XmlNodeList deviceNodes = node.SelectNodes(
                         "devices[@device_id='1']/device");
-                    foreach (XmlNode hnode in hardware_type_nodes)
+                    foreach (XmlNode deviceNode in deviceNodes)
                     {
-                        XmlAttribute hnt = hnode.Attributes["branded_hardware_type"];
+                        XmlAttribute attrHardwareType = deviceNode.Attributes["branded_hardware_type"];
 
                         // A non-empty branded name takes precedence over the plain hardware_type.
-                        if (hnt == null || string.IsNullOrEmpty(hnt.Value))
+                        if (attrHardwareType == null || string.IsNullOrEmpty(attrHardwareType.Value))
                         {
-                            hnt = hnode.Attributes["hardware_type"];
+                            attrHardwareType = deviceNode.Attributes["hardware_type"];
                         }
                         // The duplicate check is case-sensitive and runs on the chosen name,
                         // branded or plain.
-                        if ((hnt != null) && (!stringsInvolved.Contains(hnt.Value)))
+                        if ((attrHardwareType != null) && (!stringsInvolved.Contains(attrHardwareType.Value)))
                         {
                             SingleDeviceProductionLine_t elem = new SingleDeviceProductionLine_t();
-                            elem.hardwareTypeDisplayName = hnt.Value;
-                            elem.productionLineType = nameNode.Value;
+                            elem.hardwareTypeDisplayName = attrHardwareType.Value;
+                            elem.productionLineType = attrName.Value;
                             retVal.Add(elem);
-                            stringsInvolved.Add(hnt.Value);
+                            stringsInvolved.Add(attrHardwareType.Value);
                         }
                     }
                 }
@@ -140,18 +140,18 @@ namespace WelviVik.Driver
             // single quote.
             XmlNode node = docProductionLinesConfiguration_.SelectSingleNode ("/production_lines/production_line[@name='" + productionLineType + "']");
             if (node != null) {
-                XmlAttribute pltNode = node.Attributes ["name"];
-                if (pltNode != null) {
+                XmlAttribute attrName = node.Attributes ["name"];
+                if (attrName != null) {
                     // Branded matches are read first, so their ports lead the list. A port found
                     // by both lookups appears once, at its first position.
                     string[] types = new[] {
                         "branded_hardware_type","hardware_type"
                     };
                     foreach (string type in types) {
-                        XmlNodeList branded_type_nodes = node.SelectNodes ("devices[@device_id='" + deviceId + "']/device[@" + type + "='" + hardwareType + "']/ports/port");
-                        if (0 != branded_type_nodes.Count) {
-                            foreach (XmlNode pnode in branded_type_nodes) {
-                                string name = pnode.Attributes ["name"].Value;
+                        XmlNodeList portNodes = node.SelectNodes ("devices[@device_id='" + deviceId + "']/device[@" + type + "='" + hardwareType + "']/ports/port");
+                        if (0 != portNodes.Count) {
+                            foreach (XmlNode portNode in portNodes) {
+                                string name = portNode.Attributes ["name"].Value;
                                 if (!retVal.Contains (name)) {
                                     retVal.Add (name);
                                 }
@@ -321,12 +321,12 @@ namespace WelviVik.Driver
           int deviceId)
         {
             RefreshProductionLineConfiguration();
-            DeviceTypeInfos _devTypeInfos = new DeviceTypeInfos();
+            DeviceTypeInfos devTypeInfos = new DeviceTypeInfos();
             XmlNode node = docProductionLinesConfiguration_.SelectSingleNode(
                 "/production_lines/production_line[@name='" + productionLineType + "']/devices[@device_id='" + deviceId + "']");
             if (node != null)
             {
-                _devTypeInfos.deviceId = deviceId;
+                devTypeInfos.deviceId = deviceId;
 
                 // A missing or unparsable begin_group_of leaves beginGroupOf at 0, so the caller
                 // steps by one.
@@ -337,7 +337,7 @@ namespace WelviVik.Driver
                     // a device can group several following devices into a group
                     try
                     {
-                        _devTypeInfos.beginGroupOf = Int32.Parse(attribute.Value);
+                        devTypeInfos.beginGroupOf = Int32.Parse(attribute.Value);
                     }
                     catch (Exception)
                     { }
@@ -347,12 +347,12 @@ namespace WelviVik.Driver
 
                 foreach (XmlNode deviceNode in deviceNodes)
                 {
-                    _devTypeInfos.hardwareTypes.Add(deviceNode.Attributes["hardware_type"].Value);
+                    devTypeInfos.hardwareTypes.Add(deviceNode.Attributes["hardware_type"].Value);
                 }
             }
             // When the position does not exist, the result has no hardware types and deviceId
             // stays 0. The caller takes that as the end of the list.
-            return _devTypeInfos;
+            return devTypeInfos;
         }
         
         /// <summary>
