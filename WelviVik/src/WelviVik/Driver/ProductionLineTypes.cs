@@ -189,7 +189,7 @@ namespace WelviVik.Driver
         /// </summary>
         /// <param name="productionLineName">the production line type name</param>
         /// <returns>the child nodes of the matching production line, or null.</returns>
-        public XmlNodeList GetDevicesForProductionLineType_(string productionLineName)
+        public XmlNodeList GetDevicesForProductionLineType(string productionLineName)
         {
             SvLog log = new SvLog(System.Reflection.MethodInfo.GetCurrentMethod());
             log.svLogScope();
