@@ -113,11 +113,11 @@ namespace WelviVik.Driver
 
         public bool WaitUntilDriverStarted()
         {
-            string is_ready = MakeXmlCommandString("get_global_options", null, null);
+            string isReadyCommand = MakeXmlCommandString("get_global_options", null, null);
             string outString;
 
             long ticks = System.Environment.TickCount;
-            int retval = _CallFunc(ref is_ready, out outString);
+            int retval = _CallFunc(ref isReadyCommand, out outString);
             // A remote connection failure ends the wait at once, without polling.
             if ((remoteAddress != "") && ((retval) == MAKE_CONNECTION_FAILED))
             {
@@ -128,12 +128,12 @@ namespace WelviVik.Driver
             while (retval == ALREADY_RUNNING &&
                 (System.Environment.TickCount - ticks) < MAX_TIMEOUT_WAITING)
             {
-                System.Diagnostics.Process[] plusOnes = System.Diagnostics.Process.GetProcessesByName("dmp");
+                System.Diagnostics.Process[] dmpProcesses = System.Diagnostics.Process.GetProcessesByName("dmp");
                 // If no "dmp" process is left, the loop stops and the method returns false.
-                if (plusOnes.GetLength(0) == 0) 
+                if (dmpProcesses.GetLength(0) == 0) 
                     { break; } // Driver switched off meanwhile => exit loop
                 System.Threading.Thread.Sleep(1000);
-                retval = _CallFunc(ref is_ready, out outString);
+                retval = _CallFunc(ref isReadyCommand, out outString);
             }
             return (retval != ALREADY_RUNNING);
         }
