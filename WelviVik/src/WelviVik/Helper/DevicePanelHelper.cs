@@ -56,7 +56,7 @@ namespace WelviVik.Helper
       {
         devicePanel_.Controls.Add(groupBox);
         //The display mode is set for each button.
-        _SetDispalyMode(displayMode);
+        _SetDisplayMode(displayMode);
         //The displayed group box is expanded to the optimal width that all the elements can be fit in.
         groupBox.RecalculateGroupBoxWidth();
       }
@@ -163,7 +163,7 @@ namespace WelviVik.Helper
       selectedButton.SetSelected(true);
     }
 
-    private void _SetDispalyMode(DeviceButton.DisplayMode displayMode)
+    private void _SetDisplayMode(DeviceButton.DisplayMode displayMode)
     {
       foreach (DeviceButton deviceButton in _EnumDeviceButtons())
       {
