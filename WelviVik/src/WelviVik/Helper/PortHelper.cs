@@ -133,14 +133,12 @@ namespace WelviVik.Helper
                 {
                     if (serial.Length > 0)
                     {
-                        string str = serial;
                         // A serial starting with '0' and ending in '_' loses all trailing
                         // underscores, e.g. "012__" gives "012". These models never reach the
                         // underscore filter below.
-                        if (str[0] == '0' && str[str.Length - 1] == '_')
+                        if (serial[0] == '0' && serial[serial.Length - 1] == '_')
                         {
-                            str = str.TrimEnd(new char[] { '_' });
-                            serial = str;
+                            serial = serial.TrimEnd(new char[] { '_' });
                         }
                     }
 
@@ -155,8 +153,8 @@ namespace WelviVik.Helper
                         serial = serial.Substring(7, 1);
                         // The eighth character becomes its code minus '/', which is one below '0',
                         // so '0' gives "1" and '9' gives "10".
-                        int srl = serial[0] - '/';
-                        serial = srl.ToString();
+                        int number = serial[0] - '/';
+                        serial = number.ToString();
                         serials.Add(serial);
                         continue;
                     }
