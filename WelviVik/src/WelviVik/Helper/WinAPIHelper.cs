@@ -305,22 +305,22 @@ namespace WelviVik.Helper
             Win32Rect rect = new Win32Rect();
             // Reading Handle creates the window handle if needed. HandleRef keeps the trackbar
             // alive for the duration of the call.
-            System.Runtime.InteropServices.HandleRef HWND = new HandleRef(trackbar, trackbar.Handle);
-            int result = SendMessage(HWND, TBM_GETCHANNELRECT, (IntPtr)0, ref rect).ToInt32();
+            HandleRef hWnd = new HandleRef(trackbar, trackbar.Handle);
+            int result = SendMessage(hWnd, TBM_GETCHANNELRECT, (IntPtr)0, ref rect).ToInt32();
 
             // RECT right and bottom lie just outside the area, so width is right minus left, e.g.
             // left 8 and right 108 give 100.
             Rectangle r = new Rectangle(
-                (int)rect.left
-                , (int)rect.top
-                , (int)((int)rect.right - (int)rect.left)
-                , (int)((int)rect.bottom - (int)rect.top));
+                rect.left
+                , rect.top
+                , rect.right - rect.left
+                , rect.bottom - rect.top);
 
             // An angle of 0 runs the gradient horizontally across r.
             using (Graphics g = trackbar.CreateGraphics())
-            using (Brush myBrush = new LinearGradientBrush(r, left, right, 0f))
+            using (Brush brush = new LinearGradientBrush(r, left, right, 0f))
             {
-                g.FillRectangle(myBrush, r);
+                g.FillRectangle(brush, r);
             }
         }
 
