@@ -153,8 +153,8 @@ namespace WelviVik.Controls {
         /// fires after SelectedValue is set and so carries the new value.
         /// </summary>
         public virtual void _OnMenuItem_Click(object sender, EventArgs e) {
-            ToolStripButton mi = (ToolStripButton)sender;
-            String key = mi.Text;
+            ToolStripButton menuItem = (ToolStripButton)sender;
+            String key = menuItem.Text;
             SelectedValue = items_[key];
 
             NotifyPickItemClicked(setting_, selectedValue_);
