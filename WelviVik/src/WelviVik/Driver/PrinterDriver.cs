@@ -213,7 +213,7 @@ namespace WelviVik.Driver
                         {
                             // Only the exact lowercase value "true" seals the name. "True", "1" or
                             // an absent attribute all leave it unsealed.
-                            group.IsGroupNameSealed = (nodeIsGroupNameSealed.Value == "true") ? true : false;
+                            group.IsGroupNameSealed = (nodeIsGroupNameSealed.Value == "true");
                         }
 
                         ret.Add(group);
@@ -245,7 +245,7 @@ namespace WelviVik.Driver
                 if (docResult != null && docResult.DocumentElement != null)
                 {
                     XmlNode docElement = docResult.DocumentElement;
-                    XmlAttribute attrAccepted = (XmlAttribute)docElement.Attributes.GetNamedItem("accepted");
+                    XmlNode attrAccepted = docElement.Attributes.GetNamedItem("accepted");
                     // The driver's answer is the "accepted" attribute. Any value other than "true"
                     // is treated as a rejection, and the driver's own "error" text is shown.
                     if (attrAccepted.Value == "true")
@@ -259,7 +259,7 @@ namespace WelviVik.Driver
                     {
                         ret = null;
 
-                        string statusMsg = ((XmlAttribute)docElement.Attributes.GetNamedItem("error")).Value;
+                        string statusMsg = docElement.Attributes.GetNamedItem("error").Value;
                         string errorCaption = CommonTranslationTexts.Instance.MsgCaptionGroupNotification.Text;
                         MessageBox.Show(statusMsg, errorCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -625,7 +625,7 @@ namespace WelviVik.Driver
                     {
                         if (XmlNodeType.Element == nodeMaterial.NodeType && StringTools.IsEqualNoCase(nodeMaterial.Name, "material"))
                         {
-                            XmlAttribute attrName = (XmlAttribute)nodeMaterial.Attributes.GetNamedItem("name");
+                            XmlNode attrName = nodeMaterial.Attributes.GetNamedItem("name");
                             if (attrName != null && !string.IsNullOrEmpty(attrName.Value) && !string.IsNullOrEmpty(nodeMaterial.InnerXml))
                             {
                                 XmlDocument docMaterialProfile = new XmlDocument();
@@ -771,7 +771,7 @@ namespace WelviVik.Driver
             List<string> names = new List<string>();
             foreach (XmlNode nodeLine in lineNames)
             {
-                XmlAttribute attrRemoteIp = (XmlAttribute)nodeLine.Attributes.GetNamedItem("remote_ip");
+                XmlNode attrRemoteIp = nodeLine.Attributes.GetNamedItem("remote_ip");
                 // Lines with a remote_ip attribute are remote and left out. Only local display
                 // names are returned.
                 if ( attrRemoteIp == null )
