@@ -50,8 +50,6 @@ namespace WelviVik.Driver
             SvLog sLog = new SvLog(MethodBase.GetCurrentMethod());
             sLog.svLogScope();
 
-            bool ret = false;
-
             // Each Retry asks the driver again after a one-second pause. The loop only ends on a
             // zero count, a failed query or a non-Retry answer.
             while (true)
@@ -59,8 +57,7 @@ namespace WelviVik.Driver
                 int jobCount = _GetPrintJobCountForGroup(group);
                 if (jobCount == 0)
                 {
-                    ret = true;
-                    return ret;
+                    return true;
                 }
 
                 // -1 is the failure marker from _GetPrintJobCountForGroup. Checking it before the
@@ -69,8 +66,7 @@ namespace WelviVik.Driver
                 if (jobCount == -1)
                 {
                     sLog.svLogError("isGroupIdle failed");
-                    ret = false;
-                    return ret;
+                    return false;
                 }
 
                 string strQuestion = string.Format(CommonTranslationTexts.Instance.MsgClearPrintJobsForGroup.Text, group, jobCount);
@@ -87,10 +83,7 @@ namespace WelviVik.Driver
                 Thread.Sleep(1000);
             }
 
-            ret = false;
-
-
-            return ret;
+            return false;
         }
 
         // return -1 if failed
@@ -731,13 +724,10 @@ namespace WelviVik.Driver
 
         public static string GetRemoteDriverVersion()
         {
-            string version;
-
             XmlDocument docReply = SdkHelper.Instance.CallDriver("get_driver_version", null, null).DocResult;
 			// The version is taken as the first attribute of the reply's first node. The attribute
 			// name is not checked, so its position in the reply matters.
-			version = docReply.FirstChild.Attributes[0].Value;
-            return version;
+            return docReply.FirstChild.Attributes[0].Value;
         }
 
         public static XmlDocument GetAllLines(string ipRemoteAddress = null)
@@ -1104,9 +1094,7 @@ namespace WelviVik.Driver
         {
             Dictionary<string, string> args = new Dictionary<string, string>();
             args.Add("hardware_type", hardwareType);
-            XmlDocument docResult = SdkHelper.Instance.CallDriver("get_registered_serial_numbers", args, null).DocResult;
-
-            return docResult;
+            return SdkHelper.Instance.CallDriver("get_registered_serial_numbers", args, null).DocResult;
         }
 
         #region Common Constants

@@ -62,7 +62,6 @@ namespace WelviVik.Driver
         /// <returns>true if the devices are ready for use.</returns>
         public bool SetDevices(ref ProductionLine productionLine)
         {
-            bool ret = false;
             Localization.Localizer localizer = Localization.Localizer.Instance;
             string printerPortTranslation = localizer.GetTranslation(Device.NATIVE_PORT_PRINTER);
 
@@ -80,8 +79,7 @@ namespace WelviVik.Driver
                 i++;
             }
             // The result is always true once every entry has been copied.
-            ret = true;
-            return ret;
+            return true;
         }
     }
 } // namespace

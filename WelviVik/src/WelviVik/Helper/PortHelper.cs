@@ -69,16 +69,14 @@ namespace WelviVik.Helper
 
         public static string ToTranslatedPort(string anyPort)
         {
-            string port = IsPrinterPort(anyPort) ? CommonTranslationTexts.Instance.PortPrinter.Text : anyPort;
-            return port;
+            return IsPrinterPort(anyPort) ? CommonTranslationTexts.Instance.PortPrinter.Text : anyPort;
         }
 
         public static string ToNativePort(string anyPort)
         {
             // Any text other than the translated printer port passes through unchanged, so both
             // native and translated names are accepted.
-            string port = anyPort == CommonTranslationTexts.Instance.PortPrinter.Text ? Device.NATIVE_PORT_PRINTER : anyPort;
-            return port;
+            return anyPort == CommonTranslationTexts.Instance.PortPrinter.Text ? Device.NATIVE_PORT_PRINTER : anyPort;
         }
 
         public static bool HasPrinterPort(Device device)
@@ -88,8 +86,7 @@ namespace WelviVik.Helper
 
         public static string TranslatedPort(Device device)
         {
-            string port = IsPrinterPort(device.NativePort) ? CommonTranslationTexts.Instance.PortPrinter.Text : device.NativePort;
-            return port;
+            return IsPrinterPort(device.NativePort) ? CommonTranslationTexts.Instance.PortPrinter.Text : device.NativePort;
         }
 
         public static string FormattedTranslatedPortNameAndNumber(Device device)
