@@ -33,7 +33,7 @@ namespace WelviVik.Driver
         /// <summary>
         /// The &lt;group&gt; node of the group, or null when the driver has none.
         /// </summary>
-        public static XmlNode GetDataNodeFromGroup_int(string groupName)
+        public static XmlNode GetDataNodeFromGroup(string groupName)
         {
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             log.svLogScope();
@@ -95,7 +95,7 @@ namespace WelviVik.Driver
             {
                 return lines;
             }
-            string lineType = GetProductionLineTypeFromGroup_int(node);
+            string lineType = GetProductionLineTypeFromGroup(node);
             foreach (XmlElement nodeLine in _GetLineNodes(node))
             {
                 ProductionLine line = new ProductionLine();
@@ -109,7 +109,7 @@ namespace WelviVik.Driver
             return lines;
         }
 
-        public static string GetProductionLineTypeFromGroup_int(XmlNode node)
+        public static string GetProductionLineTypeFromGroup(XmlNode node)
         {
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             log.svLogScope();
@@ -121,7 +121,7 @@ namespace WelviVik.Driver
         /// <summary>
         /// Null for a local group.
         /// </summary>
-        public static string GetRemoteIpFromGroup_int(XmlNode node)
+        public static string GetRemoteIpFromGroup(XmlNode node)
         {
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             log.svLogScope();
@@ -237,7 +237,7 @@ namespace WelviVik.Driver
                 ? PrinterDriver.DEFAULT_PROFILE_NAME : productionLine.DisplayName;
         }
 
-        public static XmlDocument QueryDeviceProfileInfo_int(string groupName)
+        public static XmlDocument QueryDeviceProfileInfo(string groupName)
         {
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             log.svLogScope();
@@ -251,7 +251,7 @@ namespace WelviVik.Driver
         /// The profile that applies to the device of the line (its own, else the group's); its
         /// root carries device_id, which SetDeviceProfile sends back.
         /// </summary>
-        public static XmlDocument GetDeviceProfile_int(string groupName, ProductionLine productionLine, int deviceId)
+        public static XmlDocument GetDeviceProfile(string groupName, ProductionLine productionLine, int deviceId)
         {
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             log.svLogScope();

@@ -110,12 +110,12 @@ namespace WelviVik.Driver
 
         public string GetProductionLineTypeFromGroup(string groupName)
         {
-            return DeviceProfileHelper.GetProductionLineTypeFromGroup_int(_GetGroupData());
+            return DeviceProfileHelper.GetProductionLineTypeFromGroup(_GetGroupData());
         }
 
         public string GetRemoteIpFromGroup(string groupName)
         {
-            return DeviceProfileHelper.GetRemoteIpFromGroup_int(_GetGroupData());
+            return DeviceProfileHelper.GetRemoteIpFromGroup(_GetGroupData());
         }
 
         public XmlDocument LoadProfile(string groupName, string profileName, string hardwareType)
@@ -224,7 +224,7 @@ namespace WelviVik.Driver
 
             if (cachedInfo_.nodeGroupData == null && !string.IsNullOrEmpty(cachedInfo_.groupName))
             {
-                nodeRet = DeviceProfileHelper.GetDataNodeFromGroup_int(cachedInfo_.groupName);
+                nodeRet = DeviceProfileHelper.GetDataNodeFromGroup(cachedInfo_.groupName);
                 cachedInfo_.nodeGroupData = nodeRet;
             }
             else
@@ -275,7 +275,7 @@ namespace WelviVik.Driver
 
             if (cachedInfo_.docDeviceProfileInfo == null && !string.IsNullOrEmpty(cachedInfo_.groupName))
             {
-                ret = DeviceProfileHelper.QueryDeviceProfileInfo_int(cachedInfo_.groupName);
+                ret = DeviceProfileHelper.QueryDeviceProfileInfo(cachedInfo_.groupName);
                 cachedInfo_.docDeviceProfileInfo = ret;
             }
             else
@@ -294,7 +294,7 @@ namespace WelviVik.Driver
             string key = _MakeDeviceInfoKey(productionLine, deviceId);
             if (!cachedInfo_.deviceInfo.ContainsKey(key))
             {
-                XmlDocument doc = DeviceProfileHelper.GetDeviceProfile_int(cachedInfo_.groupName,
+                XmlDocument doc = DeviceProfileHelper.GetDeviceProfile(cachedInfo_.groupName,
                     productionLine, deviceId);
 
                 if (doc != null)
@@ -320,7 +320,7 @@ namespace WelviVik.Driver
                 cachedInfo_.deviceInfo.Remove(key);
             }
 
-            XmlDocument devProfile = DeviceProfileHelper.GetDeviceProfile_int(
+            XmlDocument devProfile = DeviceProfileHelper.GetDeviceProfile(
                     cachedInfo_.groupName, productionLine, deviceId);
 
             if (devProfile != null)
