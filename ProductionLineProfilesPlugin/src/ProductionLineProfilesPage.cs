@@ -87,17 +87,17 @@ namespace ProductionLineProfilesPlugin
 						// selectedProductionLine_ and SelectedGroup must be set here.
 						if (StringTools.IsEqualNoCase(displayName, selectedProductionLine_.DisplayName))
 						{
-							bool hasCustomHasProfile = selectedProductionLine_.QueryHasCustomProfile(profileCache_, groupAndDeviceSelector.SelectedGroup.GroupName);
+							bool hasCustomProfile = selectedProductionLine_.QueryHasCustomProfile(profileCache_, groupAndDeviceSelector.SelectedGroup.GroupName);
 							switch (groupAndDeviceSelector.SelectedGroup.State)
 							{
 							case ProductionLineGroup.ProfileState.NotCustomized:
 							case ProductionLineGroup.ProfileState.SomeCustomized:
-								productionLineButton.SetProductionLineDisplayName(selectedProductionLine_.DisplayName, false, hasCustomHasProfile);
+								productionLineButton.SetProductionLineDisplayName(selectedProductionLine_.DisplayName, false, hasCustomProfile);
 								break;
 							// The second argument is true only for states other than NotCustomized
 							// and SomeCustomized, which in practice means AllCustomized.
 							default:
-								productionLineButton.SetProductionLineDisplayName(selectedProductionLine_.DisplayName, true, hasCustomHasProfile);
+								productionLineButton.SetProductionLineDisplayName(selectedProductionLine_.DisplayName, true, hasCustomProfile);
 								break;
 							}
 						}
@@ -189,8 +189,7 @@ namespace ProductionLineProfilesPlugin
 				{
 					// The group returned by SetGroups replaces the one selected before the
 					// refresh.
-					string c = groupAndDeviceSelector.SetGroups(groups_);
-					currentGroup = c;
+					currentGroup = groupAndDeviceSelector.SetGroups(groups_);
 					if (!string.IsNullOrEmpty(currentGroup))
 					{
 						groupAndDeviceSelector.SelectGroup(currentGroup);
@@ -278,9 +277,7 @@ namespace ProductionLineProfilesPlugin
 			SvLog logctx = new SvLog(System.Reflection.MethodBase.GetCurrentMethod());
 			using (logctx.svLogScope())
 			{
-				bool success = false;
-
-				success = profileCache_.DeleteCustomProductionLineProfile(groupAndDeviceSelector.SelectedGroup.GroupName, selectedProductionLine_);
+				bool success = profileCache_.DeleteCustomProductionLineProfile(groupAndDeviceSelector.SelectedGroup.GroupName, selectedProductionLine_);
 
 				if (!success)
 				{
