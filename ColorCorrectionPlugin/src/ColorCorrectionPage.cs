@@ -308,9 +308,9 @@ namespace ColorCorrectionPlugin
       float saturation = (this.trackSaturation.Value + 100F) / 100F;
       // Saturation mixes each channel with the luminance (weights 0.3086, 0.6094 and 0.0820):
       // factor 0 gives grey, 1 the colours as they are. Contrast then scales the mix.
-      float lumR = (1.0f - saturation) * 0.3086f;
-      float lumG = (1.0f - saturation) * 0.6094f;
-      float lumB = (1.0f - saturation) * 0.0820f;
+      float lumR = (1.0f - saturation) * LUMINANCE_RED;
+      float lumG = (1.0f - saturation) * LUMINANCE_GREEN;
+      float lumB = (1.0f - saturation) * LUMINANCE_BLUE;
       // With brightness 0 this offset keeps mid-grey fixed while contrast scales around it. For
       // contrast 50 the scale is 1.5 and the offset is -0.25, so 0.5 * 1.5 - 0.25 = 0.5.
       float thresh = brightness / 2.0f - contrast / 2.0f;
