@@ -113,7 +113,7 @@ namespace AboutPlugin
 		
 		void _OnButtonAddLicense_Click(object sender, EventArgs e)
 		{
-	        var filenameToCopyFrom = null as string;
+	        string filenameToCopyFrom = null;
 	        using (var openFileDialog = new OpenFileDialog())
 	        {
 	            openFileDialog.Title = CommonTranslationTexts.Instance.TitleAddLicenses.Text;
