@@ -188,11 +188,11 @@ namespace AboutPlugin
                 {
                     var notAvailableString = Localizer.Instance.GetTranslation("Unknown");
 
-                    var licensesDoc = SdkHelper.Instance.CallDriver("query_this_computer_id").DocResult;
-                    if (null != licensesDoc)
+                    var computerIdDoc = SdkHelper.Instance.CallDriver("query_this_computer_id").DocResult;
+                    if (null != computerIdDoc)
                     {
                         // The ID is taken from the first attribute of the result's root element.
-                        computerId_ = licensesDoc.DocumentElement.Attributes.Item(0).InnerText;
+                        computerId_ = computerIdDoc.DocumentElement.Attributes.Item(0).InnerText;
                     }
                 }
 
