@@ -226,7 +226,7 @@ namespace AboutPlugin
         private System.Windows.Forms.Label labelLicenses;
         private System.Windows.Forms.Panel panelProductInfo;
         private System.Windows.Forms.Label labelProductInfo;
-        private WelviVik.Controls.ACLabel labelComputerId;
+        private WelviVik.Controls.ACLabel labelUpgradeSteps;
         private WelviVik.Controls.ACButton buttonAddLicense;
 
         private void InitializeComponent()
@@ -237,7 +237,7 @@ namespace AboutPlugin
             this.labelLicenses = new System.Windows.Forms.Label();
             this.panelProductInfo = new System.Windows.Forms.Panel();
             this.labelProductInfo = new System.Windows.Forms.Label();
-            this.labelComputerId = new WelviVik.Controls.ACLabel(this.components);
+            this.labelUpgradeSteps = new WelviVik.Controls.ACLabel(this.components);
             this.buttonAddLicense = new WelviVik.Controls.ACButton();
             this.buttonCopyToClipboard = new System.Windows.Forms.Button();
             this.LicenseInfo = new System.Windows.Forms.Label();
@@ -275,12 +275,12 @@ namespace AboutPlugin
             this.labelProductInfo.TabIndex = 0;
             this.labelProductInfo.Text = "Copyright";
             this.labelProductInfo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.labelComputerId.AutoSize = true;
-            this.labelComputerId.Location = new System.Drawing.Point(22, 219);
-            this.labelComputerId.Name = "labelComputerId";
-            this.labelComputerId.Size = new System.Drawing.Size(150, 13);
-            this.labelComputerId.TabIndex = 6;
-            this.labelComputerId.Text = "Steps to upgrade your license:";
+            this.labelUpgradeSteps.AutoSize = true;
+            this.labelUpgradeSteps.Location = new System.Drawing.Point(22, 219);
+            this.labelUpgradeSteps.Name = "labelUpgradeSteps";
+            this.labelUpgradeSteps.Size = new System.Drawing.Size(150, 13);
+            this.labelUpgradeSteps.TabIndex = 6;
+            this.labelUpgradeSteps.Text = "Steps to upgrade your license:";
             this.buttonAddLicense.Location = new System.Drawing.Point(22, 267);
             this.buttonAddLicense.Name = "buttonAddLicense";
             this.buttonAddLicense.Size = new System.Drawing.Size(304, 23);
@@ -307,7 +307,7 @@ namespace AboutPlugin
             this.Controls.Add(this.LicenseInfo);
             this.Controls.Add(this.buttonCopyToClipboard);
             this.Controls.Add(this.buttonAddLicense);
-            this.Controls.Add(this.labelComputerId);
+            this.Controls.Add(this.labelUpgradeSteps);
             this.Controls.Add(this.panelProductInfo);
             this.Controls.Add(this.panelLicenseAndExpiration);
             this.Controls.Add(this.buttonOk);
