@@ -388,12 +388,12 @@ namespace HardwareSettingsPrinterPlugin
 			var log = new WelviVik.Logging.SvLog(System.Reflection.MethodBase.GetCurrentMethod());
 			log.svLogScope();
 
-			var application = this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
+			var groupName = this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
 
 			var productionLine = this.pluginData_.Get<WelviVik.Driver.ProductionLine>(CalbeTix.SharedDataStoreKey.ProductionLine);
 			var device = this.pluginData_.Get<WelviVik.Driver.Device>(CalbeTix.SharedDataStoreKey.Device);
 
-			var result = WelviVik.Driver.PrinterDriver.GetHardwareSettingsFromDevice(application, productionLine, device);
+			var result = WelviVik.Driver.PrinterDriver.GetHardwareSettingsFromDevice(groupName, productionLine, device);
 			// Error code 0 is the only success. On failure the document is null, the driver's
 			// message is shown, and callers must check the return value before using the document.
 			var success = (result.ErrorCode == 0);
@@ -453,12 +453,12 @@ namespace HardwareSettingsPrinterPlugin
 
 		private void _SetHardwareSettingsToDevice(System.Xml.XmlDocument docProfile)
 		{
-			var application = this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
+			var groupName = this.pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
 
 			var productionLine = this.pluginData_.Get<WelviVik.Driver.ProductionLine>(CalbeTix.SharedDataStoreKey.ProductionLine);
 			var device = this.pluginData_.Get<WelviVik.Driver.Device>(CalbeTix.SharedDataStoreKey.Device);
 
-			var success = WelviVik.Driver.PrinterDriver.SetHardwareSettingsToDevice(application, productionLine, device, docProfile);
+			var success = WelviVik.Driver.PrinterDriver.SetHardwareSettingsToDevice(groupName, productionLine, device, docProfile);
 			if (!success)
 			{
 				var message = msgSetHwSettingToDeviceFailed.Text;
@@ -578,9 +578,9 @@ namespace HardwareSettingsPrinterPlugin
 		{
 			if (what is CalbeTix.SharedDataStoreKey)
 			{
-				var index = (CalbeTix.SharedDataStoreKey)what;
+				var key = (CalbeTix.SharedDataStoreKey)what;
 				// Only profile changes reload device info and the UI. Other keys are ignored.
-				if (index == CalbeTix.SharedDataStoreKey.Profile)
+				if (key == CalbeTix.SharedDataStoreKey.Profile)
 				{
 					this._RefreshDeviceInfo();
 
@@ -680,8 +680,8 @@ namespace HardwareSettingsPrinterPlugin
 				}
 
 				{
-					string hardwareType = pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
-					profileCache_.AssertCachedGroup(hardwareType); // make sure that the psp set is load.
+					string groupName = pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName);
+					profileCache_.AssertCachedGroup(groupName); // make sure that the psp set is load.
 					_InitSettingsControls(WelviVik.Driver.PrinterDriver.LoadLayout(profileCache_, pluginData_.Get<string>(CalbeTix.SharedDataStoreKey.SelectedGroupName), device.HardwareType), docProfile, this.panelFlowLayout);
 					this._UpdateRestoreButtons();
 				}
