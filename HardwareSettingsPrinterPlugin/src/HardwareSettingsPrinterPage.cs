@@ -223,7 +223,7 @@ namespace HardwareSettingsPrinterPlugin
 				}
 				iAttributeTemplate.Value = this.selectionBoxMaterial.SelectedValue; // the material name.
 
-				var nodeProfileSettings = (System.Xml.XmlNode)docProfileSettings.SelectSingleNode("/device_profile"); // docProfileSettings == docProfile
+				var nodeProfileSettings = docProfileSettings.SelectSingleNode("/device_profile"); // docProfileSettings == docProfile
 				// The template's root is merged into the profile's device_profile element. Then
 				// _RefreshUi reloads every data item from the merged profile.
 				WelviVik.Settings.SettingsManager.MergeElements(nodeProfileSettings as System.Xml.XmlElement, iNodeTemplateSettings as System.Xml.XmlElement);
@@ -611,7 +611,7 @@ namespace HardwareSettingsPrinterPlugin
 		/// </summary>
 		private void _SetMaterialValueText(System.Xml.XmlDocument docSettings)
 		{
-			var nodeSettings = docSettings.SelectSingleNode("/device_profile/printer_settings");
+			var nodeSettings = docSettings.SelectSingleNode(SETTINGS_NODE);
 			if (nodeSettings != null)
 			{
 				var attr = (System.Xml.XmlAttribute)nodeSettings.Attributes.GetNamedItem(ATTR_MATERIAL_TEMPLATE);
