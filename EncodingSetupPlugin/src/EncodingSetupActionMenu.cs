@@ -44,8 +44,8 @@ namespace EncodingSetupPlugin
 
         public EncodingSetupActionMenu(EncodingSetupPage pluginFrame)
         {
-            SvLog aa_log = new SvLog(System.Reflection.MethodBase.GetCurrentMethod());
-            aa_log.svLogScope();
+            SvLog log = new SvLog(System.Reflection.MethodBase.GetCurrentMethod());
+            log.svLogScope();
 
             myPluginFrame = pluginFrame;
             

@@ -240,7 +240,7 @@ namespace EncodingSetupPlugin
 
                     // The struct is copied into pinned storage last, after every string pointer in
                     // it has been set.
-                    pinnedPluginInfoIn_.ManangedObject = blittablePluginInfoIn;
+                    pinnedPluginInfoIn_.ManagedObject = blittablePluginInfoIn;
 
                     IntermediatePluginInfoOut intermediatePluginInfoOut = new IntermediatePluginInfoOut();
                     result = PI_info(pinnedPluginInfoIn_.Pointer, ref intermediatePluginInfoOut);

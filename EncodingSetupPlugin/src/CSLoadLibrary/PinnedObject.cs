@@ -16,7 +16,7 @@ namespace CSLoadLibrary
         /// <summary>
         /// Copies the struct into the block that Pointer addresses.
         /// </summary>
-        public T ManangedObject
+        public T ManagedObject
         {
             set
             {
