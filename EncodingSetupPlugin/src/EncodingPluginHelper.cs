@@ -14,7 +14,6 @@ namespace EncodingSetupPlugin
 
 		public static string GetPluginPath(string pluginName)
 		{
-			string common_encoding_path = Preferences.Instance.CommonEncodingDir;
 			// The library sits inside the add-on's own folder, as "<encoding
 			// dir>/x264/pi_x264.dll".
 			return Path.Combine(GetPluginDir(pluginName), "pi_" + pluginName + ".dll");

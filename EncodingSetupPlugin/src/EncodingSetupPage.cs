@@ -284,8 +284,7 @@ namespace EncodingSetupPlugin
 
         private Label CreateHyperlinkTableLabel(string text)
         {
-            Label label = hoverTableProductionLines_.CreateTableLabel(text);
-            return label;
+            return hoverTableProductionLines_.CreateTableLabel(text);
         }
 
         private Label CreateTableLabel(string text)

@@ -124,14 +124,13 @@ namespace EncodingSetupPlugin
         /// final nulls. For "A\0B\0\0" the result is 5. An empty list ("\0") gives 1, because
         /// lastWasNull starts true.
         /// </summary>
-        private int GetDoubleTerminatedNullLength(IntPtr result)
+        private int GetDoubleTerminatedNullLength(IntPtr ptr)
         {
             int length = 0;
-            IntPtr ptr = result;
             bool lastWasNull = true;
             while (true)
             {
-                byte b = (byte)Marshal.ReadByte(ptr, length++);
+                byte b = Marshal.ReadByte(ptr, length++);
                 if (b == (byte)'\0')
                 {
                     if (lastWasNull == true)
