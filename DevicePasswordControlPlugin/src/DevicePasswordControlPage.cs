@@ -266,11 +266,11 @@ namespace DevicePasswordControlPlugin
         this.panelDevicePassword = new System.Windows.Forms.Panel();
         this.tableLayoutPanelDevicePassword = new WELVIVO.Common.TableLayoutPanelDB(this.components);
         this.buttonSetDevicePassword = new WelviVik.Controls.ACButton();
-        this.labelPPOld = new WelviVik.Controls.ACLabel(this.components);
+        this.labelPasswordOld = new WelviVik.Controls.ACLabel(this.components);
         this.textBoxPasswordOld = new System.Windows.Forms.TextBox();
-        this.labelPPNew1 = new WelviVik.Controls.ACLabel(this.components);
+        this.labelPasswordNew1 = new WelviVik.Controls.ACLabel(this.components);
         this.textBoxPasswordNew1 = new System.Windows.Forms.TextBox();
-        this.labelPPNew2 = new WelviVik.Controls.ACLabel(this.components);
+        this.labelPasswordNew2 = new WelviVik.Controls.ACLabel(this.components);
         this.textBoxPasswordNew2 = new System.Windows.Forms.TextBox();
         this.labelDevicePassword = new WelviVik.Controls.ACLabel(this.components);
         this.panelContentSeparator2 = new System.Windows.Forms.Panel();
@@ -314,11 +314,11 @@ namespace DevicePasswordControlPlugin
         this.tableLayoutPanelDevicePassword.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 45F));
         this.tableLayoutPanelDevicePassword.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 15F));
         this.tableLayoutPanelDevicePassword.Controls.Add(this.buttonSetDevicePassword, 1, 3);
-        this.tableLayoutPanelDevicePassword.Controls.Add(this.labelPPOld, 1, 0);
+        this.tableLayoutPanelDevicePassword.Controls.Add(this.labelPasswordOld, 1, 0);
         this.tableLayoutPanelDevicePassword.Controls.Add(this.textBoxPasswordOld, 2, 0);
-        this.tableLayoutPanelDevicePassword.Controls.Add(this.labelPPNew1, 1, 1);
+        this.tableLayoutPanelDevicePassword.Controls.Add(this.labelPasswordNew1, 1, 1);
         this.tableLayoutPanelDevicePassword.Controls.Add(this.textBoxPasswordNew1, 2, 1);
-        this.tableLayoutPanelDevicePassword.Controls.Add(this.labelPPNew2, 1, 2);
+        this.tableLayoutPanelDevicePassword.Controls.Add(this.labelPasswordNew2, 1, 2);
         this.tableLayoutPanelDevicePassword.Controls.Add(this.textBoxPasswordNew2, 2, 2);
         this.tableLayoutPanelDevicePassword.Dock = System.Windows.Forms.DockStyle.Top;
         this.tableLayoutPanelDevicePassword.GrowStyle = System.Windows.Forms.TableLayoutPanelGrowStyle.FixedSize;
@@ -347,16 +347,16 @@ namespace DevicePasswordControlPlugin
         this.buttonSetDevicePassword.UseVisualStyleBackColor = true;
         this.buttonSetDevicePassword.Click += new System.EventHandler(this._OnButtonSetPassword_Click);
         // 
-        // labelPPOld
+        // labelPasswordOld
         // 
-        this.labelPPOld.AutoSize = true;
-        this.labelPPOld.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.labelPPOld.Location = new System.Drawing.Point(69, 5);
-        this.labelPPOld.Name = "labelPPOld";
-        this.labelPPOld.Size = new System.Drawing.Size(105, 72);
-        this.labelPPOld.TabIndex = 0;
-        this.labelPPOld.Text = "&Enter old password";
-        this.labelPPOld.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+        this.labelPasswordOld.AutoSize = true;
+        this.labelPasswordOld.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.labelPasswordOld.Location = new System.Drawing.Point(69, 5);
+        this.labelPasswordOld.Name = "labelPasswordOld";
+        this.labelPasswordOld.Size = new System.Drawing.Size(105, 72);
+        this.labelPasswordOld.TabIndex = 0;
+        this.labelPasswordOld.Text = "&Enter old password";
+        this.labelPasswordOld.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // textBoxPasswordOld
         // 
@@ -368,16 +368,16 @@ namespace DevicePasswordControlPlugin
         this.textBoxPasswordOld.UseSystemPasswordChar = true;
         this.textBoxPasswordOld.WordWrap = false;
         // 
-        // labelPPNew1
+        // labelPasswordNew1
         // 
-        this.labelPPNew1.AutoSize = true;
-        this.labelPPNew1.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.labelPPNew1.Location = new System.Drawing.Point(69, 77);
-        this.labelPPNew1.Name = "labelPPNew1";
-        this.labelPPNew1.Size = new System.Drawing.Size(105, 72);
-        this.labelPPNew1.TabIndex = 2;
-        this.labelPPNew1.Text = "Enter &new password";
-        this.labelPPNew1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+        this.labelPasswordNew1.AutoSize = true;
+        this.labelPasswordNew1.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.labelPasswordNew1.Location = new System.Drawing.Point(69, 77);
+        this.labelPasswordNew1.Name = "labelPasswordNew1";
+        this.labelPasswordNew1.Size = new System.Drawing.Size(105, 72);
+        this.labelPasswordNew1.TabIndex = 2;
+        this.labelPasswordNew1.Text = "Enter &new password";
+        this.labelPasswordNew1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // textBoxPasswordNew1
         // 
@@ -388,16 +388,16 @@ namespace DevicePasswordControlPlugin
         this.textBoxPasswordNew1.TabIndex = 3;
         this.textBoxPasswordNew1.UseSystemPasswordChar = true;
         // 
-        // labelPPNew2
+        // labelPasswordNew2
         // 
-        this.labelPPNew2.AutoSize = true;
-        this.labelPPNew2.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.labelPPNew2.Location = new System.Drawing.Point(69, 149);
-        this.labelPPNew2.Name = "labelPPNew2";
-        this.labelPPNew2.Size = new System.Drawing.Size(105, 72);
-        this.labelPPNew2.TabIndex = 4;
-        this.labelPPNew2.Text = "&Reenter new password";
-        this.labelPPNew2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+        this.labelPasswordNew2.AutoSize = true;
+        this.labelPasswordNew2.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.labelPasswordNew2.Location = new System.Drawing.Point(69, 149);
+        this.labelPasswordNew2.Name = "labelPasswordNew2";
+        this.labelPasswordNew2.Size = new System.Drawing.Size(105, 72);
+        this.labelPasswordNew2.TabIndex = 4;
+        this.labelPasswordNew2.Text = "&Reenter new password";
+        this.labelPasswordNew2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // textBoxPasswordNew2
         // 
@@ -467,11 +467,11 @@ namespace DevicePasswordControlPlugin
     private Panel           panelDevicePassword;
     private TableLayoutPanelDB    tableLayoutPanelDevicePassword;
     private ACButton        buttonSetDevicePassword;
-    private ACLabel         labelPPOld;
+    private ACLabel         labelPasswordOld;
     private TextBox         textBoxPasswordOld;
-    private ACLabel         labelPPNew1;
+    private ACLabel         labelPasswordNew1;
     private TextBox         textBoxPasswordNew1;
-    private ACLabel         labelPPNew2;
+    private ACLabel         labelPasswordNew2;
     private TextBox         textBoxPasswordNew2;
     private ACLabel         labelDevicePassword;
     private Panel           panelContentSeparator2;
