@@ -102,15 +102,15 @@ namespace HardwareSettingsILUPlugin
                 {
                     material = new DataItem(settingDataItems_, SETTINGS_NODE, "material_template", null);
 
-                    XmlNode n = docTemplate.SelectSingleNode(SETTINGS_NODE);
+                    XmlNode nodeTemplateSettings = docTemplate.SelectSingleNode(SETTINGS_NODE);
 
                     ProductionLine sdsLine = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
                     Device sdsDevice = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
 
-                    XmlNode p = docProfile.SelectSingleNode(SETTINGS_NODE);
-                    if (p != null)
+                    XmlNode nodeProfileSettings = docProfile.SelectSingleNode(SETTINGS_NODE);
+                    if (nodeProfileSettings != null)
                     {
-                        XmlAttribute enabled = (XmlAttribute)n.Attributes.GetNamedItem(ATTRIBUTE_ENABLED);
+                        XmlAttribute enabled = (XmlAttribute)nodeTemplateSettings.Attributes.GetNamedItem(ATTRIBUTE_ENABLED);
                         // The default is read from the template node, not the profile. Only a
                         // case-insensitive "true" enables it; a missing or empty attribute means
                         // false.
@@ -128,7 +128,7 @@ namespace HardwareSettingsILUPlugin
                         checkBoxSendWithJob.DataBindings[0].DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;                        
                     }
 
-                    LayoutManager.CreateLayout(n, p, settingDataItems_, SETTINGS_NODE, parent, null);
+                    LayoutManager.CreateLayout(nodeTemplateSettings, nodeProfileSettings, settingDataItems_, SETTINGS_NODE, parent, null);
 
                     // Pulls the current data item values into the controls that CreateLayout
                     // added. Only direct children of the flow panel are read here.
@@ -259,9 +259,9 @@ namespace HardwareSettingsILUPlugin
             {
                 try
                 {
-                    ProductionLine printer = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
+                    ProductionLine productionLine = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
 
-                    if (StringTools.IsEqualNoCase(printer.DisplayName, PrinterDriver.ALL_PRODUCTION_LINES_DISPLAY_NAME))
+                    if (StringTools.IsEqualNoCase(productionLine.DisplayName, PrinterDriver.ALL_PRODUCTION_LINES_DISPLAY_NAME))
                     {
                         buttonToDevice.Enabled = false;
                         buttonFromDevice.Enabled = false;
@@ -300,14 +300,14 @@ namespace HardwareSettingsILUPlugin
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             using (log.svLogScope())
             {
-                // get the LabelWorks Folder
-                string installFolder = this.pluginData_.Get<string>(SharedDataStoreKey.SelectedGroupName);
-                // get the current stream
-                ProductionLine stream = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
-                // get the current Printer
-                Device printer = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
+                // get the group name
+                string groupName = this.pluginData_.Get<string>(SharedDataStoreKey.SelectedGroupName);
+                // get the current production line
+                ProductionLine productionLine = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
+                // get the current device
+                Device device = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
 
-                SdkCallResult result = PrinterDriver.GetHardwareSettingsFromDevice(installFolder, stream, printer);
+                SdkCallResult result = PrinterDriver.GetHardwareSettingsFromDevice(groupName, productionLine, device);
                 bool retVal = (result.ErrorCode == 0);
                 if (retVal)
                 {
@@ -337,18 +337,18 @@ namespace HardwareSettingsILUPlugin
 
         private void _SetHardwareSettingsToDevice(XmlDocument docProfile)
         {
-            string installFolder = this.pluginData_.Get<string>(SharedDataStoreKey.SelectedGroupName);
-            // get the current stream
-            ProductionLine stream = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
-            Device printer = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
-            bool retValue = PrinterDriver.SetHardwareSettingsToDevice(installFolder, stream, printer, docProfile);
+            string groupName = this.pluginData_.Get<string>(SharedDataStoreKey.SelectedGroupName);
+            // get the current production line
+            ProductionLine productionLine = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
+            Device device = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
+            bool retValue = PrinterDriver.SetHardwareSettingsToDevice(groupName, productionLine, device, docProfile);
 
             // A failed write is reported with an information icon, and nothing is rolled back.
             if (!retValue)
             {
-                string cont = msgSetHwSettingToDeviceFailed.Text;
+                string message = msgSetHwSettingToDeviceFailed.Text;
                 string caption = CommonTranslationTexts.Instance.MsgCaptionProfileNotification.Text;
-                MessageBox.Show(cont, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -402,10 +402,10 @@ namespace HardwareSettingsILUPlugin
             XmlDocument doc = new XmlDocument();
             XmlNode newPrintSettings = doc.ImportNode(profile.FirstChild, true);
             XmlAttribute attribute = newPrintSettings.Attributes.Append(doc.CreateAttribute("device_id")) as XmlAttribute;
-            Device printer = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
-            attribute.Value = printer.DeviceId.ToString();
+            Device device = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
+            attribute.Value = device.DeviceId.ToString();
             XmlAttribute attributeHardwareType = newPrintSettings.Attributes.Append(doc.CreateAttribute("hardware_type")) as XmlAttribute;
-            attributeHardwareType.Value = printer.HardwareTypeDisplayName;
+            attributeHardwareType.Value = device.HardwareTypeDisplayName;
             doc.AppendChild(newPrintSettings);
             return doc;
         }
@@ -457,8 +457,8 @@ namespace HardwareSettingsILUPlugin
             SvLog log = new SvLog(MethodBase.GetCurrentMethod());
             using (log.svLogScope())
             {
-                ProductionLine printer = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
-                if (StringTools.IsEqualNoCase(printer.DisplayName, PrinterDriver.ALL_PRODUCTION_LINES_DISPLAY_NAME))
+                ProductionLine productionLine = this.pluginData_.Get<ProductionLine>(SharedDataStoreKey.SelectedProductionLine);
+                if (StringTools.IsEqualNoCase(productionLine.DisplayName, PrinterDriver.ALL_PRODUCTION_LINES_DISPLAY_NAME))
                 {
                     buttonToDevice.Enabled = false;
                     buttonFromDevice.Enabled = false;
