@@ -401,10 +401,10 @@ namespace HardwareSettingsILUPlugin
         {
             XmlDocument doc = new XmlDocument();
             XmlNode newPrintSettings = doc.ImportNode(profile.FirstChild, true);
-            XmlAttribute attribute = newPrintSettings.Attributes.Append(doc.CreateAttribute("device_id")) as XmlAttribute;
+            XmlAttribute attribute = newPrintSettings.Attributes.Append(doc.CreateAttribute("device_id"));
             Device device = this.pluginData_.Get<Device>(SharedDataStoreKey.SelectedDevice);
             attribute.Value = device.DeviceId.ToString();
-            XmlAttribute attributeHardwareType = newPrintSettings.Attributes.Append(doc.CreateAttribute("hardware_type")) as XmlAttribute;
+            XmlAttribute attributeHardwareType = newPrintSettings.Attributes.Append(doc.CreateAttribute("hardware_type"));
             attributeHardwareType.Value = device.HardwareTypeDisplayName;
             doc.AppendChild(newPrintSettings);
             return doc;
