@@ -184,7 +184,7 @@ namespace AdminCenter.Tests
         public void WizardRulesKindsConnectionsAndName()
         {
             Assert.Equal("DEVICE_KINDS_NO_RESULTING_PRODUCTION_LINE_TYPES", ErrorCode(Static("AddPrinterWizard.Validators", "ValidateDeviceKinds", new List<string>())));
-            Assert.Equal(new[] { "MCL_DS_FEM" }, (IList<string>)Call(T("AddPrinterWizard.ProductionLineTypes2").GetProperty("Instance").GetValue(null),
+            Assert.Equal(new[] { "MCL_DS_FEM" }, (IList<string>)Call(T("AddPrinterWizard.VisibleProductionLineTypes").GetProperty("Instance").GetValue(null),
                 "GetProductionLineTypesMatchingKindOfDevices", new List<string> { "Encoder", "Printer" }));
             Assert.Equal("CONNECTION_WRONG_ADDRESS", ErrorCode(Static("AddPrinterWizard.Validators", "ValidateConnection", NewDevice(1, "MC660", "LAN", "1.2.x"))));
             Assert.Equal("CONNECTION_WRONG_ADDRESS", ErrorCode(Static("AddPrinterWizard.Validators", "ValidateConnection", NewDevice(1, "FEM8000", "USB", "A1"))));

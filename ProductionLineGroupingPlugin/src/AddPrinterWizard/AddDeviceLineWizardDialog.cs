@@ -108,9 +108,9 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 kinds.Add(DeviceInfos.Instance.GetAllKindsOfDevices()[index]);
             }
             comboLineTypes_.Items.Clear();
-            foreach (string lineType in ProductionLineTypes2.Instance.GetProductionLineTypesMatchingKindOfDevices(kinds))
+            foreach (string lineType in VisibleProductionLineTypes.Instance.GetProductionLineTypesMatchingKindOfDevices(kinds))
             {
-                comboLineTypes_.Items.Add(ProductionLineTypes2.Instance.GetDisplayNameFromType(lineType));
+                comboLineTypes_.Items.Add(VisibleProductionLineTypes.Instance.GetDisplayNameFromType(lineType));
             }
             if (comboLineTypes_.Items.Count > 0)
             {
@@ -154,7 +154,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 result = Validators.ValidateDeviceKinds(lineTypes);
                 if (result.errorCode == ValidationResult.ErrorCode.NO_ERROR)
                 {
-                    _StartLine(ProductionLineTypes2.Instance.GetTypeFromDisplayName(comboLineTypes_.Text));
+                    _StartLine(VisibleProductionLineTypes.Instance.GetTypeFromDisplayName(comboLineTypes_.Text));
                 }
             }
             else if (pages_[page_] is IDeviceConnectionPanel)
@@ -222,7 +222,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 else
                 {
                     SingleDeviceConnectionPanel singlePanel = new SingleDeviceConnectionPanel(sharedData_);
-                    singlePanel.UpdatePortList(ProductionLineTypes2.Instance.GetPossibleNativePortTypes(productionLineType,
+                    singlePanel.UpdatePortList(VisibleProductionLineTypes.Instance.GetPossibleNativePortTypes(productionLineType,
                         deviceGroup.devices[0].HardwareType, deviceGroup.deviceGroupInfo.deviceIdStart));
                     panel = singlePanel;
                 }

@@ -72,7 +72,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 deviceGroup.deviceGroupInfo = _MakeDeviceGroupInfo(deviceTypes, i);
                 _MakeDevicesFromDeviceSettings(deviceGroup);
                 // The default hardware type is looked up by the group's first device id.
-                string defaultHardwareType = ProductionLineTypes2.Instance.GetDefaultHardwareType(productionLineType,
+                string defaultHardwareType = VisibleProductionLineTypes.Instance.GetDefaultHardwareType(productionLineType,
                     deviceGroup.deviceGroupInfo.deviceIdStart);
                 UpdateDeviceSettingsHardwareType(deviceGroup, defaultHardwareType);
                 _SetDefaultPorts(deviceGroup, productionLineType);
@@ -114,7 +114,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
             // Every device uses the group's first id for the lookup, not its own id.
             foreach (var device in deviceGroup.devices)
             {
-                var nativePortTypes = ProductionLineTypes2.Instance.GetPossibleNativePortTypes(productionLineType,
+                var nativePortTypes = VisibleProductionLineTypes.Instance.GetPossibleNativePortTypes(productionLineType,
                     device.HardwareType, deviceGroup.deviceGroupInfo.deviceIdStart);
 
                 // Takes the first possible port type; an empty list throws here.

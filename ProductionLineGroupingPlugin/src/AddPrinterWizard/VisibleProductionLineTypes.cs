@@ -11,23 +11,23 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
     /// Lazily created singleton over the driver's production line configuration XML. Lines marked
     /// show='false' are removed on every load, so no query here sees them.
     /// </summary>
-    public class ProductionLineTypes2
+    public class VisibleProductionLineTypes
     {
-        private static ProductionLineTypes2 instance = null;
+        private static VisibleProductionLineTypes instance = null;
         private XmlDocument docProductionLinesConfiguration_;
 
-        private ProductionLineTypes2()
+        private VisibleProductionLineTypes()
         {
             RefreshProductionLineConfiguration();
         }
 
-        public static ProductionLineTypes2 Instance
+        public static VisibleProductionLineTypes Instance
         {
             get
             {
                 if (instance == null)
                 {
-                    instance = new ProductionLineTypes2();
+                    instance = new VisibleProductionLineTypes();
                 }
                 return instance;
             }
