@@ -97,7 +97,7 @@ namespace ProductionLineGroupingPlugin
          // Attached after Text is set, so filling in the initial value does not run validation.
          comboBoxPort_.SelectedValueChanged += new EventHandler(_OnComboBoxPort_SelectedValueChanged);
 
-         tableDeviceConfiguration.Controls.Add(comboBoxPort_, 0, rowIndex);
+         tableDeviceConfiguration.Controls.Add(comboBoxPort_, COLUMN_INDEX_PORT, rowIndex);
             
 
 
@@ -114,7 +114,7 @@ namespace ProductionLineGroupingPlugin
             // Attached after Text is set, for the same reason as the port combo.
             textPortNumber_.TextChanged += new EventHandler(_OnPortNumber_TextChanged);
 
-            tableDeviceConfiguration.Controls.Add(textPortNumber_, 1, rowIndex);
+            tableDeviceConfiguration.Controls.Add(textPortNumber_, COLUMN_INDEX_PORT_NUMBER, rowIndex);
 
             if (rowIndex == 1) { textPortNumber_.Select(); }
 
@@ -128,7 +128,7 @@ namespace ProductionLineGroupingPlugin
             newPictureBox.Image = image;
             newPictureBox.Tag = newDevice_;
 
-            tableDeviceConfiguration.Controls.Add(newPictureBox, 2, rowIndex);
+            tableDeviceConfiguration.Controls.Add(newPictureBox, COLUMN_INDEX_VALIDATION, rowIndex);
 
             tableDeviceConfiguration.RowStyles.Add(new RowStyle(SizeType.Absolute, 20F));
 

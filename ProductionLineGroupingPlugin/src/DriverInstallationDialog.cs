@@ -79,9 +79,9 @@ namespace ProductionLineGroupingPlugin
                     // the failing driver by its position on the command line. For example, 668192
                     // gives index 2, the third identifier.
                     if (ge_driver_inst.IsInRange(result.exitCode)
-                        && result.exitCode >= 668190)
+                        && result.exitCode >= ge_driver_inst.eInstallationFailedOnDriverArg_begin)
                     {
-                        int index = result.exitCode - 668190;
+                        int index = result.exitCode - ge_driver_inst.eInstallationFailedOnDriverArg_begin;
                         // This index lookup relies on _MakeDriverInstCommandLine keeping the list
                         // order.
                         result.infIdentifier = inf_identifiers_of_drivers_to_be_installed[index];
