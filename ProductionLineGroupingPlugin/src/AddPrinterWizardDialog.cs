@@ -124,8 +124,7 @@ namespace ProductionLineGroupingPlugin
             System.Windows.Forms.PictureBox newPictureBox = new System.Windows.Forms.PictureBox();
 
             // Starts as invalid until a port and number have been checked.
-            System.Drawing.Image image = WelviVik.Properties.Resources.invalid;
-            newPictureBox.Image = image;
+            newPictureBox.Image = WelviVik.Properties.Resources.invalid;
             newPictureBox.Tag = newDevice_;
 
             tableDeviceConfiguration.Controls.Add(newPictureBox, COLUMN_INDEX_VALIDATION, rowIndex);

@@ -224,9 +224,9 @@ namespace ProductionLineGroupingPlugin
                 {
                     // The address column header reads "FEM Id" only for FEM8000.
                     if (device.HardwareType == "FEM8000")
-                        ((ACLabel)ctrl[0]).Text = "FEM Id";
+                        ctrl[0].Text = "FEM Id";
                     else
-                        ((ACLabel)ctrl[0]).Text = "Address/Id";
+                        ctrl[0].Text = "Address/Id";
                 }
             }
             else
@@ -299,9 +299,7 @@ namespace ProductionLineGroupingPlugin
         /// </summary>
         public int GetDeviceListIndex(int deviceId)
         {
-            int index = -1;
-            index = deviceListIndex_[deviceId];
-            return index;
+            return deviceListIndex_[deviceId];
         }
 
         /// <summary>
