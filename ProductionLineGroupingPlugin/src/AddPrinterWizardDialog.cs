@@ -308,9 +308,9 @@ namespace ProductionLineGroupingPlugin
       private void FillPorts()
       {
          // Must only run with an item selected; it is called only from the selection handler.
-         string selectedSingleDeviceProductioNLineName = listBoxSingleDeviceProductionLines.SelectedItem.ToString();
-         string selectedHardwareType = DeviceInfos.Instance.GetHardwareTypeFromDisplayName(selectedSingleDeviceProductioNLineName);
-         string productionLineType = GetProductionLineTypeFromHardwareTypeDisplayName(selectedSingleDeviceProductioNLineName);
+         string selectedSingleDeviceProductionLineName = listBoxSingleDeviceProductionLines.SelectedItem.ToString();
+         string selectedHardwareType = DeviceInfos.Instance.GetHardwareTypeFromDisplayName(selectedSingleDeviceProductionLineName);
+         string productionLineType = GetProductionLineTypeFromHardwareTypeDisplayName(selectedSingleDeviceProductionLineName);
 
          PortHelper.FillPorts(comboBoxPort_, productionLineType, selectedHardwareType, 1, "");
       }

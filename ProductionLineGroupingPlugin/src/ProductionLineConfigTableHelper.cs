@@ -279,14 +279,14 @@ namespace ProductionLineGroupingPlugin
             // change counts
             if (deviceCount <= firstDevicesOfGroup.Count)
             {
-                int i1 = groupStart + firstDevicesOfGroup.Count - 1;
-                for (int i2 = 0; i2 < deviceCount; ++i2)
+                int deviceIndex = groupStart + firstDevicesOfGroup.Count - 1;
+                for (int activated = 0; activated < deviceCount; ++activated)
                 {                    
-                    devices_[i1--].IsActive = true;
+                    devices_[deviceIndex--].IsActive = true;
                 }
-                while (i1 >= groupStart)
+                while (deviceIndex >= groupStart)
                 {
-                    devices_[i1--].IsActive = false;
+                    devices_[deviceIndex--].IsActive = false;
                 }
             }
             Control focusControl = null;

@@ -101,9 +101,9 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 // Only the text between the %1% and %2% markers of the device template is repeated
                 // per device.
                 var partialTemplateRtf = Localizer.Instance.GetTranslation(_GetCleanedRtfForFormat(_ExtractPart(Properties.Resources.TemplateDevice, RTF_PART_START, RTF_PART_END)));
-                var strTemplateText1 = Localizer.Instance.GetTranslation("Device type");
-                var strTemplateText2 = Localizer.Instance.GetTranslation("Port");
-                var strTemplateText3 = Localizer.Instance.GetTranslation("Port number");
+                var deviceTypeLabel = Localizer.Instance.GetTranslation("Device type");
+                var portLabel = Localizer.Instance.GetTranslation("Port");
+                var portNumberLabel = Localizer.Instance.GetTranslation("Port number");
 
                 StringBuilder connectedDevices = new StringBuilder();
                 var deviceCounter = 1;
@@ -120,18 +120,18 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                     {
                         if (device.IsActive)
                         {
-                            var globalDevice = DeviceInfos.Instance.GetDeviceInfo(DeviceInfos.Instance.GetHardwareTypeFromDisplayName(device.HardwareTypeDisplayName));
-                            var printerName = globalDevice != null ? globalDevice.kindOfDevice : "";
+                            var deviceInfo = DeviceInfos.Instance.GetDeviceInfo(DeviceInfos.Instance.GetHardwareTypeFromDisplayName(device.HardwareTypeDisplayName));
+                            var kindOfDevice = deviceInfo != null ? deviceInfo.kindOfDevice : "";
                             
                             // Placeholders 0 to 6 are: counter, translated kind of device, the
                             // type label and value, the port label and value, then the remote
                             // suffix. Every value is RTF-escaped with the same font size offset.
                             connectedDevices.AppendFormat(partialTemplateRtf,
                                 deviceCounter,
-                                StringTools.GetRtfUnicodeEscapedString(Localizer.Instance.GetTranslation(printerName), fontSizeOffset),
-                                StringTools.GetRtfUnicodeEscapedString(strTemplateText1, fontSizeOffset),
+                                StringTools.GetRtfUnicodeEscapedString(Localizer.Instance.GetTranslation(kindOfDevice), fontSizeOffset),
+                                StringTools.GetRtfUnicodeEscapedString(deviceTypeLabel, fontSizeOffset),
                                 StringTools.GetRtfUnicodeEscapedString(device.HardwareTypeDisplayName, fontSizeOffset),
-                                StringTools.GetRtfUnicodeEscapedString(strTemplateText2, fontSizeOffset),
+                                StringTools.GetRtfUnicodeEscapedString(portLabel, fontSizeOffset),
                                 StringTools.GetRtfUnicodeEscapedString(PortHelper.FormattedTranslatedPortNameAndNumber(device), fontSizeOffset),
                                 StringTools.GetRtfUnicodeEscapedString(atRemoteIp, fontSizeOffset));
                             deviceCounter++;

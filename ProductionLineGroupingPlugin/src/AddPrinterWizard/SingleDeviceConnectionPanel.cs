@@ -217,15 +217,15 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 // On USB the box offers the registered serial numbers and preselects the first.
                 if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
                 {
-                    var newListOfRegistersedSerialNumbers = PortHelper.GetAllSerialNumbers(currentSelectedHardwareType_);
-                    comboBoxAddress.DataSource = newListOfRegistersedSerialNumbers;
-                    if (newListOfRegistersedSerialNumbers.Count > 0)
+                    var registeredSerialNumbers = PortHelper.GetAllSerialNumbers(currentSelectedHardwareType_);
+                    comboBoxAddress.DataSource = registeredSerialNumbers;
+                    if (registeredSerialNumbers.Count > 0)
                     {
                         // The limit is at least 8 and grows to the longest serial number without
                         // '&'. For example, serials of 6 and 12 characters give 12. Entries
                         // containing '&' never raise it.
                         var maximumLength = 8;
-                        foreach (var serialNumber in newListOfRegistersedSerialNumbers)
+                        foreach (var serialNumber in registeredSerialNumbers)
                         {
                             if (!serialNumber.Contains('&'))
                             {
@@ -236,7 +236,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                             }
                         }
                         comboBoxAddress.MaxLength = maximumLength;
-                        comboBoxAddress.Text = newListOfRegistersedSerialNumbers[0];
+                        comboBoxAddress.Text = registeredSerialNumbers[0];
                     }
                     else
                     {
