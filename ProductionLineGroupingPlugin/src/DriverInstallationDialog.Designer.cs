@@ -18,34 +18,34 @@ namespace ProductionLineGroupingPlugin
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.label1 = new WelviVik.Controls.ACLabel(this.components);
-            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.labelInstalling = new WelviVik.Controls.ACLabel(this.components);
+            this.progressBarInstallation = new System.Windows.Forms.ProgressBar();
             this.SuspendLayout();
             // 
-            // label1
+            // labelInstalling
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(13, 13);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(343, 13);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Installing device drivers. Please be patient, this may take some minutes.";
+            this.labelInstalling.AutoSize = true;
+            this.labelInstalling.Location = new System.Drawing.Point(13, 13);
+            this.labelInstalling.Name = "labelInstalling";
+            this.labelInstalling.Size = new System.Drawing.Size(343, 13);
+            this.labelInstalling.TabIndex = 0;
+            this.labelInstalling.Text = "Installing device drivers. Please be patient, this may take some minutes.";
             // 
-            // progressBar1
+            // progressBarInstallation
             // 
-            this.progressBar1.Location = new System.Drawing.Point(12, 43);
-            this.progressBar1.Name = "progressBar1";
-            this.progressBar1.Size = new System.Drawing.Size(494, 23);
-            this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
-            this.progressBar1.TabIndex = 1;
+            this.progressBarInstallation.Location = new System.Drawing.Point(12, 43);
+            this.progressBarInstallation.Name = "progressBarInstallation";
+            this.progressBarInstallation.Size = new System.Drawing.Size(494, 23);
+            this.progressBarInstallation.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+            this.progressBarInstallation.TabIndex = 1;
             // 
             // DriverInstallationDialog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(518, 83);
-            this.Controls.Add(this.progressBar1);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.progressBarInstallation);
+            this.Controls.Add(this.labelInstalling);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "DriverInstallationDialog";
             this.ShowIcon = false;
@@ -59,7 +59,7 @@ namespace ProductionLineGroupingPlugin
 
         #endregion
 
-        private WelviVik.Controls.ACLabel label1;
-        private System.Windows.Forms.ProgressBar progressBar1;
+        private WelviVik.Controls.ACLabel labelInstalling;
+        private System.Windows.Forms.ProgressBar progressBarInstallation;
     }
 }

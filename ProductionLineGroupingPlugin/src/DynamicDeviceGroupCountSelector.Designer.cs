@@ -17,26 +17,26 @@ namespace ProductionLineGroupingPlugin
 
         private void InitializeComponent()
         {
-            this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.flowLayoutPanelCounts = new System.Windows.Forms.FlowLayoutPanel();
             this.labelNoOfDynamicDevices = new System.Windows.Forms.Label();
-            this.flowLayoutPanel1.SuspendLayout();
+            this.flowLayoutPanelCounts.SuspendLayout();
             this.SuspendLayout();
             // 
-            // flowLayoutPanel1
+            // flowLayoutPanelCounts
             // 
-            this.flowLayoutPanel1.Controls.Add(this.labelNoOfDynamicDevices);
-            this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.flowLayoutPanel1.Location = new System.Drawing.Point(0, 0);
-            this.flowLayoutPanel1.MinimumSize = new System.Drawing.Size(0, 30);
-            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
-            this.flowLayoutPanel1.Size = new System.Drawing.Size(290, 30);
-            this.flowLayoutPanel1.TabIndex = 0;
-            this.flowLayoutPanel1.WrapContents = false;
+            this.flowLayoutPanelCounts.Controls.Add(this.labelNoOfDynamicDevices);
+            this.flowLayoutPanelCounts.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowLayoutPanelCounts.Location = new System.Drawing.Point(0, 0);
+            this.flowLayoutPanelCounts.MinimumSize = new System.Drawing.Size(0, 30);
+            this.flowLayoutPanelCounts.Name = "flowLayoutPanelCounts";
+            this.flowLayoutPanelCounts.Size = new System.Drawing.Size(290, 30);
+            this.flowLayoutPanelCounts.TabIndex = 0;
+            this.flowLayoutPanelCounts.WrapContents = false;
             // 
             // labelNoOfDynamicDevices
             // 
             this.labelNoOfDynamicDevices.AutoSize = true;
-            this.flowLayoutPanel1.SetFlowBreak(this.labelNoOfDynamicDevices, true);
+            this.flowLayoutPanelCounts.SetFlowBreak(this.labelNoOfDynamicDevices, true);
             this.labelNoOfDynamicDevices.Location = new System.Drawing.Point(3, 5);
             this.labelNoOfDynamicDevices.Margin = new System.Windows.Forms.Padding(3, 5, 3, 0);
             this.labelNoOfDynamicDevices.Name = "labelNoOfDynamicDevices";
@@ -48,17 +48,17 @@ namespace ProductionLineGroupingPlugin
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.flowLayoutPanel1);
+            this.Controls.Add(this.flowLayoutPanelCounts);
             this.Name = "DynamicDeviceGroupCountSelector";
             this.Size = new System.Drawing.Size(290, 21);
-            this.flowLayoutPanel1.ResumeLayout(false);
-            this.flowLayoutPanel1.PerformLayout();
+            this.flowLayoutPanelCounts.ResumeLayout(false);
+            this.flowLayoutPanelCounts.PerformLayout();
             this.ResumeLayout(false);
         }
 
         #endregion
 
-        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelCounts;
         private System.Windows.Forms.Label labelNoOfDynamicDevices;
     }
 }

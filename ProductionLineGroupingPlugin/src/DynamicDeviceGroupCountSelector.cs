@@ -35,7 +35,7 @@ namespace ProductionLineGroupingPlugin
                 radioButton.Text = i.ToString();
                 radioButton.UseVisualStyleBackColor = true;
                 radioButton.CheckedChanged += radioButton_CheckedChanged;
-                flowLayoutPanel1.Controls.Add(radioButton);
+                flowLayoutPanelCounts.Controls.Add(radioButton);
 
                 buttons_.Add(radioButton);
             }
