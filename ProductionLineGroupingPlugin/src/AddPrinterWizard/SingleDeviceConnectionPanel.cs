@@ -49,10 +49,10 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
             // Only visible buttons count. If no text matches, the selection stays as it was.
             for (int i = 0; i < radioButtons_.Count; i++)
             {
-                var newRadioButton = radioButtons_[i];
-                if (newRadioButton.Visible && newRadioButton.Text == translatedPort)
+                var radioButton = radioButtons_[i];
+                if (radioButton.Visible && radioButton.Text == translatedPort)
                 {
-                    _TriggerCheckedChanged(newRadioButton);
+                    _TriggerCheckedChanged(radioButton);
                     break;
                 }
             }
@@ -66,10 +66,10 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
             string translatedPortName = null;
             for (int i = 0; i < radioButtons_.Count; i++)
             {
-                var newRadioButton = radioButtons_[i];
-                if (newRadioButton.Visible && newRadioButton.Checked)
+                var radioButton = radioButtons_[i];
+                if (radioButton.Visible && radioButton.Checked)
                 {
-                    translatedPortName = newRadioButton.Text;
+                    translatedPortName = radioButton.Text;
                     break;
                 }
             }
@@ -92,16 +92,16 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
             // hidden.
             for (int i = 0; i < radioButtons_.Count; i++)
             {
-                var newRadioButton = radioButtons_[i];
+                var radioButton = radioButtons_[i];
                 if (i < nativePortTypes.Count)
                 {
                     var translatedPort = PortHelper.ToTranslatedPort(nativePortTypes[i]);
-                    newRadioButton.Text = translatedPort;
-                    newRadioButton.Visible = true;
+                    radioButton.Text = translatedPort;
+                    radioButton.Visible = true;
                 }
                 else
                 {
-                    newRadioButton.Visible = false;
+                    radioButton.Visible = false;
                 }
 
             }
@@ -114,8 +114,8 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
             var device = deviceGroup.devices[0];
             // Set before selecting the port, because the CheckedChanged handler reads it.
             currentSelectedHardwareType_ = device.HardwareType;
-            var newTranslatedPort = PortHelper.TranslatedPort(device);
-            _SelectTranslatedPort(newTranslatedPort);
+            var translatedPort = PortHelper.TranslatedPort(device);
+            _SelectTranslatedPort(translatedPort);
 
             // A disabled address box shows no text, an enabled one the stored address if any.
             if (!comboBoxAddress.Enabled)
@@ -145,22 +145,22 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
         // Port changed
         private void _OnRadioButtonPort_CheckedChanged(object sender, EventArgs e)
         {
-            var portNumberRadioButton = (RadioButton)sender;
+            var portRadioButton = (RadioButton)sender;
             // CheckedChanged fires for both the unchecked and the newly checked button; only the
             // checked one acts.
-            if (portNumberRadioButton.Checked)
+            if (portRadioButton.Checked)
             {
                 bool isInternal;
-                bool newIsPortNumberNeeded = comboBoxAddress.Enabled;
-                var nativePort = PortHelper.ToNativePort(portNumberRadioButton.Text);
+                bool isAddressEnabled = comboBoxAddress.Enabled;
+                var nativePort = PortHelper.ToNativePort(portRadioButton.Text);
                 // The address box is enabled only when this hardware and port take a port number.
                 // isInternal feeds the label choice below.
                 bool useAddress = Device.HasPortNumber(currentSelectedHardwareType_, nativePort, out isInternal);
-                if (newIsPortNumberNeeded && !useAddress)
+                if (isAddressEnabled && !useAddress)
                 {
                     comboBoxAddress.Enabled = false;
                 }
-                else if (!newIsPortNumberNeeded && useAddress)
+                else if (!isAddressEnabled && useAddress)
                 {
                     comboBoxAddress.Enabled = true;
                 }
@@ -171,7 +171,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                     || (currentSelectedHardwareType_ == "S3110") || (currentSelectedHardwareType_ == "K310")
                     || (currentSelectedHardwareType_ == "RTP2_D300") || (currentSelectedHardwareType_ == "RTP2_D600") || (currentSelectedHardwareType_ == "RTP2_P600")))
                 {
-                    if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
+                    if (PortHelper.ToNativePort(portRadioButton.Text) == "USB")
                     {
                         groupBoxAddress.Text = "Serial number (SN):";
                     }
@@ -183,7 +183,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 else if ((currentSelectedHardwareType_ == "MC-L LS") || (currentSelectedHardwareType_ == "MC-L US")
                      || (currentSelectedHardwareType_ == "MC-L DS") || (currentSelectedHardwareType_ == "MC-LX"))
                 {
-                    if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
+                    if (PortHelper.ToNativePort(portRadioButton.Text) == "USB")
                     {
                         groupBoxAddress.Text = "Serial number (SN):";
                     }
@@ -194,7 +194,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 }
                 else if ((currentSelectedHardwareType_ == "MC660") || (currentSelectedHardwareType_ == "MC630"))
                 {
-                    if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
+                    if (PortHelper.ToNativePort(portRadioButton.Text) == "USB")
                     {
                         groupBoxAddress.Text = "Printer Id:";
                     }
@@ -215,7 +215,7 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
                 comboBoxAddress.MaxLength = 32;
 
                 // On USB the box offers the registered serial numbers and preselects the first.
-                if (PortHelper.ToNativePort(portNumberRadioButton.Text) == "USB")
+                if (PortHelper.ToNativePort(portRadioButton.Text) == "USB")
                 {
                     var registeredSerialNumbers = PortHelper.GetAllSerialNumbers(currentSelectedHardwareType_);
                     comboBoxAddress.DataSource = registeredSerialNumbers;

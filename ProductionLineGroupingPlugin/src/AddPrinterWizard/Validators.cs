@@ -26,10 +26,10 @@ namespace ProductionLineGroupingPlugin.AddPrinterWizard
         /// Validates whether the current selection will result in a valid device line configuration.
         /// If no valid device line configuration could be found, an error is returned.
         /// </summary>
-        public static ValidationResult ValidateDeviceKinds(IList<string> productionLineTypeDisplayNames_)
+        public static ValidationResult ValidateDeviceKinds(IList<string> productionLineTypeDisplayNames)
         {
             ValidationResult result = new ValidationResult();
-            result.errorCode = productionLineTypeDisplayNames_.Count > 0 ? 
+            result.errorCode = productionLineTypeDisplayNames.Count > 0 ? 
                 ValidationResult.ErrorCode.NO_ERROR : 
                 ValidationResult.ErrorCode.DEVICE_KINDS_NO_RESULTING_PRODUCTION_LINE_TYPES;
             if (result.errorCode != ValidationResult.ErrorCode.NO_ERROR)
