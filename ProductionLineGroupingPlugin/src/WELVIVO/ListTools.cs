@@ -12,12 +12,12 @@ namespace WELVIVO
         static System.Collections.Generic.SortedList<string, bool> _ToSortedList(System.Collections.Generic.IList<string> list)
         {
             System.Collections.Generic.SortedList<string, bool> result = new System.Collections.Generic.SortedList<string, bool>();
-            foreach (string i in list)
+            foreach (string item in list)
             {
                 // SortedList.Add throws on a duplicate key, so repeats are skipped.
-                if (!result.ContainsKey(i))
+                if (!result.ContainsKey(item))
                 {
-                    result.Add(i, false);
+                    result.Add(item, false);
                 }
             }
             return result;
@@ -32,9 +32,9 @@ namespace WELVIVO
             if (map1.Count == map2.Count)
             {
                 result = true;
-                foreach (System.Collections.Generic.KeyValuePair<string, bool> s in map1)
+                foreach (System.Collections.Generic.KeyValuePair<string, bool> entry in map1)
                 {
-                    if (!map2.ContainsKey(s.Key))
+                    if (!map2.ContainsKey(entry.Key))
                     {
                         result = false;
                         break;
