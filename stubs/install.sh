@@ -17,6 +17,6 @@ mcs -nologo -out:"$root/Printer Driver/dmp.exe" "$stubs/install/dmp.cs"
 mcs -nologo -out:"$root/Printer Driver/DriverInst.exe" "$stubs/install/DriverInst.cs"
 mcs -nologo -r:"$out/WelviVik.dll" -out:"$out/StandInInstall.exe" "$stubs/install/Install.cs"
 mono "$out/StandInInstall.exe" "$root" "$stubs/Driver/seed"
-# The stand-in ACEF encoder plug-ins (part 010): out/acef/pi_<name>.dll into Preferences.CommonEncodingDir/<name>/.
+# The stand-in ACEF encoder plug-ins (EncodingSetupPlugin): out/acef/pi_<name>.dll into Preferences.CommonEncodingDir/<name>/.
 mcs -nologo -r:"$out/WelviVik.dll" -out:"$out/StandInInstallEncoders.exe" "$stubs/install/InstallEncoders.cs"
 mono "$out/StandInInstallEncoders.exe" "$out/acef"

@@ -1,5 +1,5 @@
 // Stand-in for the printer driver (see CoCOMServerClass.cs): the encoder ports assigned to the
-// printers of a line (part 010, PrinterDriver.SetEncoderToLine/ClearEncodersInLine).
+// printers of a line (EncodingSetupPlugin, PrinterDriver.SetEncoderToLine/ClearEncodersInLine).
 using System.Xml;
 
 namespace WelviVik.Driver

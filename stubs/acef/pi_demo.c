@@ -1,5 +1,5 @@
 /* Stand-in for an installed ACEF encoder plug-in (pi_<name>.dll in Preferences.CommonEncodingDir/<name>/),
- * the native library that part 010 (NativeEncodingPlugin) loads and calls. Written from 010's delegates
+ * the native library that EncodingSetupPlugin (NativeEncodingPlugin) loads and calls. Written from its delegates
  * and structs (PluginInfoIn, PluginInfoOut, ErrorMessage, EncodingData). Built with gcc as a shared
  * library; the win32 shim's GetProcAddress finds these exports under their stdcall-decorated names.
  * No dialogs: the dialog functions do the dialog's work on files in the plug-in's folder.

@@ -16,7 +16,7 @@ using static AdminCenter.Tests.DriverFixture;
 namespace AdminCenter.Tests
 {
     /// <summary>
-    /// The grouping tab (013), loaded by the plugin manager from out/plugins and driven through its
+    /// The grouping tab (ProductionLineGroupingPlugin), loaded by the plugin manager from out/plugins and driven through its
     /// own handlers and dialogs against the stand-in driver. Each test removes the groups it adds,
     /// so the seed's groups "Office", "Badges" and "Cards" stay as they are for the other tests.
     /// </summary>

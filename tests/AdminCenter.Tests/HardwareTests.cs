@@ -14,8 +14,8 @@ using static AdminCenter.Tests.DriverFixture;
 namespace AdminCenter.Tests
 {
     /// <summary>
-    /// The hardware pages 007 (printer) and 012 (ILU) and the device password page 011, shown as
-    /// tabs of the profiles page (002) by the plugin manager and driven through their handlers.
+    /// The hardware pages HardwareSettingsPrinterPlugin and HardwareSettingsILUPlugin and the device
+    /// password page DevicePasswordControlPlugin, shown as tabs of the profiles page by the plugin manager and driven through their handlers.
     /// Seed: group "Office", "Office Line 1" (line_id 1): device 1 an MC-L DS printer, device 2 an ILU.
     /// </summary>
     public class HardwareTests

@@ -14,7 +14,7 @@ using static AdminCenter.Tests.DriverFixture;
 namespace AdminCenter.Tests
 {
     /// <summary>
-    /// The profiles page (002) with Color (009) and ColorCorrection (004), loaded by the plugin
+    /// The profiles page with Color and ColorCorrection, loaded by the plugin
     /// manager from out/plugins and driven through their own handlers against the stand-in driver.
     /// Seed: group "Office" (lines "Office Line 1", "Office Line 2" with a custom profile; devices
     /// 1 = colour printer, 2 = laminator), group "Badges" (one line, a printer without colour).

@@ -24,7 +24,7 @@ using Xunit;
 namespace AdminCenter.Tests
 {
     /// <summary>
-    /// The start of the program (issue 2) through Program's own RunAdminCenter, and the library
+    /// The start of the program through Program's own RunAdminCenter, and the library
     /// rules that the start and the plugins rest on.
     /// </summary>
     public class ShellTests
